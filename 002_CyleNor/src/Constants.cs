@@ -8,6 +8,7 @@ namespace CyleNor
     [Flags]
     public enum TRACE_MODULE
     {
+        CMS_UNDEFINED = 0x0000000,
         FDT = 0x0000001,
         SDK = 0x0000002,
         COMMUNICATION = 0x0000004,

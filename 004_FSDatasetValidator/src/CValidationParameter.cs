@@ -80,6 +80,7 @@ namespace FSDatasetValidator
 			// Each rule works on one shared buffer, so a correction by a rule is seen by the ones
 			// after it.
 			object datavalbuffer = datavalue;
+			object rejectedvalue = datavalue;
 
 			valuechanged = false;
 			for (int i=0; i<m_RuleList.Count;i++)
@@ -96,9 +97,8 @@ namespace FSDatasetValidator
 					}
 					if (verbose) {
 						if (cv.MessageId != "") {
-							// The already-false result is passed as the new value argument; the
-							// rules shown do not use it.
-							string message = cv.GetMessage(m_Dtm, m_Name, datavalue, erg);
+							// The message names the rejected value, not the correction.
+							string message = cv.GetMessage(m_Dtm, m_Name, rejectedvalue, datavalue);
 							m_Dtm.Events.OnErrorMessage(message);
 						}
 					}

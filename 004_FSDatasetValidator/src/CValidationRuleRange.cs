@@ -8,10 +8,10 @@ namespace FSDatasetValidator
 	/// <summary>
     /// Checks the values based on one or more ranges.
 	/// The XML Elements must look like:
-	/// &lt;RULE TYPE="RANGE" Message="ValueOutsideRange"&gt;
+	/// &lt;RANGE Message="ValueOutsideRange"&gt;
 	/// &lt;RANGEENTRY Min="0.0" Max="180.0"/&gt;
 	/// &lt;RANGEENTRY Min="355.0" Max="360.0"/&gt;
-	/// &lt;/RULE&gt;
+	/// &lt;/RANGE&gt;
 	/// </summary>
 	[ComVisible(false)]
     internal class CValidationRuleRange : CValidationRule
