@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SDKTYPELIBLib;
 using CWGenericSDKModule;
-using CWToolFunctions;
 
 namespace CWGuiControls.GenericControl
 {

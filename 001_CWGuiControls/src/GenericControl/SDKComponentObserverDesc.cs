@@ -11,8 +11,9 @@ namespace CWGuiControls.GenericControl
         /// <summary>
         /// One counter shared by GetNextId and the constructor, so ids are unique across both.
         /// Access is not synchronized.
+        /// It starts at 1, because the controls take 0 for "none".
         /// </summary>
-        static private int  IdCount = 0;
+        static private int  IdCount = 1;
 
         static public int GetNextId()
         {

@@ -50,7 +50,7 @@ namespace CWGuiControls.Jobs
                         ISDKDDObjectID menu,
                         ISDKDDObjectID element,
                         ZenbeFen.JobManager.delAsyncJobExecute delExecutor)
-            : base(0, "CJobDestroyModule", delExecutor)
+            : base(0, "CJobStartMethod", delExecutor)
         {
             this.m_SDKManager = SDKManager;
             this.m_Menu = menu;

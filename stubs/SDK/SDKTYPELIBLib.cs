@@ -1,0 +1,243 @@
+// Stand-in for the outside SDK type library (SDKTYPELIBLib): the enums and interfaces through
+// which the views, the label module and the SDK manager talk. Plain .NET types; where the
+// callers spell one meaning in several ways, every spelling is an alias of that meaning.
+namespace SDKTYPELIBLib
+{
+    /// <summary>Access a variable is observed or written with; the stand-in passes it on and refuses nothing by it.</summary>
+    public enum enumSDKAccessType
+    {
+        /// <summary>Inherit: take the container's access type.</summary>
+        none = 0,
+        enSDKAccessTypeNotDefined = none,
+        accesslInherit = none,
+        SDKACCESS_UNDEFINED = none,
+        SDKACCESSTYPE_UNDEFINED = none,
+
+        /// <summary>Read and write.</summary>
+        always = 1,
+        enSDKAccessTypeOnline = always,
+        accessGlobal = always,
+        SDKACCESS_WRITE = always,
+        SDKACCESSTYPE_APPL = always,
+        SDKTYPE_INPUT = always,
+        SDK_WRITE = always,
+        eSDKAccessType_ReadWrite = always,
+
+        /// <summary>Read.</summary>
+        enumReadOnly = 2,
+        sdkRead = enumReadOnly,
+        enumAccessRead = enumReadOnly,
+        enumSDKAccessTypeRead = enumReadOnly,
+        enumInfoPari = enumReadOnly,
+        SDKACCESSTYPE_READ = enumReadOnly,
+        ACC_READ = enumReadOnly,
+        enumReadAccess = enumReadOnly,
+        enumSAT_READ = enumReadOnly,
+        sdkVariableAccessReadOnly = enumReadOnly
+    }
+
+    /// <summary>The attributes of a variable an observer reports.</summary>
+    public enum enumSDKStdAttributeObserver
+    {
+        /// <summary>The value.</summary>
+        value = 0,
+        enSDKStdAttributeObserverVariableValue = value,
+        sdkAttrObserver_Value = value,
+        SDKOBSERVER_VALUE = value,
+        SDKSTDATTROBSERVER_VALUE = value,
+        escaoValue = value,
+        SDKSATTR_OBS_VALUE = value,
+        OBS_CHANGEVALUE = value,
+        enumComponentValueChanged = value,
+        enumSDKStdAttribObsValue = value,
+        SDK_ATT_VALUE = value,
+
+        /// <summary>Read-only state: Int32 1 read-only, 0 writable.</summary>
+        varaccesstype = 1,
+        enSDKStdAttributeObserverArgumentAllowed = varaccesstype,
+        SDKOBSERVER_READONLY = varaccesstype,
+        SDKSTDATTROBSERVER_READONLYSTATE = varaccesstype,
+
+        /// <summary>Validity: Boolean; false hides a control that uses validity.</summary>
+        visible = 2,
+        enSDKStdAttributeObserverVariableValidity = visible,
+        sdkAttrObserver_Valid = visible,
+        SDKOBSERVER_DISPLAYVISIBLE = visible,
+        SDKSTDATTROBSERVER_STATE = visible,
+        SDKSATTR_OBS_VALIDITY = visible,
+        OBS_CHANGEVALID = visible,
+        enumSDKComponentValidChanged = visible,
+
+        /// <summary>Write status: enumSDKObserverStatusType.</summary>
+        status = 3,
+        enSDKStdAttributeObserverVariableValueStatus = status,
+        SDKOBSERVER_STATUSUPDATESTATE = status,
+        SDKSTDATTROBSERVER_TOBEWRITTEN = status,
+
+        /// <summary>Label text of the variable.</summary>
+        SDKOBSERVER_VARIABLEEXPANDED = 4,
+        enSDKStdAttributeObserverVariableLabel = SDKOBSERVER_VARIABLEEXPANDED,
+        sdkAttrObserver_Com = SDKOBSERVER_VARIABLEEXPANDED,
+
+        enSDKStdAttributeObserverVariableText = 5,
+
+        /// <summary>Unit text.</summary>
+        SDKOBSERVER_ATTRUNIT = 6,
+        sdkAttrObserver_Unit = SDKOBSERVER_ATTRUNIT,
+
+        SDKOBSERVER_SELECTIONLIST = 7,
+
+        /// <summary>DD string selecting a conditional label.</summary>
+        SDK_ATT_LABEL = 8,
+
+        /// <summary>Array of "index:ddstring" strings.</summary>
+        SDK_ATT_VALID_ENUM_ITEM_INDICES = 9,
+
+        /// <summary>Array of int.</summary>
+        SDK_ATT_VALID_ENUM_INDICES = 10
+    }
+
+    public enum enumSDKObserverStatusType
+    {
+        /// <summary>The value is the device's.</summary>
+        SDKATTROBSERVERSTATUS_AVAILABLE = 0,
+
+        /// <summary>Written, not yet confirmed by the device.</summary>
+        SDKATTROBSERVERSTATUS_TOBEWRITTEN = 1,
+        tobewritten = SDKATTROBSERVERSTATUS_TOBEWRITTEN,
+        enSDKObserverStatusTobeWritten = SDKATTROBSERVERSTATUS_TOBEWRITTEN,
+        SDKOBSERVERSTATUSTYPE_REQUEST = SDKATTROBSERVERSTATUS_TOBEWRITTEN
+    }
+
+    public enum enumSDKReadonlyStatusType
+    {
+        SDKREADONLYSTATUS_READWRITE = 0,
+        SDKREADONLYSTATUS_READONLY = 1
+    }
+
+    public enum enumSDKAsyncStatus
+    {
+        SDKASYNCSTATUS_RUNNING,
+        SDKASYNCSTATUS_FINISHED,
+        SDKASYNCSTATUS_FAILED
+    }
+
+    public enum enumSDKConnectionState
+    {
+        eSDKConnectionState_Connected,
+        eSDKConnectionState_Disconnected
+    }
+
+    /// <summary>Handle of a variable, method or display known to the SDK manager.</summary>
+    public interface ISDKDDObjectID
+    {
+    }
+
+    /// <summary>Progress and result of an asynchronous SDK call, written by the SDK.</summary>
+    public interface ISDKAsyncStatus
+    {
+        object WorkerData { get; set; }
+        object Result { get; set; }
+        object OwnerData { get; set; }
+        string ErrorInformation { get; set; }
+        enumSDKAsyncStatus Status { get; set; }
+    }
+
+    public interface ISDKObserverCallback
+    {
+        /// <summary>hObserver is the cookie given to Attach.</summary>
+        void Update(int hObserver, object varNewValue);
+    }
+
+    /// <summary>Observer of one attribute of one variable.</summary>
+    public interface ISDKObserver
+    {
+        /// <summary>Registers the callback; returns the registration handle.</summary>
+        int Attach(int hObserver, ISDKObserverCallback pCallback);
+
+        /// <summary>Delivers the current value at once, then every change.</summary>
+        void Enable(int hRegistration);
+
+        void Disable(int hRegistration);
+
+        void Detach(int hRegistration);
+    }
+
+    public interface ISDKObjectObserver
+    {
+        /// <summary>The observer of that attribute, or null where the variable has none.</summary>
+        ISDKObserver GetStdAttributeObserver(enumSDKStdAttributeObserver e);
+    }
+
+    public interface ISDKDDProcessing
+    {
+        /// <summary>Runs the method element in the context of the display menu; reports through status.</summary>
+        void ExecuteMenuObject(ISDKDDObjectID menu, ISDKDDObjectID element, object arg, ISDKAsyncStatus status);
+    }
+
+    public interface ISDKDDInformation
+    {
+        /// <summary>Folder of the device data files.</summary>
+        string DataPath { get; }
+    }
+
+    /// <summary>The SDK manager: serves the DTM's variables by name to the modules.</summary>
+    public interface ISDKManager
+    {
+        /// <summary>The variable, method or display of that name, or null.</summary>
+        ISDKDDObjectID GetObjectID(enumSDKAccessType accessType, string name);
+
+        ISDKObjectObserver GetObjectObserver(ISDKDDObjectID id);
+
+        /// <summary>Closes and releases the module with that id.</summary>
+        void DestroyModule(string moduleId);
+
+        ISDKDDProcessing DDProcessing { get; }
+
+        ISDKDDInformation DDInformation { get; }
+
+        /// <summary>Writes a value to the variable of that name; true when accepted.</summary>
+        bool WriteValue(enumSDKAccessType accessType, string displayName, string variableName, object value);
+
+        /// <summary>The label module the manager started, or null.</summary>
+        ISDKLabelModule2 LabelModule { get; }
+    }
+
+    /// <summary>A label-module client's callback.</summary>
+    public interface ISDKLabelModuleCB
+    {
+        /// <summary>lHandle is the client's cookie from Start*; varValue a string.</summary>
+        void Update(int lHandle, object varValue);
+
+        void ReleaseLabelModule();
+    }
+
+    /// <summary>
+    /// The label module: labels, tooltips, help topics and enumeration texts per language.
+    /// Start* return 0 (started), -1 (unknown module or no parameter) or -2 (unknown parameter).
+    /// </summary>
+    public interface ISDKLabelModule2
+    {
+        int Attach(ISDKLabelModuleCB pLabelModuleCB, string bstrModuleName);
+        void Detach(int hModuleHandle);
+        int StartLabelObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, string bstrLanguageId, string bstrScope, int lHandle, out int lObservationHandle);
+        int StartTooltipObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, string bstrLanguageId, string bstrScope, int lHandle, out int lObservationHandle);
+        int StartEnumListObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, string bstrLanguageId, string bstrScope, int lHandle, out int lObservationHandle);
+        int StartEnumItemObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, int iItemIndex, string bstrLanguageId, string bstrScope, int lHandle, out int lObservationHandle);
+        void StopObservation(int lObservationHandle);
+        int StartHelpTopicObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, string bstrLanguageId, string bstrScope, int lHandle, out int lObservationHandle);
+        int StartValidEnumListObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, string bstrLanguageId, string bstrScope, bool bUseLegends, int lHandle, out int lObservationHandle);
+        int StartHelpFileObservation(int hModuleHandle, string bstrLanguageId, int lHandle, out int lObservationHandle);
+        int StartCurrentEnumItemObservation(int hModuleHandle, enumSDKAccessType enAccessType, string bstrParameter, string bstrLanguageId, string bstrScope, bool bUseLegends, int lHandle, out int lObservationHandle);
+    }
+
+    /// <summary>Synchronous text lookup.</summary>
+    public interface ISDKResource
+    {
+        string GetLabelResource(int hModuleHandle, string bstrScope, string bstrParameter);
+        string GetTooltipResource(int hModuleHandle, string bstrScope, string bstrParameter);
+        string GetEnumItemResource(int hModuleHandle, string bstrScope, string bstrParameter, int iIndex);
+        object GetMenuElements(int hModuleHandle, string bstrScope, string bstrMenuName);
+        object GetRootMenus(int hModuleHandle, string bstrScope);
+    }
+}
