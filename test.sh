@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 need=()
 command -v mono >/dev/null || need+=(mono-devel)
 command -v xvfb-run >/dev/null || need+=(xvfb xauth)
-ldconfig -p | grep -q libgdiplus || need+=(libgdiplus)
+dpkg -s libgdiplus >/dev/null 2>&1 || need+=(libgdiplus)
 if [ ${#need[@]} -gt 0 ]; then
     sudo=""
     [ "$(id -u)" -eq 0 ] || sudo=sudo

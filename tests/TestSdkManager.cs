@@ -8,7 +8,7 @@ namespace IXVIVEX.Tests
     /// Test helper: an SDK manager holding named variables (value, read-only, validity, write
     /// status) that reports every attribute on enable and on change, and records the writes.
     /// </summary>
-    internal class TestSdkManager : ISDKManager
+    internal class TestSdkManager : ISDKManager, ISDKDDInformation
     {
         internal class Variable : ISDKDDObjectID, ISDKObjectObserver
         {
@@ -97,7 +97,8 @@ namespace IXVIVEX.Tests
 
         public void DestroyModule(string moduleId) { }
         public ISDKDDProcessing DDProcessing { get { return null; } }
-        public ISDKDDInformation DDInformation { get { return null; } }
+        public ISDKDDInformation DDInformation { get { return this; } }
+        public string DataPath { get; set; }
         public ISDKLabelModule2 LabelModule { get { return null; } }
     }
 }

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.IO;
+using PFUSDKLabelModule;
+using SDKTYPELIBLib;
+using Xunit;
+
+namespace IXVIVEX.Tests
+{
+    /// <summary>
+    /// The label module (part 003) as the DTM starts it, reading the DTM's DianavLoc.xml, with a
+    /// client attached through ISDKLabelModule2.
+    /// </summary>
+    public class LabelModuleTests : ISDKLabelModuleCB
+    {
+        private readonly TestSdkManager m_Sdk = new TestSdkManager();
+        private readonly PFULabelModule m_Module = new PFULabelModule();
+        private readonly ISDKLabelModule2 m_Labels;
+        private readonly int m_Handle;
+        private readonly Dictionary<int, string> m_Texts = new Dictionary<int, string>();
+
+        public LabelModuleTests()
+        {
+            m_Sdk.DataPath = Path.Combine(Path.GetDirectoryName(typeof(LabelModuleTests).Assembly.Location), "Data");
+            m_Sdk.Add("OutputPolarity", 1);
+            m_Module.AttachModule(m_Sdk, "LabelModule", "", "en", false);
+            m_Labels = m_Module;
+            m_Handle = m_Labels.Attach(this, "test");
+        }
+
+        void ISDKLabelModuleCB.Update(int lHandle, object varValue)
+        {
+            m_Texts[lHandle] = (string)varValue;
+        }
+
+        void ISDKLabelModuleCB.ReleaseLabelModule()
+        {
+        }
+
+        private int Start(string parameter, int cookie)
+        {
+            int observation;
+            Assert.Equal(0, m_Labels.StartLabelObservation(m_Handle, enumSDKAccessType.always, parameter, "", "GLOBAL", cookie, out observation));
+            return observation;
+        }
+
+        [Fact]
+        public void LabelAndTooltipFollowTheLanguage()
+        {
+            int observation;
+            Start("OutputPolarity", 1);
+            m_Labels.StartTooltipObservation(m_Handle, enumSDKAccessType.always, "TrendOUT", "", "", 2, out observation);
+            Assert.Equal("Output polarity", m_Texts[1]);
+            Assert.Equal("Show the switching output OUT", m_Texts[2]);
+
+            m_Module.ChangeLanguage("de");
+
+            Assert.Equal("Ausgangspolarität", m_Texts[1]);
+            Assert.Equal("Schaltausgang OUT anzeigen", m_Texts[2]);
+        }
+
+        [Fact]
+        public void EnumListAndCurrentItemComeAsTexts()
+        {
+            int observation;
+            m_Labels.StartEnumListObservation(m_Handle, enumSDKAccessType.always, "OutputPolarity", "", "GLOBAL", 1, out observation);
+            m_Labels.StartCurrentEnumItemObservation(m_Handle, enumSDKAccessType.always, "OutputPolarity", "", "GLOBAL", false, 2, out observation);
+
+            Assert.Equal("0=Normal|1=Inverted", m_Texts[1]);
+            Assert.Equal("Inverted", m_Texts[2]);
+            m_Sdk.Variables["OutputPolarity"].Set(enumSDKStdAttributeObserver.value, 0);
+            Assert.Equal("Normal", m_Texts[2]);
+        }
+
+        [Fact]
+        public void UnknownParameterIsRefused()
+        {
+            int observation;
+
+            Assert.Equal(-2, m_Labels.StartLabelObservation(m_Handle, enumSDKAccessType.always, "NoSuchVariable", "", "GLOBAL", 1, out observation));
+            Assert.Equal(-1, observation);
+            Assert.Equal(-1, m_Labels.StartLabelObservation(99, enumSDKAccessType.always, "Tag", "", "GLOBAL", 1, out observation));
+        }
+
+        [Fact]
+        public void DetachedClientGetsNoMoreTexts()
+        {
+            Start("OutputPolarity", 1);
+
+            m_Labels.Detach(m_Handle);
+            m_Module.ChangeLanguage("de");
+
+            Assert.Equal("Output polarity", m_Texts[1]);
+        }
+    }
+}
