@@ -58,7 +58,7 @@ namespace CyleNor
             get { return m_Configuration; }
         }
 
-        protected string DtmDataPath
+        public string DtmDataPath
         {
             get { return m_DtmDataPath; }
         }

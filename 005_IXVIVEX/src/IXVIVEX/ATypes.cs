@@ -25,7 +25,33 @@ namespace IXVIVEX
 		/// </summary>
 		NEW,
 		CMD0SEND,
-		ONLINE
+		ONLINE,
+		NOTAVAILABLE
+	}
+
+	/// <summary>
+	/// ISDU indices the measured-value helper reads.
+	/// </summary>
+	[ComVisible(false)]
+	public enum DEVICE_INDICES : ushort
+	{
+		CDX_ERROR_COUNT = 0x20,
+		CDX_EVENTS = 0x21,
+		CDX_DEVICE_STATE = 0x24,
+		CDX_OUTPUT_PARAM = 0x28,
+		CDX_LOC_TEACH_MODE = 0x68,
+		CDX_OUTPUT = 0x70,
+		CDX_SWITCH = 0x73
+	}
+
+	/// <summary>
+	/// Ids of the DTM's own user functions (DTMConsts.CFUNCID_*).
+	/// </summary>
+	[ComVisible(false)]
+	public enum FUNCTION
+	{
+		ABOUT = 110,
+		SERVICE = 160
 	}
 
 	[ComVisible(false)]

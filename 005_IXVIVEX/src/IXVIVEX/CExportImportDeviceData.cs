@@ -6,11 +6,9 @@ namespace IXVIVEX
     using System.IO;
     using CyleNor;
     using CWGuiControls;
-    using C1.Win.C1FlexGrid;
     using System.Runtime.InteropServices;
     using CWIoLinkCommunication;
     using FSDatasetValidator;
-    using CWBaseSDKControl;
     using DTMCommon;
 
     [ComVisibleAttribute(false)]
@@ -118,6 +116,7 @@ namespace IXVIVEX
                     for (index = 0; index < writeableParameters.Count; index++)
                     {
                         paraID = (PARNAME)writeableParameters[index];
+                        data = devBO.GetObject(CWBaseDefinitions.DATASET.DATASET_RW, (int)Enum.Parse(typeof(DTMBO.VAR), paraID.ToString(), true)).String;
                         if (data != "")
                         {
                             sw.WriteLine(paraID.ToString() + ";" + data);
@@ -181,6 +180,7 @@ namespace IXVIVEX
                                 // Keys are matched against the enum names exactly, case included.
                                 if (paraID.ToString() == column)
                                 {
+                                    devBO.FillBoValue((DTMBO.VAR)Enum.Parse(typeof(DTMBO.VAR), column, true), true, file_data);
                                     break;
                                 }
                             }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using CyleNor;
 using CWIoLinkCommunication;
-using CWBaseSDKControl;
 using CWGuiControls;
 using CWBaseDefinitions;
 using DTMCommon;
@@ -861,7 +860,7 @@ namespace IXVIVEX
 
                             msgDeviceIDNotCompatible = "";
 
-                            msgDeviceIDNotCompatible = CToolFunctions.GetLabel(DTMModule.Resource, "GOBAL", "MsgDeviceNotCompatible","", DTMModule.DtmDeviceName + "|" + deviceDetailInfomation, false);
+                            msgDeviceIDNotCompatible = CToolFunctions.GetLabel(DTMModule.Resource, "GLOBAL", "MsgDeviceNotCompatible","", DTMModule.DtmDeviceName + "|" + deviceDetailInfomation, false);
 
                             CommModule.DisconnectRequest();
 

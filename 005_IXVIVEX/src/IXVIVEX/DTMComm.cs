@@ -5,10 +5,8 @@ using System.Runtime.InteropServices;
 using CWBaseDefinitions;
 using CyleNor;
 
-using CWBaseSDKControl;
 using CWGuiControls;
 using CWIoLinkCommunication;
-using CWIoLinkCommunication.IEC61131;
 
 using DTMCommon;
 
@@ -40,7 +38,7 @@ namespace IXVIVEX
         {
             if (info != null)
             {
-                if (info.CommError != DTMTransactionInfo.COMM_ERROR.NONE)
+                if (info.CommError != CWBaseDefinitions.COMMUNICATION_ERROR.NONE)
                     text += "\n\n" + "Error: " + info.CommError.ToString();
                 if (info.ErrorDescription != null && info.ErrorDescription != "")
                     text += "\n" + "(" + info.ErrorDescription + ")";

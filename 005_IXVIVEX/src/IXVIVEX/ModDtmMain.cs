@@ -3,9 +3,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.IO;
-using System.Reflection;
 
-using CWBaseSDKControl;
 using CWBaseDefinitions;
 using CyleNor;
 using CWGuiControls;
