@@ -9,8 +9,8 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
     exit 1
 fi
 [ -f "$exe" ] || dotnet build IXVIVEX.sln -c Release -v quiet >&2
-export MONO_IOMAP=all
-if [ -n "${DISPLAY:-}" ]; then
-    exec mono "$exe" "$@"
-fi
-exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe" "$@"
+export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/stubs/Frame/fonts.conf"
+xvfb=()
+[ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
+# Mono's own SetWindowPos prints a line on every call; those lines are left out.
+"${xvfb[@]}" mono "$exe" "$@" 2>&1 | grep --line-buffered -v '^SetWindowPos 0x'

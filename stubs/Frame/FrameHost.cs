@@ -2,12 +2,14 @@
 // ProgId, drives its life cycle, sets the simulated device as the communication channel, runs
 // one typed command per frame operation and prints what comes back.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using CWBaseDefinitions;
+using CWGUICONTAINER;
 using CyleNor;
 using XPComponent.CustomSDK1Manager;
 
@@ -24,6 +26,7 @@ namespace FrameStandIn
         private FDT_STATE m_State = FDT_STATE.UNDEFINED;
         private bool m_BlockFinished = false;
         private int m_InvokeCount = 0;
+        private List<PFIOLINKGUIContainer> m_Views = new List<PFIOLINKGUIContainer>();
 
         public FrameHost(SimulatedDevice device, TextWriter output)
         {
@@ -46,12 +49,22 @@ namespace FrameStandIn
             get { return m_State; }
         }
 
+        /// <summary>The containers of the open function views, the last opened last.</summary>
+        public List<PFIOLINKGUIContainer> Views
+        {
+            get { return m_Views; }
+        }
+
         /// <summary>
         /// Registers the installed components (the assemblies beside the frame), creates the DTM
         /// and gives it a new instance of its first device type.
         /// </summary>
         public void Start()
         {
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+            {
+                m_Output.WriteLine("error: exception in the message loop: " + e.Exception);
+            };
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
             {
                 try
@@ -151,6 +164,15 @@ namespace FrameStandIn
                 case "load":
                     Load(File.ReadAllText(arg));
                     break;
+                case "open":
+                    Open(Convert.ToInt32(arg));
+                    break;
+                case "close":
+                    if (m_Views.Count > 0)
+                    {
+                        m_Views[m_Views.Count - 1].CloseView();
+                    }
+                    break;
                 case "language":
                     m_Dtm.SetLanguage(Convert.ToInt32(arg));
                     break;
@@ -168,6 +190,40 @@ namespace FrameStandIn
                     break;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Shows the view of a function in a window, inside the container the DTM names; the
+        /// window closes with the view.
+        /// </summary>
+        private void Open(int functionId)
+        {
+            XmlDocument functions = new XmlDocument();
+            functions.LoadXml(m_Dtm.GetFunctions());
+            XmlElement function = (XmlElement)functions.SelectSingleNode("/Functions/Function[@Id='" + functionId + "']");
+            if (function == null || function.GetAttribute("ProgId") == "")
+            {
+                m_Output.WriteLine("function " + functionId + " has no view");
+                return;
+            }
+            PFIOLINKGUIContainer container = (PFIOLINKGUIContainer)ProgIdActivator.CreateInstance(m_Dtm.ActiveX.ContainerProgId);
+            Form window = new Form();
+            window.Text = function.GetAttribute("Text");
+            window.ClientSize = m_Dtm.ActiveX.ContainerSize;
+            container.Dock = DockStyle.Fill;
+            window.Controls.Add(container);
+            container.Open(m_Dtm, functionId, function.GetAttribute("ProgId"));
+            container.ViewClosed += delegate
+            {
+                m_Views.Remove(container);
+                window.Close();
+                m_Output.WriteLine("view closed: " + functionId);
+            };
+            window.FormClosing += delegate { container.CloseView(); };
+            m_Views.Add(container);
+            window.Show();
+            Application.DoEvents();
+            m_Output.WriteLine("view opened: " + functionId + " " + function.GetAttribute("ProgId"));
         }
 
         /// <summary>A saved instance comes back in a new DTM: the current one is released.</summary>

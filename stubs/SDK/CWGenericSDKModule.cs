@@ -356,15 +356,26 @@ namespace CWGenericSDKModule
         public CWBaseSDKControl(bool bUseLabelModule)
         {
             m_UseLabelModule = bUseLabelModule;
-            Load += delegate(object sender, EventArgs e)
+        }
+
+        /// <summary>
+        /// Load is raised one message later: Mono gives child windows that were created before
+        /// their parent (a page handle made in its constructor) their place in the shown module
+        /// only while they are visible, and Load handlers may hide them. A shown module is
+        /// initialised after every Load handler has run.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            BeginInvoke(new MethodInvoker(delegate
             {
+                base.OnLoad(e);
                 m_Loaded = true;
                 if (m_WaitForLoad)
                 {
                     m_WaitForLoad = false;
                     OnInitialized();
                 }
-            };
+            }));
         }
 
         /// <summary>

@@ -183,7 +183,7 @@ namespace IXVIVEX
         m_VariableWriter   = variablewriter;
         if (m_SDKVariable != "")
         {
-          m_SDKVariableId  = GenericControl.SDKComponentObserverDesc.GetNextId();
+          m_SDKVariableId  = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
           componentmanager.AddComponent(m_SDKVariableId.ToString(),
                  new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId,
                                       enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE,

@@ -157,7 +157,7 @@ namespace IXVIVEX
         m_VariableWriter   = variablewriter;
         if (m_SDKVariable0 != "")
         {
-          m_SDKVariableId0  = GenericControl.SDKComponentObserverDesc.GetNextId();
+          m_SDKVariableId0  = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
           componentmanager.AddComponent(m_SDKVariableId0.ToString(),
                  new CWSingleObserver(m_SDKAccessType, m_SDKVariable0, this, m_SDKVariableId0,
                                       enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE));

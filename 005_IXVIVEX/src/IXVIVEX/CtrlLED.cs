@@ -257,7 +257,7 @@ namespace IXVIVEX
 
 				if (m_SDKVariable != string.Empty)
 				{
-					m_SDKVariableId = GenericControl.SDKComponentObserverDesc.GetNextId();
+					m_SDKVariableId = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
 					// The observer reports both value changes and validity changes to OnUpdate.
 					m_ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALUE, SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALID }));
 				}
@@ -530,16 +530,29 @@ namespace IXVIVEX
 		/// <summary>
 		/// Fixed output color
 		/// </summary>
-		public int FixColor
+		public CtrlLEDColor FixColor
 		{
 			set 
 			{
-				m_FixColor = value;
+				m_FixColor = (int)value;
 			}
 			get 
 			{
-				return m_FixColor;
+				return (CtrlLEDColor)m_FixColor;
 			}
+		}
+
+		/// <summary>
+		/// LED colours (DTMConsts.CLECCOLOR_*); Gray (0) as FixColor means no fixed colour.
+		/// </summary>
+		public enum CtrlLEDColor
+		{
+			Gray = 0,
+			Yellow = 1,
+			Green = 2,
+			Blue = 3,
+			White = 4,
+			Red = 5
 		}
 
 		///*****************************************

@@ -7,7 +7,6 @@ using System.Configuration.Install;
 using CWGuiControls;
 using CWGenericSDKModule;
 using SDKTYPELIBLib;
-using XPCustomSDK1Manager.CommonDefs;
 
 namespace IXVIVEX
 {
@@ -228,7 +227,7 @@ namespace IXVIVEX
                     // The id is both the key for AddComponent and the iVariable passed back to
                     // OnUpdate.
                     m_SDKVariableId =
-                        GenericControl.SDKComponentObserverDesc.GetNextId();
+                        CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
 
                     componentmanager.AddComponent(m_SDKVariableId.ToString(),
                         new CWSingleObserver(m_SDKAccessType, m_SDKVariable,

@@ -1,12 +1,9 @@
 using SDKTYPELIBLib;
 using C1.Win.C1FlexGrid;
-using CWControlCOMClass;
-using CWTextBoxCOMClass;
 using System.Windows.Forms;
 using System.Drawing;
 using CWGuiControls;
 using CWGuiControls.GenericControl;
-using CWVariable;
 
 namespace IXVIVEX
 {

@@ -10,8 +10,6 @@ using CWGuiControls.GenericControl;
 using SDKTYPELIBLib;
 
 using DTMCommon;
-using DTMBO;
-using DTMBaseControls;
 
 namespace IXVIVEX
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CWGuiControls.GenericControl;
 using System.Runtime.InteropServices;
-using ISDK.DTM.Server;
 using SDKTYPELIBLib;
-using ISDK.DTM.Common;
 using C1.Win.C1FlexGrid;
 using IXVIVEX.GUI.Control;
 namespace IXVIVEX
@@ -15,7 +13,7 @@ namespace IXVIVEX
     /// Hidden from COM, even though the class derives from the DTM server's display control.
     /// </summary>
     [ComVisible(false)]
-    public class DisplayService : ISDK.DTM.Server.DTMBaseDisplayControl
+    public class DisplayService : DTMBaseDisplayControl
     {
         /// <summary> 
         /// Required designer variable.

@@ -485,6 +485,7 @@ namespace IXVIVEX
 				IDist = fDistance;
 				trendData.AddXData(curveIndex, ref TimeValue , 1);
 				trendData.AddYData(curveIndex, ref IDist, ref SetIndex, true, 1);
+				KeepSample(TimeStamp, sTrendSet, data);
 				time1 = TimeValue ;
 			}
 			return time1 ;
@@ -502,6 +503,7 @@ namespace IXVIVEX
 			{
 				trendData.DeleteData(((TRVIEWERLib.enumCurveNumbers) i) );
 			}
+			m_Samples.Clear();
 
 			trendData.XScActualRangeMin = trendData.MakeTimeValue(
 				(short)scaleTime .Year, 

@@ -5,7 +5,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using CWGuiControls.GenericControl;
-using DTMBO;
 using System.Reflection;
 
 namespace IXVIVEX

@@ -21,7 +21,7 @@ namespace IXVIVEX.GUI.Control
     {
         #region Designer generated code
 
-        private IXVIVEX.GUI.Control.CtrlBar ctrlTeachBar;
+        private IXVIVEX.CtrlBar ctrlTeachBar;
         private System.Windows.Forms.Panel panelBack;
         private CWGuiControls.GenericControl.BaseLabel lblTeachValue3;
         private CWGuiControls.GenericControl.BaseLabel lblTeachValue2;
@@ -84,7 +84,7 @@ namespace IXVIVEX.GUI.Control
         /// </summary>
         private void InitializeComponent()
         {
-            this.ctrlTeachBar = new IXVIVEX.GUI.Control.CtrlBar();
+            this.ctrlTeachBar = new IXVIVEX.CtrlBar();
             this.panelBack = new System.Windows.Forms.Panel();
             this.lblCMenuTeachInParameter = new CWGuiControls.GenericControl.BaseLabel();
             this.lblThreshold = new System.Windows.Forms.Label();

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CWGuiControls.GenericControl;
+using FrameStandIn;
+using Xunit;
+
+namespace IXVIVEX.Tests
+{
+    /// <summary>
+    /// The function views as the frame opens them: in the DTM's GUI container, bound through the
+    /// SDK manager, with the label module's texts and the connected device's values.
+    /// </summary>
+    public class ViewTests : IDisposable
+    {
+        private readonly StringWriter m_Output = new StringWriter();
+        private readonly FrameHost m_Frame;
+
+        public ViewTests()
+        {
+            m_Frame = new FrameHost(new SimulatedDevice(SimulatedDevice.IXVIVEX_DEVICE_ID), m_Output);
+            m_Frame.Start();
+            m_Frame.Execute("connect");
+        }
+
+        public void Dispose()
+        {
+            m_Frame.Quit();
+        }
+
+        private Control Open(int functionId)
+        {
+            m_Frame.Execute("open " + functionId);
+            FrameHost.Wait(delegate { return false; }, 500);
+            return m_Frame.Views[m_Frame.Views.Count - 1].Controls[0];
+        }
+
+        internal static Control Find(Control root, string name)
+        {
+            Control[] found = root.Controls.Find(name, true);
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        [Fact]
+        public void EachViewOpensWithItsLabelsAndTheDevicesValues()
+        {
+            FrameHost.Wait(delegate { return false; }, 500);
+            Control parameters = Open(105);
+            Assert.Equal("Vendor", Find(parameters, "lblCVendor").Text);
+            Assert.Equal("DORDEVEL+QUADALIO GmbH", Find(parameters, "txtVendor").Text);
+            Assert.Equal("Close", Find(parameters, "btClose").Text);
+            Assert.Equal("Firmware", Find(Open(160), "lblCFirmwareVersion").Text);
+            Assert.Equal("Device is OK", Find(Open(130), "lblDeviceStatus").Text);
+            Assert.Equal("Measuring cycle", Find(Open(125), "lblCMeasureCyle").Text);
+            Assert.Equal("DTM information", Find(Open(110), "lblMenuDtmInformation").Text);
+
+            Assert.Equal(5, m_Frame.Views.Count);
+            Assert.DoesNotContain("exception", m_Output.ToString());
+        }
+
+        [Fact]
+        public void TreeSwitchesThePages()
+        {
+            Control view = Open(105);
+            Control tree = Find(view, "treeData");
+            Assert.True(Find(view, "dispIdentification").Visible);
+
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.End) });
+
+            Assert.True(Find(view, "dispAbout").Visible);
+            Assert.False(Find(view, "dispIdentification").Visible);
+        }
+
+        [Fact]
+        public void CloseButtonEndsTheViewAndTellsTheDtm()
+        {
+            List<string> changes = new List<string>();
+            m_Frame.Dtm.ActiveX.AddDelegate(delegate(bool opened, int functionId, string instanceId, int n)
+            {
+                changes.Add(opened + " " + functionId + " " + n);
+            });
+            Control view = Open(105);
+
+            ((Button)Find(view, "btClose")).PerformClick();
+            FrameHost.Wait(delegate { return m_Frame.Views.Count == 0; });
+
+            Assert.Equal(new[] { "True 105 1", "False 105 0" }, changes);
+            Assert.True(view.IsDisposed);
+        }
+    }
+}
