@@ -10,15 +10,14 @@ using Xunit;
 namespace IXVIVEX.Tests
 {
     /// <summary>
-    /// The function views as the frame opens them: in the DTM's GUI container, bound through the
-    /// SDK manager, with the label module's texts and the connected device's values.
+    /// A frame with the DTM connected to the simulated device, opening function views.
     /// </summary>
-    public class ViewTests : IDisposable
+    public abstract class ViewTestBase : IDisposable
     {
-        private readonly StringWriter m_Output = new StringWriter();
-        private readonly FrameHost m_Frame;
+        protected readonly StringWriter m_Output = new StringWriter();
+        protected readonly FrameHost m_Frame;
 
-        public ViewTests()
+        protected ViewTestBase()
         {
             m_Frame = new FrameHost(new SimulatedDevice(SimulatedDevice.IXVIVEX_DEVICE_ID), m_Output);
             m_Frame.Start();
@@ -30,23 +29,42 @@ namespace IXVIVEX.Tests
             m_Frame.Quit();
         }
 
-        private Control Open(int functionId)
+        protected Control Open(int functionId)
         {
             m_Frame.Execute("open " + functionId);
             FrameHost.Wait(delegate { return false; }, 500);
             return m_Frame.Views[m_Frame.Views.Count - 1].Controls[0];
         }
 
-        internal static Control Find(Control root, string name)
+        protected static Control Find(Control root, string name)
         {
             Control[] found = root.Controls.Find(name, true);
             return found.Length > 0 ? found[0] : null;
         }
 
+        /// <summary>The key as the user presses it on the control.</summary>
+        protected static void Press(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+        }
+
+        /// <summary>Lets the message loop run: monitoring, transactions and their responses.</summary>
+        protected static void Pump(int milliseconds)
+        {
+            FrameHost.Wait(delegate { return false; }, milliseconds);
+        }
+    }
+
+    /// <summary>
+    /// The function views as the frame opens them: in the DTM's GUI container, bound through the
+    /// SDK manager, with the label module's texts and the connected device's values.
+    /// </summary>
+    public class ViewTests : ViewTestBase
+    {
         [Fact]
         public void EachViewOpensWithItsLabelsAndTheDevicesValues()
         {
-            FrameHost.Wait(delegate { return false; }, 500);
+            Pump(500);
             Control parameters = Open(105);
             Assert.Equal("Vendor", Find(parameters, "lblCVendor").Text);
             Assert.Equal("DORDEVEL+QUADALIO GmbH", Find(parameters, "txtVendor").Text);
@@ -67,7 +85,7 @@ namespace IXVIVEX.Tests
             Control tree = Find(view, "treeData");
             Assert.True(Find(view, "dispIdentification").Visible);
 
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.End) });
+            Press(tree, Keys.End);
 
             Assert.True(Find(view, "dispAbout").Visible);
             Assert.False(Find(view, "dispIdentification").Visible);
