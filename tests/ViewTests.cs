@@ -48,6 +48,42 @@ namespace IXVIVEX.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
+        /// <summary>
+        /// Answers the next file dialog as the user would: types the file name and presses the
+        /// button with that text ("Save", "Open" or "Cancel").
+        /// </summary>
+        protected static void AnswerFileDialog(string file, string button)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name == "DialogForm")
+                    {
+                        timer.Dispose();
+                        foreach (Control c in form.Controls)
+                        {
+                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                            {
+                                c.Text = file;
+                            }
+                        }
+                        foreach (Control c in form.Controls)
+                        {
+                            if (c is Button && c.Text == button)
+                            {
+                                ((Button)c).PerformClick();
+                            }
+                        }
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
         /// <summary>Lets the message loop run: monitoring, transactions and their responses.</summary>
         protected static void Pump(int milliseconds)
         {

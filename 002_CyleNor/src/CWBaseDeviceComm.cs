@@ -272,15 +272,34 @@ namespace CyleNor
                     if (job.Callback != null)
                     {
                         ITransactionCallback cb = job.Callback;
-                        m_UiContext.Post(delegate(object o) { cb.OnTransactionResponse(t); }, null);
+                        OnUiThread(delegate { cb.OnTransactionResponse(t); });
                     }
                 }
                 if (job.Done != null)
                 {
                     System.Action<bool> done = job.Done;
-                    m_UiContext.Post(delegate(object o) { done(ok); }, null);
+                    OnUiThread(delegate { done(ok); });
                 }
             }
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread; an exception it throws goes to the application's
+        /// thread-exception handler, as one in a message handler does.
+        /// </summary>
+        private void OnUiThread(System.Action action)
+        {
+            m_UiContext.Post(delegate(object o)
+            {
+                try
+                {
+                    action();
+                }
+                catch (System.Exception ex)
+                {
+                    Application.OnThreadException(ex);
+                }
+            }, null);
         }
 
         /// <summary>Sends one transaction; on any failure its CommError is TransmissionFailed.</summary>

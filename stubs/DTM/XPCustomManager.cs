@@ -43,6 +43,7 @@ namespace XPComponent.CustomSDK1Manager
         {
             m_Dtm = dtm;
             dtm.Delegates.DelegateLanguageChanged += new DelegateLanguageChanged(OnLanguageChanged);
+            dtm.Delegates.DelegateStateChanged += new DelegateStateChanged(OnStateChanged);
         }
 
         void IComponent.Release()
@@ -78,6 +79,18 @@ namespace XPComponent.CustomSDK1Manager
             foreach (CWBaseSDKControl module in new ArrayList(m_Modules.Values))
             {
                 module.ChangeLanguage(m_LanguageCode);
+            }
+        }
+
+        /// <summary>The modules learn when the device is connected and when it is no longer.</summary>
+        private void OnStateChanged(FDT_STATE oldState, FDT_STATE newState)
+        {
+            if (newState == FDT_STATE.CONNECTED || newState == FDT_STATE.DISCONNECTED)
+            {
+                foreach (CWBaseSDKControl module in new ArrayList(m_Modules.Values))
+                {
+                    module.ChangeConnectionState(newState == FDT_STATE.CONNECTED ? enumSDKConnectionState.eSDKConnectionState_Connected : enumSDKConnectionState.eSDKConnectionState_Disconnected);
+                }
             }
         }
 
@@ -238,7 +251,7 @@ namespace XPComponent.CustomSDK1Manager
                     {
                         m_Object.AttributeChanged += OnChanged;
                     }
-                    r.Callback.Update(r.Cookie, r.Last);
+                    Send(r);
                 }
             }
 
@@ -269,8 +282,25 @@ namespace XPComponent.CustomSDK1Manager
                     if (r != null && r.Enabled && !object.Equals(now, r.Last))
                     {
                         r.Last = now;
-                        r.Callback.Update(r.Cookie, now);
+                        Send(r);
                     }
+                }
+            }
+
+            /// <summary>
+            /// A module that fails on an update does not stop the variable's other observers
+            /// nor the write that changed it: the failure is only traced, as a failed callback
+            /// of a COM client would be.
+            /// </summary>
+            private static void Send(Registration r)
+            {
+                try
+                {
+                    r.Callback.Update(r.Cookie, r.Last);
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.WriteLine("SDK observer update failed: " + ex.Message);
                 }
             }
         }

@@ -413,6 +413,12 @@ namespace CWGenericSDKModule
             OnLangIDChange(languageId);
         }
 
+        /// <summary>Called by the host when the device connection of the DTM changed.</summary>
+        public void ChangeConnectionState(enumSDKConnectionState state)
+        {
+            OnConnectionStateChange(state);
+        }
+
         /// <summary>Called by the host when it destroys the module: its observers stop, it is released and disposed.</summary>
         public void ReleaseModule()
         {
@@ -441,6 +447,10 @@ namespace CWGenericSDKModule
         }
 
         protected virtual void OnLangIDChange(string strNewLangID)
+        {
+        }
+
+        protected virtual void OnConnectionStateChange(enumSDKConnectionState state)
         {
         }
 

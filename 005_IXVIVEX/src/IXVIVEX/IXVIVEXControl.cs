@@ -273,13 +273,12 @@ namespace IXVIVEX
 				case SDKTYPELIBLib.enumSDKStdAttributeObserver.escaoValue :
 					if (iVariable == m_TrendOUTId)
 					{
-						// The observed value is cast to byte, so the variable must deliver a byte.
 						// Any nonzero value shows the curve.
-						trendData.set_CurveVisible(CCURVE_OUT, ((byte)newValue == 0 ? false : true ) );
+						trendData.set_CurveVisible(CCURVE_OUT, (Convert.ToByte(newValue) == 0 ? false : true ) );
 						// The axis caption lists visible curves, so it must be rebuilt after every
 						// visibility change.
 						UpdateYAxis( trendData.get_CurveRelatedScale(CCURVE_OUT ));
-						if ((byte)newValue == 1)
+						if (Convert.ToByte(newValue) == 1)
 						{
 							// Resetting to MinValue lets the next sample through immediately
 							// instead of waiting for a full interval after the curve is
@@ -291,7 +290,7 @@ namespace IXVIVEX
 					{
 						// The device reports the cycle as an enum index. It is mapped here to
 						// milliseconds for the throttle in AddDataToTrend.
-						switch ((int)newValue) 
+						switch (Convert.ToInt32(newValue)) 
 						{
 							case 0: m_TimeIntervall = 250; break;
 							case 1: m_TimeIntervall = 500; break;

@@ -294,9 +294,9 @@ namespace IXVIVEX
                                 value = (value != CDX_SWITCHED_OFF) ? CDX_SWITCHED_OFF : CDX_SWITCHED_ON;
                             }
                             DateTime now = DateTime.Now;
-                            // Timestamp with milliseconds, e.g. "2024/01/05 13:04:07.123", so
+                            // Timestamp with milliseconds, e.g. "05/01/2024 13:04:07.123", so
                             // entries from 50 ms polling stay distinct.
-                            strTime = now.ToString("yyyy") + "/" + now.ToString("MM") + "/" + now.ToString("dd") + " " + now.ToString("HH") + ":" + now.ToString("mm") + ":" + now.ToString("ss") + "." + now.ToString("fff");
+                            strTime = now.ToString("dd") + "/" + now.ToString("MM") + "/" + now.ToString("yyyy") + " " + now.ToString("HH") + ":" + now.ToString("mm") + ":" + now.ToString("ss") + "." + now.ToString("fff");
                             m_Bo.FillBoValue(DTMBO.VAR.TrendData, /*updatebo*/ false, (object) (Convert.ToString(strTime) + ": OUT=" + value.ToString("0")));
 
                             // Show status mark

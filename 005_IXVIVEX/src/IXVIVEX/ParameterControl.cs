@@ -108,6 +108,14 @@ namespace IXVIVEX
 		}
 		#endregion
 
+		/// <summary>
+		/// The trend page follows the device connection.
+		/// </summary>
+		protected override void OnConnectionStateChange(SDKTYPELIBLib.enumSDKConnectionState newstate)
+		{
+			this.dispTrend.OnConnectionStateChange(newstate);
+		}
+
 		#region Clean up
 		/// <summary> 
 		/// Clean up any resources being used.

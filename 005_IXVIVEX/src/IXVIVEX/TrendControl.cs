@@ -110,6 +110,14 @@ namespace IXVIVEX
 		}
 
 		/// <summary>
+		/// The trend page follows the device connection.
+		/// </summary>
+		protected override void OnConnectionStateChange(SDKTYPELIBLib.enumSDKConnectionState newstate)
+		{
+			this.ctrlTrend.OnConnectionStateChange(newstate);
+		}
+
+		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		/// <param name="disposing">true to release managed resources, false if not</param>
