@@ -9,7 +9,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
     exit 1
 fi
 [ -f "$exe" ] || dotnet build IXVIVEX.sln -c Release -v quiet >&2
-export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/stubs/Frame/fonts.conf"
+export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/stubs/Frame/fonts.conf" PATH="$PWD/stubs/Viewer:$PATH"
 xvfb=()
 [ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 # Mono's own SetWindowPos prints a line on every call; those lines are left out.

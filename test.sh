@@ -19,7 +19,7 @@ fi
 
 dotnet build IXVIVEX.sln -c Release
 
-export FONTCONFIG_FILE="$PWD/stubs/Frame/fonts.conf"
+export FONTCONFIG_FILE="$PWD/stubs/Frame/fonts.conf" PATH="$PWD/stubs/Viewer:$PATH"
 # Mono's own SetWindowPos prints a line on every call; those lines are left out.
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \

@@ -344,6 +344,12 @@ namespace DTMCommon
 			process.StartInfo.ErrorDialog = true;
 			process.StartInfo.FileName = file;
 			process.StartInfo.UseShellExecute = true;
+			// Mono opens a document on Unix only through the desktop's opener program.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				process.StartInfo.Arguments = "\"" + file + "\"";
+				process.StartInfo.FileName = "xdg-open";
+			}
 			try
 			{
 				process.Start();

@@ -35,16 +35,16 @@ namespace IXVIVEX
 
             this.lblMenuDtmInformation.VariableName = DTMBO.VAR.MenuDtmInformation.ToString();
             this.lblCDevice.VariableName = DTMBO.VAR.DeviceGroup.ToString();
-            // Caption and value label share one variable name; LabelType Text on the value label
-            // only makes it show the value while its partner keeps the designer caption.
+            // Caption and value label share one variable name; LabelType Value makes the value
+            // label show the value while its partner shows the caption.
             this.lblDevice.VariableName = DTMBO.VAR.DeviceGroup.ToString();
-            this.lblDevice.LabelType = EnumBaseLabelType.Text;
+            this.lblDevice.LabelType = EnumBaseLabelType.Value;
             this.lblCDtmVersion.VariableName = DTMBO.VAR.DtmVersion.ToString();
             this.lblDtmVersion.VariableName = DTMBO.VAR.DtmVersion.ToString();
-            this.lblDtmVersion.LabelType = EnumBaseLabelType.Text;
+            this.lblDtmVersion.LabelType = EnumBaseLabelType.Value;
             this.lblCBuildDate.VariableName = DTMBO.VAR.DtmBuildDate.ToString();
             this.lblBuildDate.VariableName = DTMBO.VAR.DtmBuildDate.ToString();
-            this.lblBuildDate.LabelType = EnumBaseLabelType.Text;
+            this.lblBuildDate.LabelType = EnumBaseLabelType.Value;
             
             // Set last, after all bindings, so the display starts without a logo.
             base.ShowLogo = false;
