@@ -28,6 +28,7 @@ namespace IXVIVEX.Tests
 
             m_Frame.Execute("language 1031");
             m_Frame.Execute("invoke 190");
+            FrameHost.Wait(delegate { return File.ReadAllLines(log).Length == 1; });
             m_Frame.Execute("language 1036");
             m_Frame.Execute("invoke 190");
             FrameHost.Wait(delegate { return File.ReadAllLines(log).Length == 2; });
