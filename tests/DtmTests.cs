@@ -181,10 +181,7 @@ namespace IXVIVEX.Tests
         [Fact]
         public void SetParametersWithATagSetsObject24()
         {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<FDT xmlns=\"x-schema:DTMParameterSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmDevice fdt:tag=\"Conveyor-7\"/></FDT>");
-
-            Run("setparameters " + file);
+            Run("setparameters " + FrameFunctionTests.TagDocument("Conveyor-7"));
 
             Assert.Equal("Conveyor-7", m_Frame.Dtm.BOModule.GetObject(DATASET.NORMAL, 24).Value);
             Assert.Equal(OBJECT_STATUS.MODIFIED, Variable("Tag").Status);

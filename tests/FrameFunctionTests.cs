@@ -117,7 +117,8 @@ namespace IXVIVEX.Tests
             Assert.Contains("Tag=\"IXVIVEX\"><Language LCID=\"1033\" /><Language LCID=\"1031\" /><BusCategory Guid=\"2C4CD8B8-D509-4ECB-94A7-019F12569C8B\" Name=\"IO-LINK\"", output);
         }
 
-        private static string TagDocument(string tag)
+        /// <summary>An FDT parameter document that names the instance's tag, in a file.</summary>
+        internal static string TagDocument(string tag)
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "<FDT xmlns=\"x-schema:DTMParameterSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmDevice fdt:tag=\"" + tag + "\"/></FDT>");
