@@ -132,16 +132,6 @@ namespace CyleNor
             m_LockBitmap = path;
         }
 
-        public Color LockBGColor
-        {
-            get { return m_LockBGColor; }
-        }
-
-        public string LockBitmap
-        {
-            get { return m_LockBitmap; }
-        }
-
         public void AddDelegate(DelegateActiveXChange d)
         {
             m_Delegates.Add(d);
