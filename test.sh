@@ -1,12 +1,13 @@
 #!/usr/bin/env bash
 # Builds every project and runs all tests under Mono with an Xvfb display.
-# Installs Mono, Xvfb, libgdiplus and the Liberation fonts from Debian's packages when the
-# machine lacks them.
+# Installs Mono, Xvfb, libgdiplus, the Liberation fonts and gcc (for the native stand-in) from
+# Debian's packages when the machine lacks them.
 set -euo pipefail
 cd "$(dirname "$0")"
 
 need=()
 command -v mono >/dev/null || need+=(mono-devel)
+command -v gcc >/dev/null || need+=(gcc)
 command -v xvfb-run >/dev/null || need+=(xvfb xauth)
 dpkg -s libgdiplus >/dev/null 2>&1 || need+=(libgdiplus)
 dpkg -s fonts-liberation >/dev/null 2>&1 || need+=(fonts-liberation)
