@@ -104,8 +104,9 @@ namespace CyleNor
     }
 
     /// <summary>
-    /// The DTM's function views (ActiveX controls): the container they are shown in, their
-    /// look while locked, and the delegates told when one opens or closes.
+    /// The DTM's function views (ActiveX controls): the container they are shown in and the
+    /// delegates told when one opens or closes. Views are never locked here, so the look of a
+    /// locked view is taken and not kept.
     /// </summary>
     public class CWDtmActiveX
     {
@@ -113,8 +114,6 @@ namespace CyleNor
         private CWDtmComponents m_Components;
         private ArrayList m_Delegates = new ArrayList();
         private Hashtable m_OpenCount = new Hashtable();
-        private Color m_LockBGColor = Color.Empty;
-        private string m_LockBitmap = "";
 
         internal CWDtmActiveX(CWDtmConfiguration configuration, CWDtmComponents components)
         {
@@ -124,12 +123,10 @@ namespace CyleNor
 
         public void SetLockBGColor(byte r, byte g, byte b)
         {
-            m_LockBGColor = Color.FromArgb(r, g, b);
         }
 
         public void SetLockBitmap(string path, bool b)
         {
-            m_LockBitmap = path;
         }
 
         public void AddDelegate(DelegateActiveXChange d)
