@@ -138,6 +138,18 @@ namespace IXVIVEX.Tests
         }
 
         [Fact]
+        public void ComboBoxSelectsAValueThatCameBeforeItsItems()
+        {
+            m_Sdk.Variables["Items"].Set(enumSDKStdAttributeObserver.value, "");
+            m_Sdk.Variables["Polarity"].Set(enumSDKStdAttributeObserver.value, 0);
+            Assert.Null(m_Polarity.SelectedItem);
+
+            m_Sdk.Variables["Items"].Set(enumSDKStdAttributeObserver.value, "0=Normal|1=Inverted");
+
+            Assert.Equal("Normal", m_Polarity.SelectedItem);
+        }
+
+        [Fact]
         public void TextBoxRemovesCharactersOutsideItsValidSet()
         {
             m_Tag.ValidCharacters = "0123456789";

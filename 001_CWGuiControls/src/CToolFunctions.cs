@@ -112,8 +112,8 @@ namespace CWGuiControls
         }
 
         /// <summary>
-        /// Example: 3.45 gives "3.45" and 3.0 gives "3". The fraction is truncated to hundredths,
-        /// and a single-digit fraction has no leading zero, so 3.05 gives "3.5".
+        /// Example: 3.45 gives "3.45", 3.05 gives "3.05", -0.5 gives "-0.50" and 3.0 gives "3".
+        /// The fraction is truncated to hundredths.
         /// </summary>
         internal static string FloatToUltraString(float data)
         {
@@ -124,9 +124,9 @@ namespace CWGuiControls
             try
             {
                 intValue = (int)data;
-                intAmpValue = (int)((data - intValue) * 100);
+                intAmpValue = Math.Abs((int)(((decimal)data - intValue) * 100));
 
-                value = intAmpValue.ToString().Trim();
+                value = intAmpValue.ToString("00").Trim();
                 if (value.Length > 1)
                 {
                     value = value.Substring(0, 2);
@@ -140,7 +140,7 @@ namespace CWGuiControls
                     value = "." + value;
                 }
 
-                value = intValue.ToString() + value;
+                value = ((data < 0 && intValue == 0 && value != "") ? "-" : "") + intValue.ToString() + value;
             }
             catch
             {
@@ -161,13 +161,13 @@ namespace CWGuiControls
             try
             {
                 intValue = (int)data;
-                intAmpValue = (int)((data - intValue) * 100);
+                intAmpValue = Math.Abs((int)(((decimal)data - intValue) * 100));
 
-                value = intAmpValue.ToString().Trim();
+                value = intAmpValue.ToString("00").Trim();
                 value = value.Substring(0, 1);
 
                 value = "." + value;
-                value = intValue.ToString() + value;
+                value = ((data < 0 && intValue == 0) ? "-" : "") + intValue.ToString() + value;
             }
             catch
             {

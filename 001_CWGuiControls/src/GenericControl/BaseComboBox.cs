@@ -127,7 +127,7 @@ namespace CWGuiControls.GenericControl
                 {
                     // The item observer is registered before the value observer, so choices can
                     // arrive before the first value. If the value comes first, setComboItems
-                    // reselects it from the current selection.
+                    // reselects it from the kept device value.
                     switch (this.m_SDKShowEnumItems)
                     {
                         case enumSDKShowEnumItems.ValidItems:
@@ -632,7 +632,7 @@ namespace CWGuiControls.GenericControl
         {
             long itemdata = -1;
 
-            itemdata = this.GetItemData();
+            itemdata = this.m_Changed ? this.GetItemData() : this.m_Value;
 
             int c = 0;
             string tmpItems = newItems;
@@ -661,8 +661,8 @@ namespace CWGuiControls.GenericControl
                 this.Items.Add(tmpListcontent);
                 c++;
             }
-            // Reselects the value read before the reload. If it is not among the new choices, the
-            // selection is cleared.
+            // Reselects the device value, or the user's unsaved choice. If it is not among the new
+            // choices, the selection is cleared.
             this.SetItem(itemdata);
             this.m_ChangeBlocked = false;
         }

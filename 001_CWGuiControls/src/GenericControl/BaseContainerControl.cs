@@ -189,7 +189,7 @@ namespace CWGuiControls.GenericControl
                     ctrl.Visible = true;
                     bResult = true;
                 }
-                bResult = bResult || ShowDisplay(ctrl, displayname);
+                bResult = ShowDisplay(ctrl, displayname) || bResult;
             }
 
             if (bResult)

@@ -354,12 +354,14 @@ namespace CWGuiControls.GenericControl
 					Invalidate(false); 
 					break; 
 				// Insets the client rectangle so the non-client ring stays free for the border.
-				// Both wParam forms carry rgrc0 as their first rectangle, so the same shrink
-				// serves both. Example: a 100x40 window gets a 98x38 client area.
+				// Both wParam forms carry rgrc0 first, so the same shrink serves both; with a zero
+				// wParam lParam points to that one rectangle alone, so only it is read and
+				// written. Example: a 100x40 window gets a 98x38 client area.
 				case 0x0083: //calculate sizes for windows to get under aero
 					if (m.WParam == IntPtr.Zero)
 					{
-						WinAPI_NCCALCSIZE_PARAMS nccsizeparam = (WinAPI_NCCALCSIZE_PARAMS)Marshal.PtrToStructure(m.LParam, typeof(WinAPI_NCCALCSIZE_PARAMS));
+						WinAPI_NCCALCSIZE_PARAMS nccsizeparam = new WinAPI_NCCALCSIZE_PARAMS();
+						nccsizeparam.rgrc0 = (WinAPI_RECT)Marshal.PtrToStructure(m.LParam, typeof(WinAPI_RECT));
 						if (m_ShowBorder)
 						{
 							//strange algorithms but need two additional pixels
@@ -370,7 +372,7 @@ namespace CWGuiControls.GenericControl
 						}
 						// Written back even without a border so the default handling sees the same
 						// values.
-						Marshal.StructureToPtr(nccsizeparam, m.LParam, false);
+						Marshal.StructureToPtr(nccsizeparam.rgrc0, m.LParam, false);
 					}
 					else if (m.WParam == new IntPtr(1))
 					{
