@@ -82,6 +82,33 @@ namespace IXVIVEX.Tests
         }
 
         [Fact]
+        public void AdditionalFileWithItsOwnHelpFileAddsALabelThatTurnsConditional()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(data);
+            foreach (string file in new[] { "DianavLoc.xml", "Dianavloc_schema.xsd" })
+            {
+                File.Copy(Path.Combine(m_Sdk.DataPath, file), Path.Combine(data, file));
+            }
+            File.WriteAllText(Path.Combine(data, "Extra.xml"), "<DIANAVLOC xmlns=\"http://www.zenbefen.biz/2003/dianavloc\">"
+                + "<LANG ID=\"en\"><HELPFILE FREF=\"Extra.pdf\" ANCHORS=\"NO\"/><SCOPE ID=\"GLOBAL\"><ID NAME=\"Mode\"><LABEL>Mode</LABEL></ID></SCOPE></LANG>"
+                + "<LANG ID=\"de\"><SCOPE ID=\"GLOBAL\"><ID NAME=\"Mode\"><LABEL DDSTRING=\"A\">Modus A</LABEL><LABEL DDSTRING=\"B\">Modus B</LABEL></ID></SCOPE></LANG>"
+                + "</DIANAVLOC>");
+            m_Sdk.DataPath = data;
+            m_Sdk.Add("Mode", 0).Attributes[enumSDKStdAttributeObserver.SDK_ATT_LABEL] = "B";
+            PFULabelModule module = new PFULabelModule();
+            module.AttachModule(m_Sdk, "LabelModule", "AdditionalFiles=Extra.xml", "en", false);
+            ISDKLabelModule2 labels = module;
+            int observation;
+            labels.StartLabelObservation(labels.Attach(this, "test"), enumSDKAccessType.always, "Mode", "", "GLOBAL", 1, out observation);
+            Assert.Equal("Mode", m_Texts[1]);
+
+            module.ChangeLanguage("de");
+
+            Assert.Equal("Modus B", m_Texts[1]);
+        }
+
+        [Fact]
         public void DetachedClientGetsNoMoreTexts()
         {
             Start("OutputPolarity", 1);

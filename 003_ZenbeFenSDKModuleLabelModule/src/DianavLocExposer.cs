@@ -118,7 +118,7 @@ namespace  ZenbeFen.SDKModule.LabelModule
 				xsdSchema	= File.OpenRead( strSchemaName );			
 				xmlFile		= File.OpenRead( strFileName );
 			}
-			catch{ bRetVal = false; }
+			catch{ bRetVal = false; if( xsdSchema != null ) xsdSchema.Close(); }
 
 			if ( bRetVal )
 			{
@@ -308,14 +308,16 @@ namespace  ZenbeFen.SDKModule.LabelModule
 							//File reference...
 							pParam = new ParamDataSimple( _cstrInternalParamHelpFileFRef );
 							pParam.AddLabel( xmlScope.GetAttribute( _cstrFREFAttribute, "" ), null );
-							// Hashtable.Add throws on a duplicate key, so a second HELPFILE in the
-							// same language, from one file or merged files, throws here.
-							htScopeTable.Add( _cstrInternalParamHelpFileFRef, pParam );
+							// As with parameters, the first HELPFILE of a language, from an earlier
+							// element or file, is kept.
+							if( !htScopeTable.Contains( _cstrInternalParamHelpFileFRef ) )
+								htScopeTable.Add( _cstrInternalParamHelpFileFRef, pParam );
 							//-----------
 							//Anchors...
 							pParam = new ParamDataSimple( _cstrInternalParamHelpFileAnchors );
 							pParam.AddLabel( xmlScope.GetAttribute( _cstrAnchorAttibute, "" ), null );
-							htScopeTable.Add( _cstrInternalParamHelpFileAnchors, pParam );
+							if( !htScopeTable.Contains( _cstrInternalParamHelpFileAnchors ) )
+								htScopeTable.Add( _cstrInternalParamHelpFileAnchors, pParam );
 
 						}//else if( xmlScope.Name == _cstrHelpFileElementName )
 			

@@ -207,10 +207,9 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize( _AttachedModules[ hModuleHandle ] as ModuleData, 
 													_DianavLoc, 
 														this.SDKManager );
-					// Keyed by _LastVariableIndex, which GetNextHandle just set to
-					// lObservationHandle, so StopObservation can find the entry by the handle
-					// returned to the caller.
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					// Keyed by the handle returned to the caller, so StopObservation can find the
+					// entry even when another observation started in between.
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -252,7 +251,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -294,7 +293,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -338,7 +337,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -394,7 +393,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -436,7 +435,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -473,7 +472,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else
@@ -515,7 +514,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 					observedVariable.Initialize(_AttachedModules[ hModuleHandle ] as ModuleData, 
 						_DianavLoc, 
 						this.SDKManager );
-					_ObservedObjects.Add( _LastVariableIndex, observedVariable );
+					_ObservedObjects.Add( lObservationHandle, observedVariable );
 					iRetVal = 0;
 				}//if( observedVariable != null )
 				else

@@ -83,12 +83,16 @@ namespace ZenbeFen.SDKModule.LabelModule
 				{
 					ObserverData = entry.Value as SDKObserveData;
 					if (null != ObserverData)
-					{
-						ObserverData.Observer.Disable(ObserverData.ObserverHandle);
-						ObserverData.Observer.Detach(ObserverData.ObserverHandle);
+						try
+						{
+							ObserverData.Observer.Disable(ObserverData.ObserverHandle);
+							ObserverData.Observer.Detach(ObserverData.ObserverHandle);
 
-						ObserverData.Release();
-					}
+							ObserverData.Release();
+						}
+						catch
+						{
+						}
 				}
 			}
 

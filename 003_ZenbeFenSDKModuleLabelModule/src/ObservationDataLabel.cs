@@ -37,8 +37,8 @@ namespace ZenbeFen.SDKModule.LabelModule
           // stop observation of label
           StopObservation(SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_ATT_LABEL);
 
-          _strLastDDString = "";
-          ModData.Callback.Update(HandleUpdate, ParameterData.GetLabel(_strLastDDString));
+          _strLastDDString = null;
+          ModData.Callback.Update(HandleUpdate, ParameterData.GetLabel(""));
         }
       }
     }
