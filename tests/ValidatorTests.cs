@@ -93,6 +93,14 @@ namespace IXVIVEX.Tests
         }
 
         [Fact]
+        public void CommentsInTheRangeFileAreSkipped()
+        {
+            CValidationParameterList list = Load("<!-- codes --><VARIABLE Name=\"UserCode2\"><!-- range --><RANGE><!-- entry --><RANGEENTRY Min=\"0\" Max=\"10\"/></RANGE></VARIABLE>");
+
+            Assert.Equal(10.0, list.ValidateValue(26, 11, true, null));
+        }
+
+        [Fact]
         public void GreaterRaisesToTheReferencePlusOffsetUnlessDisabled()
         {
             CValidationParameterList list = Load("<VARIABLE Name=\"Checked\"><GREATER Name=\"Reference\" Offset=\"2\" Disable=\"0\"/></VARIABLE>");

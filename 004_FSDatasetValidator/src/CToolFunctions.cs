@@ -294,12 +294,11 @@ namespace FSDatasetValidator
 			try
 			{
 				cpart = (int)data;
-				// Truncates toward zero, so 1.999 gives dpart 99 and float rounding can drop a
-				// digit: 0.29f may give 28.
-				dpart = (int)((data - cpart) * 100);
-				back = dpart.ToString().Trim();
-				// Keeps the first two characters; a fraction below 10 hundredths prints as one
-				// digit, so 1.05 becomes "1.5" rather than "1.05".
+				// Truncates toward zero, so 1.999 gives dpart 99; the decimal keeps the float's
+				// shown digits, so 0.29f gives 29. The sign goes on the whole part.
+				dpart = Math.Abs((int)(((decimal)data - cpart) * 100));
+				back = dpart.ToString("00").Trim();
+				// Keeps two digits with a leading zero, so 1.05 becomes "1.05".
 				if (back.Length > 1) {
 					back = back.Substring(0,2);
 				}
@@ -312,7 +311,7 @@ namespace FSDatasetValidator
 				{
 					back = "." + back;
 				}
-				back = cpart.ToString() + back;
+				back = ((data < 0 && cpart == 0 && back != "") ? "-" : "") + cpart.ToString() + back;
 			}
 			catch
 			{
@@ -335,13 +334,13 @@ namespace FSDatasetValidator
 			try
 			{
 				cpart = (int)data;
-				// Only the first digit of the hundredths count is kept, so 2.05 (dpart 5) prints
-				// "2.5" and 2.35 prints "2.3"; negative fractions make the digit "-".
-				dpart = (int)((data - cpart) * 100);
-				back = dpart.ToString().Trim();
+				// Only the tenths digit of the hundredths count is kept, so 2.05 (dpart 05) prints
+				// "2.0" and 2.35 prints "2.3"; the sign goes on the whole part.
+				dpart = Math.Abs((int)(((decimal)data - cpart) * 100));
+				back = dpart.ToString("00").Trim();
 				back = back.Substring(0,1);
 				back = "." + back;
-				back = cpart.ToString() + back;
+				back = ((data < 0 && cpart == 0) ? "-" : "") + cpart.ToString() + back;
 			}
 			catch
 			{
@@ -508,6 +507,7 @@ namespace FSDatasetValidator
 			catch
 			{
 			}
+			eproc.Dispose();
 			return back;
 		}
 

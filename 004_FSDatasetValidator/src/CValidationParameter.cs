@@ -37,7 +37,7 @@ namespace FSDatasetValidator
 
 			// Child elements with other names are ignored; the rule order in the file is the order
 			// rules are checked.
-			foreach (XmlElement xmle in baseelement.ChildNodes) {
+			foreach (XmlElement xmle in baseelement.SelectNodes("*")) {
 				switch (xmle.Name) {
 					case "RANGE":
 						m_RuleList.Add(new CValidationRuleRange(tracer, xmle));

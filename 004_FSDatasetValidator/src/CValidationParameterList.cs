@@ -136,7 +136,7 @@ namespace FSDatasetValidator
 					xmle_variables = (XmlElement)xd.DocumentElement.SelectSingleNode("//VARIABLES");
 					if (xmle_variables != null)
 					{
-						foreach (XmlElement xmle in xmle_variables.ChildNodes)
+						foreach (XmlElement xmle in xmle_variables.SelectNodes("*"))
 						{
 							if (xmle.Name == "VARIABLE" && xmle.HasAttribute("Name"))
 							{

@@ -19,11 +19,11 @@ namespace FSDatasetValidator
         private System.Collections.ArrayList m_MinList = new System.Collections.ArrayList();
         private System.Collections.ArrayList m_MaxList = new System.Collections.ArrayList();
         /// <summary>
-        /// Starts above any normal limit so the first RANGEENTRY always replaces it; with no
-        /// entries it stays 1e7 while m_MaxValue stays 0.0.
+        /// Start beyond any normal limit so the first RANGEENTRY always replaces them; with no
+        /// entries they stay 1e7 and -1e7.
         /// </summary>
         private double m_MinValue = 1e7; 
-        private double m_MaxValue = 0.0; 
+        private double m_MaxValue = -1e7; 
         private string m_MessageId = "";
 
         public CValidationRuleRange(CWTracer tracer, XmlElement baseelement) : base(tracer)
@@ -35,7 +35,7 @@ namespace FSDatasetValidator
 			{
 				m_MessageId = baseelement.GetAttribute("Message");
 			}
-            foreach (XmlElement rangeelement in baseelement.ChildNodes)
+            foreach (XmlElement rangeelement in baseelement.SelectNodes("*"))
             {
                 if (rangeelement.Name == "RANGEENTRY")
 				{
