@@ -36,6 +36,21 @@ namespace IXVIVEX.Tests
         }
 
         [Fact]
+        public void InvertedOutputModeInvertsDetectionMarkAndTrendOnce()
+        {
+            Control view = Open(130);
+            m_Frame.Device[112] = new byte[] { 0x01 };
+            m_Frame.Device[40] = new byte[] { 0x01 };
+            Pump(1000);
+
+            CyleNor.CWBaseBusinessObject bo = m_Frame.Dtm.BOModule;
+            Assert.Equal("1 (on)", Find(view, "lblOutputValue").Text);
+            Assert.Equal("No mark", Find(view, "lblDetection").Text);
+            Assert.Equal(0, bo.GetObject(CWBaseDefinitions.DATASET.NORMAL, bo.GetIdByName(CWBaseDefinitions.DATASET.NORMAL, "MarkDetectValue")).Value);
+            Assert.EndsWith("OUT=0", (string)bo.GetObject(CWBaseDefinitions.DATASET.NORMAL, bo.GetIdByName(CWBaseDefinitions.DATASET.NORMAL, "TrendData")).Value);
+        }
+
+        [Fact]
         public void TrendRecordsTheOutputAndLoadsItsFileIntoAFreshView()
         {
             string recorded = Path.GetTempFileName() + ".utrend";

@@ -139,8 +139,8 @@ namespace DTMCommon
 		}
 
 		/// <summary>
-		/// The fraction is truncated to two digits and omitted when it is zero. For example, 3.0
-		/// gives "3".
+		/// The fraction is truncated to two digits and omitted when it is zero. For example, 3.05
+		/// gives "3.05" and 3.0 gives "3".
 		/// </summary>
 		internal static string FloatToUltraString(float data)
 		{
@@ -150,8 +150,8 @@ namespace DTMCommon
 			try
 			{
 				f = (int)data;
-				afterComma = (int)((data-f)*100);
-				ret = afterComma.ToString().Trim();
+				afterComma = Math.Abs((int)(((decimal)data-f)*100));
+				ret = afterComma.ToString("00").Trim();
 
 				if (ret.Length > 1)
 				{
@@ -167,7 +167,7 @@ namespace DTMCommon
 					ret = "." + ret;
 				}
 
-				ret = f.ToString()+ ret;
+				ret = ((data < 0 && f == 0 && ret != "") ? "-" : "") + f.ToString()+ ret;
 
 
 			}
@@ -189,12 +189,12 @@ namespace DTMCommon
 			try
 			{
 				f = (int)data;
-				afterComma = (int)((data-f)*100);
-				ret = afterComma.ToString().Trim();
+				afterComma = Math.Abs((int)(((decimal)data-f)*100));
+				ret = afterComma.ToString("00").Trim();
 				ret = ret.Substring(0,1);
 
 				ret = "." + ret;
-				ret = f.ToString()+ ret;
+				ret = ((data < 0 && f == 0) ? "-" : "") + f.ToString()+ ret;
 
 
 			}
@@ -359,6 +359,7 @@ namespace DTMCommon
 			{
 			
 			}
+			process.Dispose();
 			return ret;
 		}
 	}

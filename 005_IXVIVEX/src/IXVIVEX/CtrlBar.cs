@@ -238,16 +238,16 @@ namespace IXVIVEX
           }
           break;
         case enumSDKStdAttributeObserver.SDKSATTR_OBS_VALIDITY: 
-          // A validity update leaves newcolor at 0, so a valid flag alone selects the gray colour
-          // of case 0.
+          // A validity update redraws the bar from the current value.
           m_Valid  = (bool)newValue;
+          newcolor = ((m_FixColor != 0) && (m_Value != 0)) ? m_FixColor : m_Value;
           change = true;
           break;
       }
     
       if (change)
       {   
-			  if (m_Valid)
+			  if (m_Valid || !m_UseValidity)
 			  {
 			    m_ColorGray = false;
 

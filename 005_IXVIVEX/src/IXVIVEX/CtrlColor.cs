@@ -320,8 +320,8 @@ namespace IXVIVEX
       format.LineAlignment = StringAlignment.Center;
 
       // While invalid the fill is left out, so only the outline and caption remain on the cleared
-      // background.
-      if (m_Valid)
+      // background. With UseValidity off the fill is always drawn.
+      if (m_Valid || !m_UseValidity)
       {
         if (m_Shape == ColorShape.Ellipse)
         {

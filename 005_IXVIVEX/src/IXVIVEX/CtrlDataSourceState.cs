@@ -193,7 +193,10 @@ namespace IXVIVEX
           // An update for another variable id reuses the last stored state; the value "2" loads
           // picDataSource2.Image.
           Value = m_Value0;
+          // Each lookup loads a new image, so the one it replaces is disposed.
+          Image oldImage = picDataSource.Image;
         picDataSource.Image = (Image)m_Resources.GetObject("picDataSource" + Value + ".Image");
+          if (oldImage != null) oldImage.Dispose();
           break;
       }
     }

@@ -323,14 +323,16 @@ namespace IXVIVEX
 
 				// Valitidaet-Variable verwenden
 				case SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALID :
-					// Validity arrives as a boxed bool. Any other type throws here.
+					// Validity arrives as a boxed bool. Any other type throws here. The lamp is
+					// redrawn from the current value.
 					m_Valid = (bool)newValue;
+					vTemp = ((m_FixColor != 0) && (m_Value != 0)) ? m_FixColor : m_Value;
 					updated = true;
 					break;
 			}
 			if (updated)
 			{
-				if (m_Valid)
+				if (m_Valid || !m_UseValidity)
 				{
 					// Bit 6 (0x40) picks the fast pattern and bit 7 (0x80) turns flashing on. For
 					// example, 0x82 is green flashing every 400 ms, and 0xC2 is green with the

@@ -112,6 +112,11 @@ namespace IXVIVEX
 			{
 				if(components != null)
 					components.Dispose();
+				m_BmpGray.Dispose();
+				m_BmpS.Dispose();
+				m_BmpTM.Dispose();
+				m_BmpTB.Dispose();
+				m_BmpTD.Dispose();
 			}
 
 			// References are cleared so the control does not hold the managers alive after

@@ -103,6 +103,7 @@ namespace IXVIVEX
             {
                 if (components != null)
                     components.Dispose();
+                m_Logo.Dispose();
             }
             base.Dispose(disposing);
         }

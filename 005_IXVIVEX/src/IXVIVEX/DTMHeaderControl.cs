@@ -68,6 +68,7 @@ namespace IXVIVEX
 			{
 				if(components != null)
 					components.Dispose();
+				m_Logo.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -210,6 +211,7 @@ namespace IXVIVEX
 			set
 			{
 				lblDeviceName.Text = value;
+				UpdateLogoVisibleState();
 			}
 		}
 

@@ -113,6 +113,7 @@ namespace IXVIVEX
                 // Stopped before disposal so no tick runs against the nulled members below.
                 m_Timer.Stop();
                 m_Timer.Dispose();
+                m_Dtm.Delegates.DelegateStateChanged = (CyleNor.DelegateStateChanged)System.Delegate.Remove(m_Dtm.Delegates.DelegateStateChanged, new CyleNor.DelegateStateChanged(this.OnStateChange));
                 m_State = HELPERSTATE.OFF;
                 done = true;
             }
@@ -237,7 +238,8 @@ namespace IXVIVEX
 
         public void OnTransactionResponse(CyleNor.BaseTransactionInfo TInfo)
         {
-            if (TInfo is CWIoLinkCommunication.IOLinkReadTransactionInfo)
+            // A response that arrives after Dispose finds no business object and is dropped.
+            if (TInfo is CWIoLinkCommunication.IOLinkReadTransactionInfo && !IsDisposed)
             {
                 CWIoLinkCommunication.IOLinkReadTransactionInfo t = TInfo as CWIoLinkCommunication.IOLinkReadTransactionInfo;
                 Object result = null;
@@ -288,8 +290,9 @@ namespace IXVIVEX
                                 m_Bo.FillBoValue(DTMBO.VAR.Detection, /*updatebo*/ false, (int)0);
                             }
 
-                            // Trend data diagram: Switch output, depends on output mode setting
-                            if (m_OutputMode != CDX_OUTPUT_NOT_INVERTED)
+                            // Trend data diagram: Switch output, depends on output mode setting; outside
+                            // teach mode the value above is already inverted
+                            if (m_OutputMode != CDX_OUTPUT_NOT_INVERTED && m_TeachMode != CDX_NOT_TEACH_STATE)
                             {
                                 value = (value != CDX_SWITCHED_OFF) ? CDX_SWITCHED_OFF : CDX_SWITCHED_ON;
                             }

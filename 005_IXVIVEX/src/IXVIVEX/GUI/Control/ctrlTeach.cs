@@ -361,9 +361,11 @@ namespace IXVIVEX.GUI.Control
         private void DoOnUpdate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue)
         {
             // Only value notifications are handled. Any other observer attribute leaves the
-            // display unchanged.
+            // display unchanged, and so does a queued update that runs after disposal.
             float fValue = 0f;
             bool change = false;
+            if (this.IsDisposed)
+                return;
             switch (enObserver)
             {
                 case enumSDKStdAttributeObserver.enumSDKStdAttribObsValue:
@@ -440,8 +442,7 @@ namespace IXVIVEX.GUI.Control
                 {
                     // Observer callbacks can come from another thread, and the labels may only be
                     // touched on the UI thread. BeginInvoke queues the update without blocking.
-                    // The queued call can still run after disposal, because only this entry checks
-                    // IsDisposed.
+                    // The queued call checks IsDisposed again when it runs.
                     this.BeginInvoke(new DoOnUpdateDelegate(DoOnUpdate), new object[] { iVariable, enObserver, newValue });
                 }
                 else
