@@ -70,7 +70,7 @@ namespace IXVIVEX.Tests
         public void TextBoxShowsTheObservedValueAndWritesAnEditBack()
         {
             Assert.Equal("abc", m_Tag.Text);
-            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.value, "def");
+            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, "def");
             Assert.Equal("def", m_Tag.Text);
 
             m_Tag.Text = "xyz";
@@ -82,13 +82,13 @@ namespace IXVIVEX.Tests
         [Fact]
         public void TextBoxFollowsReadOnlyStateAndWriteStatus()
         {
-            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.varaccesstype, 1);
-            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.status, enumSDKObserverStatusType.tobewritten);
+            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE, 1);
+            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN, enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_TOBEWRITTEN);
             Assert.True(m_Tag.ReadOnly);
             Assert.Equal(System.Drawing.Color.Blue, m_Tag.ForeColor);
 
-            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.varaccesstype, 0);
-            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.status, enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_AVAILABLE);
+            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE, 0);
+            m_Sdk.Variables["Tag"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN, enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_AVAILABLE);
             Assert.False(m_Tag.ReadOnly);
             Assert.NotEqual(System.Drawing.Color.Blue, m_Tag.ForeColor);
         }
@@ -114,7 +114,7 @@ namespace IXVIVEX.Tests
             {
                 if (name == "Validate")
                 {
-                    m_Sdk.Variables["Errors"].Set(enumSDKStdAttributeObserver.value, "Tag:" + answer);
+                    m_Sdk.Variables["Errors"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, "Tag:" + answer);
                 }
             };
 
@@ -140,11 +140,11 @@ namespace IXVIVEX.Tests
         [Fact]
         public void ComboBoxSelectsAValueThatCameBeforeItsItems()
         {
-            m_Sdk.Variables["Items"].Set(enumSDKStdAttributeObserver.value, "");
-            m_Sdk.Variables["Polarity"].Set(enumSDKStdAttributeObserver.value, 0);
+            m_Sdk.Variables["Items"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, "");
+            m_Sdk.Variables["Polarity"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, 0);
             Assert.Null(m_Polarity.SelectedItem);
 
-            m_Sdk.Variables["Items"].Set(enumSDKStdAttributeObserver.value, "0=Normal|1=Inverted");
+            m_Sdk.Variables["Items"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, "0=Normal|1=Inverted");
 
             Assert.Equal("Normal", m_Polarity.SelectedItem);
         }

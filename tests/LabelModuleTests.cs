@@ -39,7 +39,7 @@ namespace IXVIVEX.Tests
         private int Start(string parameter, int cookie)
         {
             int observation;
-            Assert.Equal(0, m_Labels.StartLabelObservation(m_Handle, enumSDKAccessType.always, parameter, "", "GLOBAL", cookie, out observation));
+            Assert.Equal(0, m_Labels.StartLabelObservation(m_Handle, enumSDKAccessType.SDKACCESSTYPE_APPL, parameter, "", "GLOBAL", cookie, out observation));
             return observation;
         }
 
@@ -48,7 +48,7 @@ namespace IXVIVEX.Tests
         {
             int observation;
             Start("OutputPolarity", 1);
-            m_Labels.StartTooltipObservation(m_Handle, enumSDKAccessType.always, "TrendOUT", "", "", 2, out observation);
+            m_Labels.StartTooltipObservation(m_Handle, enumSDKAccessType.SDKACCESSTYPE_APPL, "TrendOUT", "", "", 2, out observation);
             Assert.Equal("Output polarity", m_Texts[1]);
             Assert.Equal("Show the switching output OUT", m_Texts[2]);
 
@@ -62,12 +62,12 @@ namespace IXVIVEX.Tests
         public void EnumListAndCurrentItemComeAsTexts()
         {
             int observation;
-            m_Labels.StartEnumListObservation(m_Handle, enumSDKAccessType.always, "OutputPolarity", "", "GLOBAL", 1, out observation);
-            m_Labels.StartCurrentEnumItemObservation(m_Handle, enumSDKAccessType.always, "OutputPolarity", "", "GLOBAL", false, 2, out observation);
+            m_Labels.StartEnumListObservation(m_Handle, enumSDKAccessType.SDKACCESSTYPE_APPL, "OutputPolarity", "", "GLOBAL", 1, out observation);
+            m_Labels.StartCurrentEnumItemObservation(m_Handle, enumSDKAccessType.SDKACCESSTYPE_APPL, "OutputPolarity", "", "GLOBAL", false, 2, out observation);
 
             Assert.Equal("0=Normal|1=Inverted", m_Texts[1]);
             Assert.Equal("Inverted", m_Texts[2]);
-            m_Sdk.Variables["OutputPolarity"].Set(enumSDKStdAttributeObserver.value, 0);
+            m_Sdk.Variables["OutputPolarity"].Set(enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, 0);
             Assert.Equal("Normal", m_Texts[2]);
         }
 
@@ -76,9 +76,9 @@ namespace IXVIVEX.Tests
         {
             int observation;
 
-            Assert.Equal(-2, m_Labels.StartLabelObservation(m_Handle, enumSDKAccessType.always, "NoSuchVariable", "", "GLOBAL", 1, out observation));
+            Assert.Equal(-2, m_Labels.StartLabelObservation(m_Handle, enumSDKAccessType.SDKACCESSTYPE_APPL, "NoSuchVariable", "", "GLOBAL", 1, out observation));
             Assert.Equal(-1, observation);
-            Assert.Equal(-1, m_Labels.StartLabelObservation(99, enumSDKAccessType.always, "Tag", "", "GLOBAL", 1, out observation));
+            Assert.Equal(-1, m_Labels.StartLabelObservation(99, enumSDKAccessType.SDKACCESSTYPE_APPL, "Tag", "", "GLOBAL", 1, out observation));
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace IXVIVEX.Tests
             module.AttachModule(m_Sdk, "LabelModule", "AdditionalFiles=Extra.xml", "en", false);
             ISDKLabelModule2 labels = module;
             int observation;
-            labels.StartLabelObservation(labels.Attach(this, "test"), enumSDKAccessType.always, "Mode", "", "GLOBAL", 1, out observation);
+            labels.StartLabelObservation(labels.Attach(this, "test"), enumSDKAccessType.SDKACCESSTYPE_APPL, "Mode", "", "GLOBAL", 1, out observation);
             Assert.Equal("Mode", m_Texts[1]);
 
             module.ChangeLanguage("de");

@@ -69,10 +69,10 @@ namespace IXVIVEX.Tests
         public Variable Add(string name, object value)
         {
             Variable v = new Variable();
-            v.Attributes[enumSDKStdAttributeObserver.value] = value;
-            v.Attributes[enumSDKStdAttributeObserver.varaccesstype] = 0;
-            v.Attributes[enumSDKStdAttributeObserver.visible] = true;
-            v.Attributes[enumSDKStdAttributeObserver.status] = enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_AVAILABLE;
+            v.Attributes[enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE] = value;
+            v.Attributes[enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE] = 0;
+            v.Attributes[enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE] = true;
+            v.Attributes[enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN] = enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_AVAILABLE;
             Variables[name] = v;
             return v;
         }

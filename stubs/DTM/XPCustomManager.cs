@@ -158,7 +158,7 @@ namespace XPComponent.CustomSDK1Manager
         /// <summary>The methods of this DTM are its command variables: running one writes 1 to it.</summary>
         public void ExecuteMenuObject(ISDKDDObjectID menu, ISDKDDObjectID element, object arg, ISDKAsyncStatus status)
         {
-            bool ok = WriteValue(enumSDKAccessType.always, "", ((VariableObject)element).Name, 1);
+            bool ok = WriteValue(enumSDKAccessType.SDKACCESSTYPE_APPL, "", ((VariableObject)element).Name, 1);
             status.Result = ok;
             status.Status = ok ? enumSDKAsyncStatus.SDKASYNCSTATUS_FINISHED : enumSDKAsyncStatus.SDKASYNCSTATUS_FAILED;
         }
@@ -183,9 +183,9 @@ namespace XPComponent.CustomSDK1Manager
                 CWGenericDataType o = m_Object;
                 switch (e)
                 {
-                    case enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
                         return m_Manager.m_LabelModule == null ? null : new LabelObserver(m_Manager.m_LabelModule, Name);
-                    case enumSDKStdAttributeObserver.visible:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
                         return new AttributeObserver(o, delegate { return o == null || o.Validity; });
                 }
                 if (o == null)
@@ -194,16 +194,16 @@ namespace XPComponent.CustomSDK1Manager
                 }
                 switch (e)
                 {
-                    case enumSDKStdAttributeObserver.value:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
                         return new AttributeObserver(o, delegate { return o.Value; });
-                    case enumSDKStdAttributeObserver.varaccesstype:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
                         return new AttributeObserver(o, delegate { return o.Handling == HANDLING.OBJECT_READONLY ? 1 : 0; });
-                    case enumSDKStdAttributeObserver.status:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN:
                         return new AttributeObserver(o, delegate
                         {
                             return o.Status == OBJECT_STATUS.STATUS_VALUE_AVAILABLE ? enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_AVAILABLE : enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_TOBEWRITTEN;
                         });
-                    case enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT:
                         return new AttributeObserver(o, delegate { return o.Unit; });
                 }
                 return null;
@@ -330,7 +330,7 @@ namespace XPComponent.CustomSDK1Manager
             public void Enable(int hRegistration)
             {
                 int observation;
-                if (m_Labels != null && m_Labels.StartLabelObservation(m_Module, enumSDKAccessType.always, m_Name, "", "GLOBAL", hRegistration, out observation) == 0)
+                if (m_Labels != null && m_Labels.StartLabelObservation(m_Module, enumSDKAccessType.SDKACCESSTYPE_APPL, m_Name, "", "GLOBAL", hRegistration, out observation) == 0)
                 {
                     m_Observations[hRegistration] = observation;
                 }

@@ -99,9 +99,9 @@ namespace CWGenericSDKModule
     public class CWSingleObserver : CWSDKComponent, ISDKObserverCallback
     {
         private static readonly enumSDKStdAttributeObserver[] m_EnableOrder = {
-            enumSDKStdAttributeObserver.visible, enumSDKStdAttributeObserver.varaccesstype,
-            enumSDKStdAttributeObserver.status, enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT,
-            enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED, enumSDKStdAttributeObserver.value };
+            enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE,
+            enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT,
+            enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE };
 
         private enumSDKAccessType m_AccessType;
         private string m_VariableName;
@@ -292,7 +292,7 @@ namespace CWGenericSDKModule
             m_ValueControl = valueControl;
             m_ValueText = valueText;
             m_ValueValidity = valueValidity;
-            m_Observer = new CWSingleObserver(accessType, variableName, this, 0, enumSDKStdAttributeObserver.visible, enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED, enumSDKStdAttributeObserver.value);
+            m_Observer = new CWSingleObserver(accessType, variableName, this, 0, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE);
         }
 
         internal override void Start(ISDKManager sdkManager, bool useLabelModule)
@@ -309,17 +309,17 @@ namespace CWGenericSDKModule
         {
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.visible:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
                     Show(m_LabelControl, m_LabelValidity, (bool)newValue);
                     Show(m_ValueControl, m_ValueValidity, (bool)newValue);
                     break;
-                case enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
                     if (m_LabelControl != null && m_LabelText)
                     {
                         m_LabelControl.Text = newValue.ToString();
                     }
                     break;
-                case enumSDKStdAttributeObserver.value:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
                     if (m_ValueControl != null && m_ValueText)
                     {
                         m_ValueControl.Text = newValue.ToString();

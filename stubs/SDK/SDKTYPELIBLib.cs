@@ -7,85 +7,60 @@ namespace SDKTYPELIBLib
     public enum enumSDKAccessType
     {
         /// <summary>Inherit: take the container's access type.</summary>
-        none = 0,
-        enSDKAccessTypeNotDefined = none,
-        accesslInherit = none,
-        SDKACCESS_UNDEFINED = none,
-        SDKACCESSTYPE_UNDEFINED = none,
+        SDKACCESSTYPE_UNDEFINED = 0,
 
         /// <summary>Read and write.</summary>
-        always = 1,
-        enSDKAccessTypeOnline = always,
-        accessGlobal = always,
-        SDKACCESS_WRITE = always,
-        SDKACCESSTYPE_APPL = always,
-        SDKTYPE_INPUT = always,
-        SDK_WRITE = always,
-        eSDKAccessType_ReadWrite = always,
+        SDKACCESSTYPE_APPL = 1,
+        SDKTYPE_INPUT = SDKACCESSTYPE_APPL,
+        SDK_WRITE = SDKACCESSTYPE_APPL,
+        eSDKAccessType_ReadWrite = SDKACCESSTYPE_APPL,
 
         /// <summary>Read.</summary>
-        enumReadOnly = 2,
-        sdkRead = enumReadOnly,
-        enumAccessRead = enumReadOnly,
-        enumSDKAccessTypeRead = enumReadOnly,
-        enumInfoPari = enumReadOnly,
-        SDKACCESSTYPE_READ = enumReadOnly,
-        ACC_READ = enumReadOnly,
-        enumReadAccess = enumReadOnly,
-        enumSAT_READ = enumReadOnly,
-        sdkVariableAccessReadOnly = enumReadOnly
+        SDKACCESSTYPE_READ = 2,
+        enumReadOnly = SDKACCESSTYPE_READ,
+        sdkRead = SDKACCESSTYPE_READ,
+        enumAccessRead = SDKACCESSTYPE_READ,
+        enumSDKAccessTypeRead = SDKACCESSTYPE_READ,
+        enumInfoPari = SDKACCESSTYPE_READ,
+        ACC_READ = SDKACCESSTYPE_READ,
+        enumReadAccess = SDKACCESSTYPE_READ,
+        enumSAT_READ = SDKACCESSTYPE_READ,
+        sdkVariableAccessReadOnly = SDKACCESSTYPE_READ
     }
 
     /// <summary>The attributes of a variable an observer reports.</summary>
     public enum enumSDKStdAttributeObserver
     {
         /// <summary>The value.</summary>
-        value = 0,
-        enSDKStdAttributeObserverVariableValue = value,
-        sdkAttrObserver_Value = value,
-        SDKOBSERVER_VALUE = value,
-        SDKSTDATTROBSERVER_VALUE = value,
-        escaoValue = value,
-        SDKSATTR_OBS_VALUE = value,
-        OBS_CHANGEVALUE = value,
-        enumComponentValueChanged = value,
-        enumSDKStdAttribObsValue = value,
-        SDK_ATT_VALUE = value,
+        SDKSTDATTROBSERVER_VALUE = 0,
+        escaoValue = SDKSTDATTROBSERVER_VALUE,
+        SDKSATTR_OBS_VALUE = SDKSTDATTROBSERVER_VALUE,
+        OBS_CHANGEVALUE = SDKSTDATTROBSERVER_VALUE,
+        enumComponentValueChanged = SDKSTDATTROBSERVER_VALUE,
+        enumSDKStdAttribObsValue = SDKSTDATTROBSERVER_VALUE,
+        SDK_ATT_VALUE = SDKSTDATTROBSERVER_VALUE,
 
         /// <summary>Read-only state: Int32 1 read-only, 0 writable.</summary>
-        varaccesstype = 1,
-        enSDKStdAttributeObserverArgumentAllowed = varaccesstype,
-        SDKOBSERVER_READONLY = varaccesstype,
-        SDKSTDATTROBSERVER_READONLYSTATE = varaccesstype,
+        SDKSTDATTROBSERVER_READONLYSTATE = 1,
 
         /// <summary>Validity: Boolean; false hides a control that uses validity.</summary>
-        visible = 2,
-        enSDKStdAttributeObserverVariableValidity = visible,
-        sdkAttrObserver_Valid = visible,
-        SDKOBSERVER_DISPLAYVISIBLE = visible,
-        SDKSTDATTROBSERVER_STATE = visible,
-        SDKSATTR_OBS_VALIDITY = visible,
-        OBS_CHANGEVALID = visible,
-        enumSDKComponentValidChanged = visible,
+        SDKSTDATTROBSERVER_STATE = 2,
+        SDKSATTR_OBS_VALIDITY = SDKSTDATTROBSERVER_STATE,
+        OBS_CHANGEVALID = SDKSTDATTROBSERVER_STATE,
+        enumSDKComponentValidChanged = SDKSTDATTROBSERVER_STATE,
 
         /// <summary>Write status: enumSDKObserverStatusType.</summary>
-        status = 3,
-        enSDKStdAttributeObserverVariableValueStatus = status,
-        SDKOBSERVER_STATUSUPDATESTATE = status,
-        SDKSTDATTROBSERVER_TOBEWRITTEN = status,
+        SDKSTDATTROBSERVER_TOBEWRITTEN = 3,
 
         /// <summary>Label text of the variable.</summary>
-        SDKOBSERVER_VARIABLEEXPANDED = 4,
-        enSDKStdAttributeObserverVariableLabel = SDKOBSERVER_VARIABLEEXPANDED,
-        sdkAttrObserver_Com = SDKOBSERVER_VARIABLEEXPANDED,
+        SDKSTDATTROBSERVER_LABEL = 4,
 
-        enSDKStdAttributeObserverVariableText = 5,
+        SDKSTDATTROBSERVER_TEXT = 5,
 
         /// <summary>Unit text.</summary>
-        SDKOBSERVER_ATTRUNIT = 6,
-        sdkAttrObserver_Unit = SDKOBSERVER_ATTRUNIT,
+        SDKSTDATTROBSERVER_UNIT = 6,
 
-        SDKOBSERVER_SELECTIONLIST = 7,
+        SDKSTDATTROBSERVER_SELECTIONLIST = 7,
 
         /// <summary>DD string selecting a conditional label.</summary>
         SDK_ATT_LABEL = 8,
@@ -103,10 +78,7 @@ namespace SDKTYPELIBLib
         SDKATTROBSERVERSTATUS_AVAILABLE = 0,
 
         /// <summary>Written, not yet confirmed by the device.</summary>
-        SDKATTROBSERVERSTATUS_TOBEWRITTEN = 1,
-        tobewritten = SDKATTROBSERVERSTATUS_TOBEWRITTEN,
-        enSDKObserverStatusTobeWritten = SDKATTROBSERVERSTATUS_TOBEWRITTEN,
-        SDKOBSERVERSTATUSTYPE_REQUEST = SDKATTROBSERVERSTATUS_TOBEWRITTEN
+        SDKATTROBSERVERSTATUS_TOBEWRITTEN = 1
     }
 
     public enum enumSDKReadonlyStatusType

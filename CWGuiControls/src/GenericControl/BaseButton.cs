@@ -24,8 +24,8 @@ namespace CWGuiControls.GenericControl
 		private System.ComponentModel.Container components = null;
 		private string							m_SDKVariable							= "";
 		private enumSDKLabelUsage               m_SDKLabelUsage                     = enumSDKLabelUsage.Text;
-		private enumSDKAccessType				m_SDKAccessType							= enumSDKAccessType.enSDKAccessTypeOnline;
-		private enumSDKAccessType				m_UsedSDKAccessType						= enumSDKAccessType.enSDKAccessTypeOnline;
+		private enumSDKAccessType				m_SDKAccessType							= enumSDKAccessType.SDKACCESSTYPE_APPL;
+		private enumSDKAccessType				m_UsedSDKAccessType						= enumSDKAccessType.SDKACCESSTYPE_APPL;
 		private int								m_SDKVariableId							= 0;
 
 		private IXPComponentManager						m_ComponentManager		= null;
@@ -102,7 +102,7 @@ namespace CWGuiControls.GenericControl
 			
 			// NotDefined means the access type comes from the parent container. Parent must
 			// already be set when InitializeControl runs.
-			if (m_UsedSDKAccessType == enumSDKAccessType.enSDKAccessTypeNotDefined)
+			if (m_UsedSDKAccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
 			{
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}
@@ -111,10 +111,10 @@ namespace CWGuiControls.GenericControl
 			// updates.
 			if (m_SDKVariable != "")
 			{ 
-				enumSDKStdAttributeObserver [] stdattr = { enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValue,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverArgumentAllowed,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValidity,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableLabel };
+				enumSDKStdAttributeObserver [] stdattr = { enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL };
 				
 				// The id is used both as the key for the component manager and as the variable id
 				// the observer reports back.
@@ -174,7 +174,7 @@ namespace CWGuiControls.GenericControl
 
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValue:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
 					// The colour only changes when a distinct value colour is set and enabled.
 					// With the default Color.Empty the button keeps its colour.
 					if ((m_ValueColor != m_DefColor) && (m_UseValueColor))
@@ -191,7 +191,7 @@ namespace CWGuiControls.GenericControl
 						}
 					}
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverArgumentAllowed:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
 					// Exactly 1 means writing is not allowed. Every other value, including 0,
 					// clears read-only.
 					if (Convert.ToInt32(newValue) == 1)
@@ -206,7 +206,7 @@ namespace CWGuiControls.GenericControl
 					// can enable the button while the other disables it.
 					updateLockStatus();
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValidity:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
 					if (m_UseValidity)
 					{ 
 						this.Visible = Convert.ToBoolean(newValue);
@@ -214,7 +214,7 @@ namespace CWGuiControls.GenericControl
 					break;
 				// Text updates are not in the observed attribute list. This case is reached only
 				// if such an update is delivered anyway.
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableText:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TEXT:
 					switch (m_SDKLabelUsage)
 					{
 						case enumSDKLabelUsage.Text:
@@ -239,7 +239,7 @@ namespace CWGuiControls.GenericControl
 							break;
 					}
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableLabel:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
 					((IXPLabelModuleObserverCallback)this).OnUpdate(iVariable, enumLabelModuleObserverType.enLabelTypeText, newValue);
 					break;
 				default:

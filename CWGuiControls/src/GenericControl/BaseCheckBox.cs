@@ -22,8 +22,8 @@ namespace CWGuiControls.GenericControl
 	{
 		private System.ComponentModel.Container components = null;
 		private string							m_SDKVariable		= "";
-		private enumSDKAccessType				m_SDKAccessType		= enumSDKAccessType.enSDKAccessTypeOnline;
-		private enumSDKAccessType				m_UsedSDKAccessType = enumSDKAccessType.enSDKAccessTypeOnline;
+		private enumSDKAccessType				m_SDKAccessType		= enumSDKAccessType.SDKACCESSTYPE_APPL;
+		private enumSDKAccessType				m_UsedSDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
 		private enumSDKLabelUsage               m_SDKLabelUsage     = enumSDKLabelUsage.Text;
 		private int								m_SDKVariableId		= 0;
 
@@ -105,18 +105,18 @@ namespace CWGuiControls.GenericControl
 			m_DisplayManager		= displaymanager;
 			m_VariableWriter		= variablewriter;
 
-			if (m_UsedSDKAccessType == enumSDKAccessType.enSDKAccessTypeNotDefined)
+			if (m_UsedSDKAccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
 			{
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}
 
 			if (m_SDKVariable != "")
 			{ 
-				enumSDKStdAttributeObserver [] stdattr = { enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValue,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverArgumentAllowed,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValidity,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableLabel,
-															 enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValueStatus};
+				enumSDKStdAttributeObserver [] stdattr = { enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL,
+															 enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN};
 				
 				m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
 
@@ -167,7 +167,7 @@ namespace CWGuiControls.GenericControl
 
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValue:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
 					// The block flag stops the programmatic Checked change from looking like a
 					// user edit. Without it, every value update would be written back.
 					m_ChangeBlocked = true;
@@ -175,7 +175,7 @@ namespace CWGuiControls.GenericControl
 					m_Value			= this.Checked;
 					m_ChangeBlocked = false;
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverArgumentAllowed:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
 					if (Convert.ToInt32(newValue) == 1)
 					{ 
 						m_bReadonly = true;
@@ -186,18 +186,18 @@ namespace CWGuiControls.GenericControl
 					}
 					updateLockStatus();
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValidity:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
 					if (m_UseValidity)
 					{ 
 						this.Visible = Convert.ToBoolean(newValue);
 					}
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableValueStatus:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN:
 					if (m_ShowStatus)
 					{ 
 						// Only the to-be-written status gets the special colour. Every other
 						// status restores the default fore colour.
-						if (Convert.ToInt32(newValue) == (int)enumSDKObserverStatusType.enSDKObserverStatusTobeWritten)
+						if (Convert.ToInt32(newValue) == (int)enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_TOBEWRITTEN)
 						{ 
 							this.ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 						}
@@ -207,7 +207,7 @@ namespace CWGuiControls.GenericControl
 						}
 					}
 					break;
-				case enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableLabel:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
 					// Label updates are handled here directly. The label-module path instead sends
 					// them as Text updates, which this switch has no case for.
 					switch (m_SDKLabelUsage)
@@ -246,7 +246,7 @@ namespace CWGuiControls.GenericControl
 		{
 			// The label-module type is dropped and the update is sent on as a Text update.
 			// DoOnUpdate has no case for Text, so these updates change nothing.
-			DoOnUpdate(iVariable, enumSDKStdAttributeObserver.enSDKStdAttributeObserverVariableText, newValue);
+			DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TEXT, newValue);
 		}
 		void IXPLabelModuleObserverCallback.OnUpdate(int iVariable,enumLabelModuleObserverType enObserver, object newValue)
 		{

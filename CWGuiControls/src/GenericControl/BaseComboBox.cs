@@ -29,9 +29,9 @@ namespace CWGuiControls.GenericControl
         private int m_SDKItemVariableId = 0;
 
 
-        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.always;
+        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
 
-        private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.always;
+        private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
         private string m_Scope = "GLOBAL";
         private enumSDKShowEnumItems m_SDKShowEnumItems = enumSDKShowEnumItems.None;
 
@@ -117,7 +117,7 @@ namespace CWGuiControls.GenericControl
                 this.m_VariableWriter = variablewriter;
                 // An access type of none means "inherit". It is resolved from the parent container
                 // only here, so the control must already be parented when InitializeControl runs.
-                if (this.m_UsedSDKAccessType == enumSDKAccessType.none)
+                if (this.m_UsedSDKAccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
                 {
                     this.m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
                 }
@@ -142,7 +142,7 @@ namespace CWGuiControls.GenericControl
 
                         case enumSDKShowEnumItems.UseItemVariable:
                             this.m_SDKItemVariableId = SDKComponentObserverDesc.GetNextId();
-                            componentmanager.AddComponent(this.m_SDKItemVariableId.ToString(), new CWSingleObserver(this.m_UsedSDKAccessType, this.m_SDKItemVariable, this, this.m_SDKItemVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.value }));
+                            componentmanager.AddComponent(this.m_SDKItemVariableId.ToString(), new CWSingleObserver(this.m_UsedSDKAccessType, this.m_SDKItemVariable, this, this.m_SDKItemVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE }));
                             break;
                     }
                     // Ids come from a shared counter. DoOnUpdate tells item updates from value
@@ -150,7 +150,7 @@ namespace CWGuiControls.GenericControl
                     this.m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
                     // Registers value, access type, visibility and write status together. The
                     // numbers of the matching updates are handled in DoOnUpdateValue.
-                    componentmanager.AddComponent(this.m_SDKVariableId.ToString(), new CWSingleObserver(this.m_UsedSDKAccessType, this.m_SDKVariable, this, this.m_SDKVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.value, enumSDKStdAttributeObserver.varaccesstype, enumSDKStdAttributeObserver.visible, enumSDKStdAttributeObserver.status }));
+                    componentmanager.AddComponent(this.m_SDKVariableId.ToString(), new CWSingleObserver(this.m_UsedSDKAccessType, this.m_SDKVariable, this, this.m_SDKVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN }));
                 }
             }
         }
@@ -331,7 +331,7 @@ namespace CWGuiControls.GenericControl
         {
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.value:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
                     this.setComboItems((string)newValue);
                     break;
             }
@@ -343,7 +343,7 @@ namespace CWGuiControls.GenericControl
 
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.value:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
                     try
                     {
                         // Any value that does not convert becomes -1, which clears the selection.
@@ -360,7 +360,7 @@ namespace CWGuiControls.GenericControl
                     this.m_Value = itemdata;
                     break;
 
-                case enumSDKStdAttributeObserver.varaccesstype:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
                     // Access type 1 is treated as read-only. Every other value makes the control
                     // editable again.
                     if ((int)newValue == 1)
@@ -374,7 +374,7 @@ namespace CWGuiControls.GenericControl
                     this.updateLockStatus();
                     break;
 
-                case enumSDKStdAttributeObserver.visible:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
                     // With UseValidity off, the device's visibility is ignored and the designer's
                     // Visible stays as set.
                     if (this.m_UseValidity)
@@ -383,8 +383,8 @@ namespace CWGuiControls.GenericControl
                     }
                     break;
 
-                case enumSDKStdAttributeObserver.status:
-                    if ((enumSDKObserverStatusType)newValue == enumSDKObserverStatusType.tobewritten)
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN:
+                    if ((enumSDKObserverStatusType)newValue == enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_TOBEWRITTEN)
                     {
                         this.ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
                     }

@@ -25,7 +25,7 @@ namespace CWGuiControls.GenericControl
 
         private bool m_HandleDisplays = true;
 
-        private enumSDKAccessType m_AccessType = enumSDKAccessType.always;
+        private enumSDKAccessType m_AccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
 
         private ZenbeFen.JobManager.clsJobManager m_JobManager = null;
 
@@ -153,7 +153,7 @@ namespace CWGuiControls.GenericControl
             if (errorvariable != "")
             {
                 this.m_LastErrorSDKVariableId = SDKComponentObserverDesc.GetNextId();
-                this.ComponentManager.AddComponent(this.m_LastErrorSDKVariableId.ToString(), new CWSingleObserver(this.m_AccessType, errorvariable, this, this.m_LastErrorSDKVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.value }));
+                this.ComponentManager.AddComponent(this.m_LastErrorSDKVariableId.ToString(), new CWSingleObserver(this.m_AccessType, errorvariable, this, this.m_LastErrorSDKVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE }));
             }
             else
             {
@@ -282,11 +282,11 @@ namespace CWGuiControls.GenericControl
             set
             {
                 this.m_AccessType = value;
-                // The container never keeps the access type none. It becomes always, so children
+                // The container never keeps the access type UNDEFINED. It becomes APPL, so children
                 // that inherit get a concrete type.
-                if (this.m_AccessType == enumSDKAccessType.none)
+                if (this.m_AccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
                 {
-                    this.m_AccessType = enumSDKAccessType.always;
+                    this.m_AccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
                 }
             }
         }
@@ -551,7 +551,7 @@ namespace CWGuiControls.GenericControl
 
                 switch (enObserver)
                 {
-                    case enumSDKStdAttributeObserver.value:
+                    case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
                         errorinformation = newValue.ToString();
                         // Repeating the same report is ignored, so an unchanged value cannot end
                         // the wait for a different variable.

@@ -265,7 +265,7 @@ namespace CWGuiControls.GenericControl
 		{
 			// Each entry is registered under its variable name with global access; either control
 			// may be null when only one was added.
-			m_ComponentManager.AddComponent(sdkcompdesc.VariableName, new CWControlObserver(enumSDKAccessType.accessGlobal, sdkcompdesc.VariableName, sdkcompdesc.LabelControl, true, true, sdkcompdesc.ValueControl, true, true));
+			m_ComponentManager.AddComponent(sdkcompdesc.VariableName, new CWControlObserver(enumSDKAccessType.SDKACCESSTYPE_APPL, sdkcompdesc.VariableName, sdkcompdesc.LabelControl, true, true, sdkcompdesc.ValueControl, true, true));
 		}
 
 		/// <summary>
@@ -285,7 +285,7 @@ namespace CWGuiControls.GenericControl
 			//register sdk observer callbacks
 			foreach (SDKComponentObserverDesc sdkcompobsdesc in m_SDKComonentObserverList)
 			{
-				m_ComponentManager.AddComponent(sdkcompobsdesc.VariableName, new CWLabelModuleObserver(enumSDKAccessType.accessGlobal,"GLOBAL",sdkcompobsdesc.VariableName,this, sdkcompobsdesc.Id, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.sdkObserver_Data}));
+				m_ComponentManager.AddComponent(sdkcompobsdesc.VariableName, new CWLabelModuleObserver(enumSDKAccessType.SDKACCESSTYPE_APPL,"GLOBAL",sdkcompobsdesc.VariableName,this, sdkcompobsdesc.Id, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.sdkObserver_Data}));
 			}
 			//call all iBaseVariableManager interface methods for child controls
 			foreach(System.Windows.Forms.Control ctrl  in Controls)

@@ -59,8 +59,8 @@ namespace CWGuiControls.GenericControl
 		private System.ComponentModel.Container components = null;
 		//sdk
 		private string m_SDKVariable = "";
-		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = enumSDKAccessType.accessGlobal;
-		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.accessGlobal;
+		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
+		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
 		private int m_SDKVariableId = 0;
 		private EnumBaseLabelType m_SDKLabelType = EnumBaseLabelType.Label;
 		#endregion
@@ -89,7 +89,7 @@ namespace CWGuiControls.GenericControl
 			m_ComponentManager = componentmanager;
 			m_DisplayManager = displaymanager;
 			//set the acces type properly
-			if (m_UsedSDKAccessType == enumSDKAccessType.accesslInherit)
+			if (m_UsedSDKAccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
 			{
 				// Inherit is resolved once from the parent; later calls keep the resolved type.
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(Parent);
@@ -101,29 +101,29 @@ namespace CWGuiControls.GenericControl
 				switch(m_SDKLabelType)
 				{
 					case EnumBaseLabelType.Unit:
-						eventtype = enumSDKStdAttributeObserver.sdkAttrObserver_Unit;
+						eventtype = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT;
 						break;
 					case EnumBaseLabelType.ValueEnum:
 					case EnumBaseLabelType.Value:
-						eventtype = enumSDKStdAttributeObserver.sdkAttrObserver_Value;
+						eventtype = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE;
 						break;
 					default:
 						// Label type: only validity comes from this observer, the caption comes
 						// from the label module below.
 						bVal = false;
-						eventtype = enumSDKStdAttributeObserver.sdkAttrObserver_Com;
+						eventtype = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL;
 						break;
 				}
 				m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
 				if (bVal)
 				{
 					//value and valid observers
-					componentmanager.AddComponent(m_SDKVariableId.ToString(),new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, this, m_SDKVariableId,new enumSDKStdAttributeObserver[]{eventtype,enumSDKStdAttributeObserver.sdkAttrObserver_Valid}));
+					componentmanager.AddComponent(m_SDKVariableId.ToString(),new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, this, m_SDKVariableId,new enumSDKStdAttributeObserver[]{eventtype,enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE}));
 				}
 				else
 				{
 					//valid observers
-					componentmanager.AddComponent(m_SDKVariableId.ToString(),new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, this, m_SDKVariableId,new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.sdkAttrObserver_Valid}));
+					componentmanager.AddComponent(m_SDKVariableId.ToString(),new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, this, m_SDKVariableId,new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE}));
 				}
 				// The second registration gets a fresh Id; callbacks ignore the Id, so both
 				// observers drive the same box.
@@ -159,9 +159,9 @@ namespace CWGuiControls.GenericControl
 			string str = "";
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.sdkAttrObserver_Value:
-				case enumSDKStdAttributeObserver.sdkAttrObserver_Unit:
-				case enumSDKStdAttributeObserver.sdkAttrObserver_Com:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
 					// A null newValue throws here.
 					str = newValue.ToString();
 					// A code with no matching entry is shown as the raw code.
@@ -178,7 +178,7 @@ namespace CWGuiControls.GenericControl
 					}
 					Text = str;
 					break;
-				case enumSDKStdAttributeObserver.sdkAttrObserver_Valid:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
 					if (m_UseValidity)
 					{
 						// newValue must be a bool.
@@ -218,7 +218,7 @@ namespace CWGuiControls.GenericControl
 			{
 				case enumLabelModuleObserverType.sdkObserver_Data:
 					// Label data is shown as the caption, going through the same enum lookup.
-					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.sdkAttrObserver_Com, newValue);
+					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL, newValue);
 					break;
 				// Input has the form "code=text|code=text". Example: "0=Off|1=On" gives codes
 				// {"0","1"} and texts {"Off","On"}. The first pass only counts entries to size the

@@ -17,8 +17,8 @@ namespace CWGuiControls.GenericControl
 
         // Base Variable implementation
         private string m_SDKVariable = "";
-        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESS_WRITE;
-        private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKACCESS_WRITE;
+        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
+        private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
         private int m_SDKVariableId = 0;
 
         // own inits
@@ -81,7 +81,7 @@ namespace CWGuiControls.GenericControl
 
 			// An UNDEFINED access type is taken from the containing control, so Parent must
 			// already be set when InitializeControl runs.
-			if(m_UsedSDKAccessType == enumSDKAccessType.SDKACCESS_UNDEFINED)
+			if(m_UsedSDKAccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
 			{
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}
@@ -96,16 +96,16 @@ namespace CWGuiControls.GenericControl
 					switch (m_SDKLabelType)
 					{
 						case EnumBaseLabelType.Unit:
-							_enObserver = enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT;
+							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT;
 							break;
 
 						case EnumBaseLabelType.ValueEnum:
 						case EnumBaseLabelType.Value:
-							_enObserver = enumSDKStdAttributeObserver.SDKOBSERVER_VALUE;
+							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE;
 							break;
 
 						default:
-							_enObserver = enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED;
+							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL;
 							break;
 					}
 
@@ -121,7 +121,7 @@ namespace CWGuiControls.GenericControl
                     m_SDKVariableId,
                     new enumSDKStdAttributeObserver[]{
                     _enObserver,
-                    enumSDKStdAttributeObserver.SDKOBSERVER_DISPLAYVISIBLE}));
+                    enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE}));
 
 
 				// ValueEnum also subscribes to the label module for value-to-label translations.
@@ -211,9 +211,9 @@ namespace CWGuiControls.GenericControl
 			string _s = "";
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
-                case enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT:
-                case enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
 
 			        _s = newValue.ToString();
 			        // For ValueEnum, the raw value is replaced by the label of the first matching
@@ -235,7 +235,7 @@ namespace CWGuiControls.GenericControl
 
                     break;
 
-                case enumSDKStdAttributeObserver.SDKOBSERVER_DISPLAYVISIBLE:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
 
 			        // Visibility follows the device only while UseValidity is true; otherwise
 			        // Visible stays as set by the form.
@@ -259,7 +259,7 @@ namespace CWGuiControls.GenericControl
 				case enumLabelModuleObserverType.LABELMODULEOBSERVER_CURRENTSELECTEDLABEL:
 					// The selected label goes through the same text path as a value, so it is also
 					// looked up in the label table.
-					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKOBSERVER_VARIABLEEXPANDED, newValue);
+					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL, newValue);
 					break;
 
 				case enumLabelModuleObserverType.LABELMODULEOBSERVER_UPDATELABELS:

@@ -17,7 +17,7 @@ namespace CWGuiControls.GenericControl
 
         // Base Variable implementation
         private string m_SDKVariable = "";
-        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESS_WRITE;
+        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
         private int m_SDKVariableId = 0;
 
         // own inits
@@ -86,7 +86,7 @@ namespace CWGuiControls.GenericControl
                     m_SDKVariable,
                     this,
                     m_SDKVariableId,
-                    new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDKOBSERVER_VALUE}));
+                    new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE}));
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace CWGuiControls.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
 				{
 					string _sToggle = "";
 					// The first character is a toggle and the rest is the message. For example,

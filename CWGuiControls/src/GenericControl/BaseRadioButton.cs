@@ -18,8 +18,8 @@ namespace CWGuiControls.GenericControl
 
         // Base Variable implementation
         private string m_SDKVariable = "";
-        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESS_WRITE;
-        private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKACCESS_WRITE;
+        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
+        private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.SDKACCESSTYPE_APPL;
         private enumSDKLabelUsage m_SDKLabelUsage = enumSDKLabelUsage.Text;
         private EnumBaseLabelType m_SDKLabelType = EnumBaseLabelType.Label;
         private int m_SDKVariableId = 0;
@@ -100,7 +100,7 @@ namespace CWGuiControls.GenericControl
 
 			// An UNDEFINED access type is resolved from the parent container, which must be set
 			// before this call.
-			if(m_UsedSDKAccessType == enumSDKAccessType.SDKACCESS_UNDEFINED)
+			if(m_UsedSDKAccessType == enumSDKAccessType.SDKACCESSTYPE_UNDEFINED)
 			{
 				m_UsedSDKAccessType = CToolFunctions.GetContainerAccessType(this.Parent);
 			}
@@ -112,19 +112,19 @@ namespace CWGuiControls.GenericControl
 					switch (m_SDKLabelType)
 					{
 						case EnumBaseLabelType.Unit:
-							_enObserver = enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT;
+							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT;
 							break;
 
 						case EnumBaseLabelType.ValueEnum:
 						case EnumBaseLabelType.Value:
-							_enObserver = enumSDKStdAttributeObserver.SDKOBSERVER_VALUE;
+							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE;
 							break;
 
 						// For other label types no extra attribute is observed; the text then
 						// comes only from the label module.
 						default:
 							_AddModuleObserver = false;
-							_enObserver = enumSDKStdAttributeObserver.SDKOBSERVER_SELECTIONLIST;
+							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_SELECTIONLIST;
 							break;
 					}
 
@@ -143,10 +143,10 @@ namespace CWGuiControls.GenericControl
 						m_SDKVariableId,
 						new enumSDKStdAttributeObserver[]{
 						_enObserver, 
-						enumSDKStdAttributeObserver.SDKOBSERVER_DISPLAYVISIBLE,
-						enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
-						enumSDKStdAttributeObserver.SDKOBSERVER_READONLY,
-						enumSDKStdAttributeObserver.SDKOBSERVER_STATUSUPDATESTATE }));
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE,
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE,
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN }));
 				}
 				else
 				{
@@ -156,10 +156,10 @@ namespace CWGuiControls.GenericControl
 						this,
 						m_SDKVariableId,
 						new enumSDKStdAttributeObserver[]{
-						enumSDKStdAttributeObserver.SDKOBSERVER_DISPLAYVISIBLE,
-						enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
-						enumSDKStdAttributeObserver.SDKOBSERVER_READONLY,
-						enumSDKStdAttributeObserver.SDKOBSERVER_STATUSUPDATESTATE }));
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE,
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE,
+						enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN }));
 				}
 
 
@@ -245,11 +245,11 @@ namespace CWGuiControls.GenericControl
 			// need in detail update of observable state
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT:
 					this.Text = newValue.ToString();  
 					break;
 
-				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
 					// The flag stops OnCheckedChanged from treating a device update as a user
 					// change and writing it back.
 					m_ChangeBlocked = true;
@@ -261,7 +261,7 @@ namespace CWGuiControls.GenericControl
 					m_Value = this.Checked;
 					break;
 
-				case enumSDKStdAttributeObserver.SDKOBSERVER_READONLY:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
 					// A value of 1 means read-only. Lock state combines this with Lock/Unlock in
 					// updateLockStatus.
 					if ((int)newValue == 1)
@@ -276,19 +276,19 @@ namespace CWGuiControls.GenericControl
 					}
 					break;
 
-                case enumSDKStdAttributeObserver.SDKOBSERVER_DISPLAYVISIBLE:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
 				    if ((bool)m_UseValidity)
 				    {
 					    this.Visible = (bool)newValue;
 				    }
 					break;
 
-				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUSUPDATESTATE:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_TOBEWRITTEN:
 				    if (m_ShowStatus)
 				    {
 					    // A pending write request shows in the to-be-written colour; any other
 					    // status restores the saved colour.
-					    if ((enumSDKObserverStatusType)newValue == enumSDKObserverStatusType.SDKOBSERVERSTATUSTYPE_REQUEST)
+					    if ((enumSDKObserverStatusType)newValue == enumSDKObserverStatusType.SDKATTROBSERVERSTATUS_TOBEWRITTEN)
 					    {
 						    this.ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 					    }
@@ -333,7 +333,7 @@ namespace CWGuiControls.GenericControl
 			{
 				case enumLabelModuleObserverType.LABELMODULEOBSERVER_CURRENTSELECTEDLABEL:
 					// The selected label is routed as a unit update, which sets Text.
-					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKOBSERVER_ATTRUNIT, newValue);
+					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_UNIT, newValue);
 					break;
 
 				case enumLabelModuleObserverType.LABELMODULEOBSERVER_UPDATELABELS:
