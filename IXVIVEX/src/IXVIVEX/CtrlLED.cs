@@ -471,7 +471,7 @@ namespace IXVIVEX
 			get
 			{
 				// only support interface IXPElementBindable here, do set/get functionality
-				return enumSDKLabelUsage.SLU_NONE;
+				return enumSDKLabelUsage.None;
 			}
 			set
 			{

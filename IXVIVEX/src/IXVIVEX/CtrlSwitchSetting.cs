@@ -158,7 +158,7 @@ namespace IXVIVEX
             this.ledMark1.BackColor = System.Drawing.Color.Transparent;
             this.ledMark1.DrawBorder = false;
             this.ledMark1.GrayTransparent = false;
-            this.ledMark1.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageClassic;
+            this.ledMark1.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
             this.ledMark1.Location = new System.Drawing.Point(200, 31);
             this.ledMark1.Name = "ledMark1";
             this.ledMark1.Rectangular = true;
@@ -174,7 +174,7 @@ namespace IXVIVEX
             this.ledMark2.BackColor = System.Drawing.Color.Transparent;
             this.ledMark2.DrawBorder = false;
             this.ledMark2.GrayTransparent = false;
-            this.ledMark2.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageClassic;
+            this.ledMark2.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
             this.ledMark2.Location = new System.Drawing.Point(0, 18);
             this.ledMark2.Name = "ledMark2";
             this.ledMark2.Rectangular = true;
@@ -190,7 +190,7 @@ namespace IXVIVEX
             this.ledConnected.BackColor = System.Drawing.Color.Transparent;
             this.ledConnected.DrawBorder = false;
             this.ledConnected.GrayTransparent = false;
-            this.ledConnected.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageClassic;
+            this.ledConnected.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
             this.ledConnected.Location = new System.Drawing.Point(0, 47);
             this.ledConnected.Name = "ledConnected";
             this.ledConnected.Rectangular = true;
@@ -374,7 +374,7 @@ namespace IXVIVEX
 
 		public enumSDKLabelUsage LabelUsage
 		{
-			get{return enumSDKLabelUsage.enumSDKLabelUsageClassic;}
+			get{return enumSDKLabelUsage.None;}
 			set{}
 		}
 

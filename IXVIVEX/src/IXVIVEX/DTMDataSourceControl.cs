@@ -68,8 +68,8 @@ namespace IXVIVEX
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.lblCDataSource.AutoWrite = true;
 			this.lblCDataSource.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.lblCDataSource.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.enumInfoPari_C;
-			this.lblCDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumsdkProvideLabel;
+			this.lblCDataSource.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCDataSource.Location = new System.Drawing.Point(44, 8);
 			this.lblCDataSource.Name = "lblCDataSource";
 			this.lblCDataSource.ShowStatus = false;
@@ -87,8 +87,8 @@ namespace IXVIVEX
 			this.lblDataSource.AutoWrite = true;
 			this.lblDataSource.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.lblDataSource.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblDataSource.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.enumInfoPari_Value;
-			this.lblDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumsdkProvideLabel;
+			this.lblDataSource.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Value;
+			this.lblDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblDataSource.Location = new System.Drawing.Point(44, 28);
 			this.lblDataSource.Name = "lblDataSource";
 			this.lblDataSource.ShowStatus = false;
@@ -102,7 +102,7 @@ namespace IXVIVEX
 			// 
 			this.picDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumInfoPari;
 			this.picDataSource.AutoWrite = true;
-			this.picDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumsdkProvideLabel;
+			this.picDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.picDataSource.Location = new System.Drawing.Point(4, 8);
 			this.picDataSource.Name = "picDataSource";
 			this.picDataSource.Scope = "GLOBAL";

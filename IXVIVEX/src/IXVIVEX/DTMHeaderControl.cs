@@ -136,8 +136,8 @@ namespace IXVIVEX
 			this.lblDeviceName.AutoWrite = true;
 			this.lblDeviceName.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblDeviceName.ForeColor = System.Drawing.Color.White;
-			this.lblDeviceName.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.enumInfoPari_Label;
-			this.lblDeviceName.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumsdkProvideLabel;
+			this.lblDeviceName.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblDeviceName.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblDeviceName.Location = new System.Drawing.Point(76, 8);
 			this.lblDeviceName.Name = "lblDeviceName";
 			this.lblDeviceName.ShowStatus = false;

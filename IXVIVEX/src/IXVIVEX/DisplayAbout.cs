@@ -79,8 +79,8 @@ namespace IXVIVEX
             // 
             this.baseLabel1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
             this.baseLabel1.AutoWrite = true;
-            this.baseLabel1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.baseLabel1.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.baseLabel1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.baseLabel1.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.baseLabel1.Location = new System.Drawing.Point(156, 160);
             this.baseLabel1.Name = "baseLabel1";
             this.baseLabel1.ShowStatus = false;
@@ -95,8 +95,8 @@ namespace IXVIVEX
             // 
             this.baseLabel2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
             this.baseLabel2.AutoWrite = true;
-            this.baseLabel2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.baseLabel2.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.baseLabel2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.baseLabel2.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.baseLabel2.Location = new System.Drawing.Point(156, 184);
             this.baseLabel2.Name = "baseLabel2";
             this.baseLabel2.ShowStatus = false;
@@ -112,8 +112,8 @@ namespace IXVIVEX
             this.lblMenuDtmInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
             this.lblMenuDtmInformation.AutoWrite = true;
             this.lblMenuDtmInformation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMenuDtmInformation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblMenuDtmInformation.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblMenuDtmInformation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblMenuDtmInformation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuDtmInformation.Location = new System.Drawing.Point(12, 8);
             this.lblMenuDtmInformation.Name = "lblMenuDtmInformation";
             this.lblMenuDtmInformation.ShowStatus = false;
@@ -129,8 +129,8 @@ namespace IXVIVEX
             this.lblCDevice.AutoWrite = true;
             this.lblCDevice.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblCDevice.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCDevice.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCDevice.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblCDevice.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCDevice.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCDevice.Location = new System.Drawing.Point(28, 40);
             this.lblCDevice.Name = "lblCDevice";
             this.lblCDevice.ShowStatus = false;
@@ -148,8 +148,8 @@ namespace IXVIVEX
             this.lblDevice.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblDevice.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblDevice.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDevice.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblDevice.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblDevice.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblDevice.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblDevice.Location = new System.Drawing.Point(156, 40);
             this.lblDevice.Name = "lblDevice";
             this.lblDevice.ShowStatus = false;
@@ -165,8 +165,8 @@ namespace IXVIVEX
             this.lblCDtmVersion.AutoWrite = true;
             this.lblCDtmVersion.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblCDtmVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCDtmVersion.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCDtmVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblCDtmVersion.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCDtmVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCDtmVersion.Location = new System.Drawing.Point(28, 68);
             this.lblCDtmVersion.Name = "lblCDtmVersion";
             this.lblCDtmVersion.ShowStatus = false;
@@ -184,8 +184,8 @@ namespace IXVIVEX
             this.lblDtmVersion.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblDtmVersion.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblDtmVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDtmVersion.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblDtmVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblDtmVersion.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblDtmVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblDtmVersion.Location = new System.Drawing.Point(156, 68);
             this.lblDtmVersion.Name = "lblDtmVersion";
             this.lblDtmVersion.ShowStatus = false;
@@ -201,8 +201,8 @@ namespace IXVIVEX
             this.lblCBuildDate.AutoWrite = true;
             this.lblCBuildDate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblCBuildDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCBuildDate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCBuildDate.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblCBuildDate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCBuildDate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCBuildDate.Location = new System.Drawing.Point(28, 96);
             this.lblCBuildDate.Name = "lblCBuildDate";
             this.lblCBuildDate.ShowStatus = false;
@@ -220,8 +220,8 @@ namespace IXVIVEX
             this.lblBuildDate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblBuildDate.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblBuildDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblBuildDate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblBuildDate.LabelUsage = CWGuiControls.enumSDKLabelUsage.SDKLABEL_UNSPECIFIED;
+            this.lblBuildDate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblBuildDate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblBuildDate.Location = new System.Drawing.Point(156, 96);
             this.lblBuildDate.Name = "lblBuildDate";
             this.lblBuildDate.ShowStatus = false;

@@ -85,26 +85,26 @@ namespace IXVIVEX
 			lblOutputValue.VariableName					= DTMBO.VAR.OutputValue.ToString();
             // This overrides the Text label type set in the designer. Each value label gets
             // Combobox here, after its VariableName.
-            lblOutputValue.LabelType = EnumBaseLabelType.Combobox;
+            lblOutputValue.LabelType = EnumBaseLabelType.ValueEnum;
 			lblCOutputValueHex.VariableName				= DTMBO.VAR.OutputValueHex.ToString();
 			lblOutputValueHex.VariableName				= DTMBO.VAR.OutputValueHex.ToString();
-			lblOutputValueHex.LabelType					= EnumBaseLabelType.Combobox;
+			lblOutputValueHex.LabelType					= EnumBaseLabelType.ValueEnum;
 			lblCMenuLastEventCode.VariableName			= DTMBO.VAR.MenuLastEventCode.ToString();
             lblCLastEventInstance.VariableName = DTMBO.VAR.LastEventInstance.ToString();
 			lblLastEventInstance.VariableName			= DTMBO.VAR.LastEventInstance.ToString();
-			lblLastEventInstance.LabelType				= EnumBaseLabelType.Combobox;
+			lblLastEventInstance.LabelType				= EnumBaseLabelType.ValueEnum;
 			lblCLastEventCategory.VariableName			= DTMBO.VAR.LastEventCategory.ToString();
 			lblLastEventCategory.VariableName			= DTMBO.VAR.LastEventCategory.ToString();
-			lblLastEventCategory.LabelType				= EnumBaseLabelType.Combobox;
+			lblLastEventCategory.LabelType				= EnumBaseLabelType.ValueEnum;
 			lblCLastEventMode.VariableName				= DTMBO.VAR.LastEventMode.ToString();
 			lblLastEventMode.VariableName				= DTMBO.VAR.LastEventMode.ToString();
-			lblLastEventMode.LabelType					= EnumBaseLabelType.Combobox;
+			lblLastEventMode.LabelType					= EnumBaseLabelType.ValueEnum;
 			lblCLastEventCode.VariableName				= DTMBO.VAR.LastEventCode.ToString();
 			lblLastEventCode.VariableName				= DTMBO.VAR.LastEventCode.ToString();
-			lblLastEventCode.LabelType					= EnumBaseLabelType.Combobox;
+			lblLastEventCode.LabelType					= EnumBaseLabelType.ValueEnum;
 			lblCDeviceStatus.VariableName				= DTMBO.VAR.DeviceStatus.ToString();
 			lblDeviceStatus.VariableName				= DTMBO.VAR.DeviceStatus.ToString();
-			lblDeviceStatus.LabelType					= EnumBaseLabelType.Combobox;
+			lblDeviceStatus.LabelType					= EnumBaseLabelType.ValueEnum;
 			lblCMenuLocalControlStatus.VariableName		= DTMBO.VAR.MenuLocalControlStatus.ToString();
 			lblCMenuLocalControl.VariableName			= DTMBO.VAR.MenuLocalControl.ToString();
 			lblCLocalControl.VariableName				= DTMBO.VAR.LocalControl.ToString();
@@ -113,13 +113,13 @@ namespace IXVIVEX
             ledLocalControl.VariableName				= DTMBO.VAR.LocalControl.ToString();
             lblCSwitchSetting.VariableName				= DTMBO.VAR.SwitchSetting.ToString();
             lblSwitchSetting.VariableName = DTMBO.VAR.SwitchSetting.ToString();
-			lblSwitchSetting.LabelType					= EnumBaseLabelType.Combobox;
+			lblSwitchSetting.LabelType					= EnumBaseLabelType.ValueEnum;
 			// The switch control and lblSwitchSetting are bound to one variable, so both show the
 			// same setting.
 			ctrlSwitchSetting.VariableName				= DTMBO.VAR.SwitchSetting.ToString();
             lblCDetection.VariableName = DTMBO.VAR.Detection.ToString();
 			lblDetection.VariableName					= DTMBO.VAR.Detection.ToString();
-			lblDetection.LabelType						= EnumBaseLabelType.Combobox;
+			lblDetection.LabelType						= EnumBaseLabelType.ValueEnum;
 		}
 
         /// <summary>
@@ -185,8 +185,8 @@ namespace IXVIVEX
             this.lblMenuProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblMenuProcessData.AutoWrite = true;
             this.lblMenuProcessData.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMenuProcessData.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblMenuProcessData.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblMenuProcessData.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblMenuProcessData.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuProcessData.Location = new System.Drawing.Point(12, 68);
             this.lblMenuProcessData.Name = "lblMenuProcessData";
             this.lblMenuProcessData.ShowStatus = false;
@@ -201,7 +201,7 @@ namespace IXVIVEX
             this.btUpdateProcessData.AutoWrite = true;
             this.btUpdateProcessData.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.btUpdateProcessData.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.btUpdateProcessData.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.btUpdateProcessData.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.btUpdateProcessData.Location = new System.Drawing.Point(268, 16);
             this.btUpdateProcessData.Name = "btUpdateProcessData";
             this.btUpdateProcessData.ShowStatus = false;
@@ -218,8 +218,8 @@ namespace IXVIVEX
             this.lblCOutputValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCOutputValue.AutoWrite = true;
             this.lblCOutputValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCOutputValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCOutputValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCOutputValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCOutputValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCOutputValue.Location = new System.Drawing.Point(28, 128);
             this.lblCOutputValue.Name = "lblCOutputValue";
             this.lblCOutputValue.ShowStatus = false;
@@ -235,8 +235,8 @@ namespace IXVIVEX
             this.lblOutputValue.AutoWrite = true;
             this.lblOutputValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblOutputValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblOutputValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblOutputValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblOutputValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblOutputValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblOutputValue.Location = new System.Drawing.Point(156, 128);
             this.lblOutputValue.Name = "lblOutputValue";
             this.lblOutputValue.ShowStatus = false;
@@ -250,8 +250,8 @@ namespace IXVIVEX
             this.lblCAutoDiagnosisUpdate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCAutoDiagnosisUpdate.AutoWrite = true;
             this.lblCAutoDiagnosisUpdate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCAutoDiagnosisUpdate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCAutoDiagnosisUpdate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCAutoDiagnosisUpdate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCAutoDiagnosisUpdate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCAutoDiagnosisUpdate.Location = new System.Drawing.Point(396, 16);
             this.lblCAutoDiagnosisUpdate.Name = "lblCAutoDiagnosisUpdate";
             this.lblCAutoDiagnosisUpdate.ShowStatus = false;
@@ -279,8 +279,8 @@ namespace IXVIVEX
             this.lblLastEventInstance.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblLastEventInstance.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblLastEventInstance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblLastEventInstance.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblLastEventInstance.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblLastEventInstance.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblLastEventInstance.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblLastEventInstance.Location = new System.Drawing.Point(412, 272);
             this.lblLastEventInstance.Name = "lblLastEventInstance";
             this.lblLastEventInstance.ShowStatus = false;
@@ -295,8 +295,8 @@ namespace IXVIVEX
             this.lblCLastEventCategory.AutoWrite = true;
             this.lblCLastEventCategory.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCLastEventCategory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCLastEventCategory.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCLastEventCategory.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCLastEventCategory.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCLastEventCategory.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCLastEventCategory.Location = new System.Drawing.Point(284, 248);
             this.lblCLastEventCategory.Name = "lblCLastEventCategory";
             this.lblCLastEventCategory.ShowStatus = false;
@@ -313,8 +313,8 @@ namespace IXVIVEX
             this.lblLastEventCategory.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblLastEventCategory.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblLastEventCategory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblLastEventCategory.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblLastEventCategory.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblLastEventCategory.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblLastEventCategory.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblLastEventCategory.Location = new System.Drawing.Point(284, 272);
             this.lblLastEventCategory.Name = "lblLastEventCategory";
             this.lblLastEventCategory.ShowStatus = false;
@@ -329,8 +329,8 @@ namespace IXVIVEX
             this.lblCLastEventMode.AutoWrite = true;
             this.lblCLastEventMode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCLastEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCLastEventMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCLastEventMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCLastEventMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCLastEventMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCLastEventMode.Location = new System.Drawing.Point(156, 248);
             this.lblCLastEventMode.Name = "lblCLastEventMode";
             this.lblCLastEventMode.ShowStatus = false;
@@ -347,8 +347,8 @@ namespace IXVIVEX
             this.lblDeviceStatus.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblDeviceStatus.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblDeviceStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDeviceStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblDeviceStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblDeviceStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblDeviceStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblDeviceStatus.Location = new System.Drawing.Point(156, 216);
             this.lblDeviceStatus.Name = "lblDeviceStatus";
             this.lblDeviceStatus.ShowStatus = false;
@@ -363,8 +363,8 @@ namespace IXVIVEX
             this.lblCLastEventCode.AutoWrite = true;
             this.lblCLastEventCode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCLastEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCLastEventCode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCLastEventCode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCLastEventCode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCLastEventCode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCLastEventCode.Location = new System.Drawing.Point(540, 248);
             this.lblCLastEventCode.Name = "lblCLastEventCode";
             this.lblCLastEventCode.ShowStatus = false;
@@ -381,8 +381,8 @@ namespace IXVIVEX
             this.lblLastEventCode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblLastEventCode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblLastEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblLastEventCode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblLastEventCode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblLastEventCode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblLastEventCode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblLastEventCode.Location = new System.Drawing.Point(540, 272);
             this.lblLastEventCode.Name = "lblLastEventCode";
             this.lblLastEventCode.ShowStatus = false;
@@ -397,8 +397,8 @@ namespace IXVIVEX
             this.lblCMenuLastEventCode.AutoWrite = true;
             this.lblCMenuLastEventCode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCMenuLastEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCMenuLastEventCode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCMenuLastEventCode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCMenuLastEventCode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCMenuLastEventCode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCMenuLastEventCode.Location = new System.Drawing.Point(28, 272);
             this.lblCMenuLastEventCode.Name = "lblCMenuLastEventCode";
             this.lblCMenuLastEventCode.ShowStatus = false;
@@ -414,8 +414,8 @@ namespace IXVIVEX
             this.lblCDeviceStatus.AutoWrite = true;
             this.lblCDeviceStatus.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCDeviceStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCDeviceStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCDeviceStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCDeviceStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCDeviceStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCDeviceStatus.Location = new System.Drawing.Point(28, 216);
             this.lblCDeviceStatus.Name = "lblCDeviceStatus";
             this.lblCDeviceStatus.ShowStatus = false;
@@ -431,8 +431,8 @@ namespace IXVIVEX
             this.lblMenuDiagnosticFunctions.AutoWrite = true;
             this.lblMenuDiagnosticFunctions.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblMenuDiagnosticFunctions.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMenuDiagnosticFunctions.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblMenuDiagnosticFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblMenuDiagnosticFunctions.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblMenuDiagnosticFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuDiagnosticFunctions.Location = new System.Drawing.Point(12, 180);
             this.lblMenuDiagnosticFunctions.Name = "lblMenuDiagnosticFunctions";
             this.lblMenuDiagnosticFunctions.ShowStatus = false;
@@ -447,8 +447,8 @@ namespace IXVIVEX
             this.lblLastEventMode.AutoWrite = true;
             this.lblLastEventMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblLastEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblLastEventMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblLastEventMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblLastEventMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblLastEventMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblLastEventMode.Location = new System.Drawing.Point(156, 272);
             this.lblLastEventMode.Name = "lblLastEventMode";
             this.lblLastEventMode.ShowStatus = false;
@@ -462,8 +462,8 @@ namespace IXVIVEX
             this.lblCLastEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCLastEventInstance.AutoWrite = true;
             this.lblCLastEventInstance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCLastEventInstance.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCLastEventInstance.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCLastEventInstance.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCLastEventInstance.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCLastEventInstance.Location = new System.Drawing.Point(412, 248);
             this.lblCLastEventInstance.Name = "lblCLastEventInstance";
             this.lblCLastEventInstance.ShowStatus = false;
@@ -478,8 +478,8 @@ namespace IXVIVEX
             this.lblCSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCSwitchSetting.AutoWrite = true;
             this.lblCSwitchSetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCSwitchSetting.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCSwitchSetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCSwitchSetting.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCSwitchSetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCSwitchSetting.Location = new System.Drawing.Point(492, 348);
             this.lblCSwitchSetting.Name = "lblCSwitchSetting";
             this.lblCSwitchSetting.ShowStatus = false;
@@ -495,8 +495,8 @@ namespace IXVIVEX
             this.lblSwitchSetting.AutoWrite = true;
             this.lblSwitchSetting.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblSwitchSetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblSwitchSetting.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblSwitchSetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblSwitchSetting.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblSwitchSetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblSwitchSetting.Location = new System.Drawing.Point(488, 376);
             this.lblSwitchSetting.Name = "lblSwitchSetting";
             this.lblSwitchSetting.ShowStatus = false;
@@ -510,8 +510,8 @@ namespace IXVIVEX
             this.lblCMenuLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCMenuLocalControl.AutoWrite = true;
             this.lblCMenuLocalControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCMenuLocalControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCMenuLocalControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCMenuLocalControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCMenuLocalControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCMenuLocalControl.Location = new System.Drawing.Point(52, 352);
             this.lblCMenuLocalControl.Name = "lblCMenuLocalControl";
             this.lblCMenuLocalControl.ShowStatus = false;
@@ -526,8 +526,8 @@ namespace IXVIVEX
             this.lblCLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCLocalControl.AutoWrite = true;
             this.lblCLocalControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCLocalControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCLocalControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCLocalControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCLocalControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCLocalControl.Location = new System.Drawing.Point(60, 384);
             this.lblCLocalControl.Name = "lblCLocalControl";
             this.lblCLocalControl.ShowStatus = false;
@@ -544,7 +544,7 @@ namespace IXVIVEX
             this.ledLocalControl.BackColor = System.Drawing.Color.Transparent;
             this.ledLocalControl.DrawBorder = true;
             this.ledLocalControl.GrayTransparent = false;
-            this.ledLocalControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.ledLocalControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.ledLocalControl.Location = new System.Drawing.Point(128, 384);
             this.ledLocalControl.Name = "ledLocalControl";
             this.ledLocalControl.Rectangular = false;
@@ -559,8 +559,8 @@ namespace IXVIVEX
             this.lblCMenuLocalControlStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCMenuLocalControlStatus.AutoWrite = true;
             this.lblCMenuLocalControlStatus.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCMenuLocalControlStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCMenuLocalControlStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCMenuLocalControlStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCMenuLocalControlStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCMenuLocalControlStatus.Location = new System.Drawing.Point(12, 328);
             this.lblCMenuLocalControlStatus.Name = "lblCMenuLocalControlStatus";
             this.lblCMenuLocalControlStatus.ShowStatus = false;
@@ -586,8 +586,8 @@ namespace IXVIVEX
             this.lblMenuUpdateControl.AutoWrite = true;
             this.lblMenuUpdateControl.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblMenuUpdateControl.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMenuUpdateControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblMenuUpdateControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblMenuUpdateControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblMenuUpdateControl.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuUpdateControl.Location = new System.Drawing.Point(12, 16);
             this.lblMenuUpdateControl.Name = "lblMenuUpdateControl";
             this.lblMenuUpdateControl.ShowStatus = false;
@@ -601,11 +601,11 @@ namespace IXVIVEX
             this.cmbAutoDiagnosisUpdate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.cmbAutoDiagnosisUpdate.AutoWrite = true;
             this.cmbAutoDiagnosisUpdate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbAutoDiagnosisUpdate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.cmbAutoDiagnosisUpdate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.cmbAutoDiagnosisUpdate.Location = new System.Drawing.Point(524, 16);
             this.cmbAutoDiagnosisUpdate.Name = "cmbAutoDiagnosisUpdate";
             this.cmbAutoDiagnosisUpdate.Scope = "GLOBAL";
-            this.cmbAutoDiagnosisUpdate.ShowEnumItems = CWGuiControls.GenericControl.enumSDKShowEnumItems.Variable;
+            this.cmbAutoDiagnosisUpdate.ShowEnumItems = CWGuiControls.GenericControl.enumSDKShowEnumItems.UseItemVariable;
             this.cmbAutoDiagnosisUpdate.ShowStatus = false;
             this.cmbAutoDiagnosisUpdate.Size = new System.Drawing.Size(96, 21);
             this.cmbAutoDiagnosisUpdate.TabIndex = 88;
@@ -628,8 +628,8 @@ namespace IXVIVEX
             this.lblCErrorCount.AutoWrite = true;
             this.lblCErrorCount.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCErrorCount.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCErrorCount.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCErrorCount.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCErrorCount.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCErrorCount.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCErrorCount.Location = new System.Drawing.Point(500, 192);
             this.lblCErrorCount.Name = "lblCErrorCount";
             this.lblCErrorCount.ShowStatus = false;
@@ -647,8 +647,8 @@ namespace IXVIVEX
             this.lblErrorCount.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblErrorCount.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblErrorCount.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblErrorCount.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblErrorCount.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblErrorCount.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblErrorCount.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblErrorCount.Location = new System.Drawing.Point(628, 192);
             this.lblErrorCount.Name = "lblErrorCount";
             this.lblErrorCount.ShowStatus = false;
@@ -664,7 +664,7 @@ namespace IXVIVEX
             this.ctrlSwitchSetting.AutoWrite = true;
             this.ctrlSwitchSetting.BackColor = System.Drawing.SystemColors.Control;
             this.ctrlSwitchSetting.Caption = "";
-            this.ctrlSwitchSetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.ctrlSwitchSetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.ctrlSwitchSetting.Location = new System.Drawing.Point(232, 364);
             this.ctrlSwitchSetting.Name = "ctrlSwitchSetting";
             this.ctrlSwitchSetting.Scope = "GLOBAL";
@@ -679,8 +679,8 @@ namespace IXVIVEX
             this.lblCDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
             this.lblCDetection.AutoWrite = true;
             this.lblCDetection.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCDetection.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCDetection.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCDetection.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCDetection.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCDetection.Location = new System.Drawing.Point(492, 404);
             this.lblCDetection.Name = "lblCDetection";
             this.lblCDetection.ShowStatus = false;
@@ -696,8 +696,8 @@ namespace IXVIVEX
             this.lblDetection.AutoWrite = true;
             this.lblDetection.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblDetection.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDetection.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblDetection.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblDetection.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblDetection.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblDetection.Location = new System.Drawing.Point(488, 432);
             this.lblDetection.Name = "lblDetection";
             this.lblDetection.ShowStatus = false;
@@ -712,8 +712,8 @@ namespace IXVIVEX
             this.lblCOutputValueDec.AutoWrite = true;
             this.lblCOutputValueDec.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCOutputValueDec.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCOutputValueDec.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCOutputValueDec.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCOutputValueDec.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCOutputValueDec.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCOutputValueDec.Location = new System.Drawing.Point(156, 104);
             this.lblCOutputValueDec.Name = "lblCOutputValueDec";
             this.lblCOutputValueDec.ShowStatus = false;
@@ -729,8 +729,8 @@ namespace IXVIVEX
             this.lblCOutputValueHex.AutoWrite = true;
             this.lblCOutputValueHex.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCOutputValueHex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCOutputValueHex.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblCOutputValueHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblCOutputValueHex.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCOutputValueHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCOutputValueHex.Location = new System.Drawing.Point(284, 104);
             this.lblCOutputValueHex.Name = "lblCOutputValueHex";
             this.lblCOutputValueHex.ShowStatus = false;
@@ -746,8 +746,8 @@ namespace IXVIVEX
             this.lblOutputValueHex.AutoWrite = true;
             this.lblOutputValueHex.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblOutputValueHex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblOutputValueHex.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Text;
-            this.lblOutputValueHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Standard;
+            this.lblOutputValueHex.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblOutputValueHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblOutputValueHex.Location = new System.Drawing.Point(284, 128);
             this.lblOutputValueHex.Name = "lblOutputValueHex";
             this.lblOutputValueHex.ShowStatus = false;

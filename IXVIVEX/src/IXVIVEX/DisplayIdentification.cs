@@ -186,8 +186,8 @@ namespace IXVIVEX
 			this.lblMenuSensorInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblMenuSensorInformation.AutoWrite = true;
 			this.lblMenuSensorInformation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblMenuSensorInformation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblMenuSensorInformation.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblMenuSensorInformation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblMenuSensorInformation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblMenuSensorInformation.Location = new System.Drawing.Point(8, 8);
 			this.lblMenuSensorInformation.Name = "lblMenuSensorInformation";
 			this.lblMenuSensorInformation.ShowStatus = false;
@@ -201,8 +201,8 @@ namespace IXVIVEX
 			this.lblCVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCVendor.AutoWrite = true;
 			this.lblCVendor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCVendor.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCVendor.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCVendor.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCVendor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCVendor.Location = new System.Drawing.Point(36, 44);
 			this.lblCVendor.Name = "lblCVendor";
 			this.lblCVendor.ShowStatus = false;
@@ -217,7 +217,7 @@ namespace IXVIVEX
 			this.txtVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtVendor.AutoWrite = true;
 			this.txtVendor.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtVendor.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtVendor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtVendor.Location = new System.Drawing.Point(176, 44);
 			this.txtVendor.MaxLength = 32;
 			this.txtVendor.Name = "txtVendor";
@@ -235,7 +235,7 @@ namespace IXVIVEX
 			this.txtDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtDeviceType.AutoWrite = true;
 			this.txtDeviceType.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtDeviceType.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtDeviceType.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtDeviceType.Location = new System.Drawing.Point(176, 68);
 			this.txtDeviceType.MaxLength = 32;
 			this.txtDeviceType.Name = "txtDeviceType";
@@ -253,8 +253,8 @@ namespace IXVIVEX
 			this.lblCDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCDeviceType.AutoWrite = true;
 			this.lblCDeviceType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCDeviceType.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCDeviceType.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCDeviceType.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCDeviceType.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCDeviceType.Location = new System.Drawing.Point(36, 68);
 			this.lblCDeviceType.Name = "lblCDeviceType";
 			this.lblCDeviceType.ShowStatus = false;
@@ -269,7 +269,7 @@ namespace IXVIVEX
 			this.txtDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtDeviceFunctions.AutoWrite = true;
 			this.txtDeviceFunctions.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtDeviceFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtDeviceFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtDeviceFunctions.Location = new System.Drawing.Point(176, 92);
 			this.txtDeviceFunctions.MaxLength = 32;
 			this.txtDeviceFunctions.Name = "txtDeviceFunctions";
@@ -287,8 +287,8 @@ namespace IXVIVEX
 			this.lblCDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCDeviceFunctions.AutoWrite = true;
 			this.lblCDeviceFunctions.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCDeviceFunctions.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCDeviceFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCDeviceFunctions.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCDeviceFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCDeviceFunctions.Location = new System.Drawing.Point(36, 92);
 			this.lblCDeviceFunctions.Name = "lblCDeviceFunctions";
 			this.lblCDeviceFunctions.ShowStatus = false;
@@ -303,7 +303,7 @@ namespace IXVIVEX
 			this.txtOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtOrderNumber.AutoWrite = true;
 			this.txtOrderNumber.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtOrderNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtOrderNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtOrderNumber.Location = new System.Drawing.Point(176, 116);
 			this.txtOrderNumber.MaxLength = 32;
 			this.txtOrderNumber.Name = "txtOrderNumber";
@@ -321,8 +321,8 @@ namespace IXVIVEX
 			this.lblCOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCOrderNumber.AutoWrite = true;
 			this.lblCOrderNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCOrderNumber.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCOrderNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCOrderNumber.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCOrderNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCOrderNumber.Location = new System.Drawing.Point(36, 116);
 			this.lblCOrderNumber.Name = "lblCOrderNumber";
 			this.lblCOrderNumber.ShowStatus = false;
@@ -337,7 +337,7 @@ namespace IXVIVEX
 			this.txtSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtSerialNumber.AutoWrite = true;
 			this.txtSerialNumber.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtSerialNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtSerialNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtSerialNumber.Location = new System.Drawing.Point(176, 140);
 			this.txtSerialNumber.MaxLength = 32;
 			this.txtSerialNumber.Name = "txtSerialNumber";
@@ -355,8 +355,8 @@ namespace IXVIVEX
 			this.lblCSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCSerialNumber.AutoWrite = true;
 			this.lblCSerialNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCSerialNumber.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCSerialNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCSerialNumber.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCSerialNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCSerialNumber.Location = new System.Drawing.Point(36, 140);
 			this.lblCSerialNumber.Name = "lblCSerialNumber";
 			this.lblCSerialNumber.ShowStatus = false;
@@ -382,8 +382,8 @@ namespace IXVIVEX
 			this.lblMenuIOLinkDeviceInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblMenuIOLinkDeviceInfo.AutoWrite = true;
 			this.lblMenuIOLinkDeviceInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblMenuIOLinkDeviceInfo.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblMenuIOLinkDeviceInfo.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblMenuIOLinkDeviceInfo.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblMenuIOLinkDeviceInfo.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblMenuIOLinkDeviceInfo.Location = new System.Drawing.Point(8, 184);
 			this.lblMenuIOLinkDeviceInfo.Name = "lblMenuIOLinkDeviceInfo";
 			this.lblMenuIOLinkDeviceInfo.ShowStatus = false;
@@ -397,7 +397,7 @@ namespace IXVIVEX
 			this.txtVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtVendorID.AutoWrite = true;
 			this.txtVendorID.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtVendorID.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtVendorID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtVendorID.Location = new System.Drawing.Point(180, 240);
 			this.txtVendorID.MaxLength = 32;
 			this.txtVendorID.Name = "txtVendorID";
@@ -415,8 +415,8 @@ namespace IXVIVEX
 			this.lblCVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCVendorID.AutoWrite = true;
 			this.lblCVendorID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCVendorID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCVendorID.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCVendorID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCVendorID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCVendorID.Location = new System.Drawing.Point(36, 240);
 			this.lblCVendorID.Name = "lblCVendorID";
 			this.lblCVendorID.ShowStatus = false;
@@ -431,7 +431,7 @@ namespace IXVIVEX
 			this.txtDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtDeviceID.AutoWrite = true;
 			this.txtDeviceID.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtDeviceID.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtDeviceID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtDeviceID.Location = new System.Drawing.Point(180, 264);
 			this.txtDeviceID.MaxLength = 32;
 			this.txtDeviceID.Name = "txtDeviceID";
@@ -449,8 +449,8 @@ namespace IXVIVEX
 			this.lblCDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCDeviceID.AutoWrite = true;
 			this.lblCDeviceID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCDeviceID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCDeviceID.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCDeviceID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCDeviceID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCDeviceID.Location = new System.Drawing.Point(36, 264);
 			this.lblCDeviceID.Name = "lblCDeviceID";
 			this.lblCDeviceID.ShowStatus = false;
@@ -465,7 +465,7 @@ namespace IXVIVEX
 			this.txtFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtFunctionID.AutoWrite = true;
 			this.txtFunctionID.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtFunctionID.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtFunctionID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtFunctionID.Location = new System.Drawing.Point(180, 288);
 			this.txtFunctionID.MaxLength = 32;
 			this.txtFunctionID.Name = "txtFunctionID";
@@ -483,8 +483,8 @@ namespace IXVIVEX
 			this.lblCFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCFunctionID.AutoWrite = true;
 			this.lblCFunctionID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCFunctionID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCFunctionID.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCFunctionID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCFunctionID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCFunctionID.Location = new System.Drawing.Point(36, 288);
 			this.lblCFunctionID.Name = "lblCFunctionID";
 			this.lblCFunctionID.ShowStatus = false;
@@ -510,8 +510,8 @@ namespace IXVIVEX
 			this.lblMenuUserSpecificInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblMenuUserSpecificInfo.AutoWrite = true;
 			this.lblMenuUserSpecificInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblMenuUserSpecificInfo.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblMenuUserSpecificInfo.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblMenuUserSpecificInfo.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblMenuUserSpecificInfo.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblMenuUserSpecificInfo.Location = new System.Drawing.Point(12, 340);
 			this.lblMenuUserSpecificInfo.Name = "lblMenuUserSpecificInfo";
 			this.lblMenuUserSpecificInfo.ShowStatus = false;
@@ -525,7 +525,7 @@ namespace IXVIVEX
 			this.txtTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtTag.AutoWrite = true;
 			this.txtTag.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTag.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtTag.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTag.Location = new System.Drawing.Point(180, 376);
 			this.txtTag.MaxLength = 24;
 			this.txtTag.Name = "txtTag";
@@ -542,8 +542,8 @@ namespace IXVIVEX
 			this.lblCTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCTag.AutoWrite = true;
 			this.lblCTag.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCTag.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCTag.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCTag.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTag.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTag.Location = new System.Drawing.Point(36, 376);
 			this.lblCTag.Name = "lblCTag";
 			this.lblCTag.ShowStatus = false;
@@ -558,7 +558,7 @@ namespace IXVIVEX
 			this.txtUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtUserCode1.AutoWrite = true;
 			this.txtUserCode1.BackColor = System.Drawing.SystemColors.Window;
-			this.txtUserCode1.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtUserCode1.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtUserCode1.Location = new System.Drawing.Point(180, 400);
 			this.txtUserCode1.MaxLength = 10;
 			this.txtUserCode1.Name = "txtUserCode1";
@@ -575,8 +575,8 @@ namespace IXVIVEX
 			this.lblCUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCUserCode1.AutoWrite = true;
 			this.lblCUserCode1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCUserCode1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCUserCode1.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCUserCode1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCUserCode1.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCUserCode1.Location = new System.Drawing.Point(36, 400);
 			this.lblCUserCode1.Name = "lblCUserCode1";
 			this.lblCUserCode1.ShowStatus = false;
@@ -591,7 +591,7 @@ namespace IXVIVEX
 			this.txtUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtUserCode2.AutoWrite = true;
 			this.txtUserCode2.BackColor = System.Drawing.SystemColors.Window;
-			this.txtUserCode2.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtUserCode2.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtUserCode2.Location = new System.Drawing.Point(180, 424);
 			this.txtUserCode2.MaxLength = 5;
 			this.txtUserCode2.Name = "txtUserCode2";
@@ -608,8 +608,8 @@ namespace IXVIVEX
 			this.lblCUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.lblCUserCode2.AutoWrite = true;
 			this.lblCUserCode2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCUserCode2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCUserCode2.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCUserCode2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCUserCode2.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCUserCode2.Location = new System.Drawing.Point(36, 424);
 			this.lblCUserCode2.Name = "lblCUserCode2";
 			this.lblCUserCode2.ShowStatus = false;
@@ -625,8 +625,8 @@ namespace IXVIVEX
 			this.lblCHexdecimal.AutoWrite = true;
 			this.lblCHexdecimal.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.lblCHexdecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCHexdecimal.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCHexdecimal.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCHexdecimal.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCHexdecimal.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCHexdecimal.Location = new System.Drawing.Point(304, 216);
 			this.lblCHexdecimal.Name = "lblCHexdecimal";
 			this.lblCHexdecimal.ShowStatus = false;
@@ -642,8 +642,8 @@ namespace IXVIVEX
 			this.lblCDecimal.AutoWrite = true;
 			this.lblCDecimal.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.lblCDecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblCDecimal.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.eText;
-			this.lblCDecimal.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.lblCDecimal.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCDecimal.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCDecimal.Location = new System.Drawing.Point(176, 216);
 			this.lblCDecimal.Name = "lblCDecimal";
 			this.lblCDecimal.ShowStatus = false;
@@ -658,7 +658,7 @@ namespace IXVIVEX
 			this.txtFunctionIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtFunctionIDHex.AutoWrite = true;
 			this.txtFunctionIDHex.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtFunctionIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtFunctionIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtFunctionIDHex.Location = new System.Drawing.Point(304, 288);
 			this.txtFunctionIDHex.MaxLength = 32;
 			this.txtFunctionIDHex.Name = "txtFunctionIDHex";
@@ -676,7 +676,7 @@ namespace IXVIVEX
 			this.txtDeviceIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtDeviceIDHex.AutoWrite = true;
 			this.txtDeviceIDHex.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtDeviceIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtDeviceIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtDeviceIDHex.Location = new System.Drawing.Point(304, 264);
 			this.txtDeviceIDHex.MaxLength = 32;
 			this.txtDeviceIDHex.Name = "txtDeviceIDHex";
@@ -694,7 +694,7 @@ namespace IXVIVEX
 			this.txtVendorIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
 			this.txtVendorIDHex.AutoWrite = true;
 			this.txtVendorIDHex.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
-			this.txtVendorIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkStaticOnly;
+			this.txtVendorIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtVendorIDHex.Location = new System.Drawing.Point(304, 240);
 			this.txtVendorIDHex.MaxLength = 32;
 			this.txtVendorIDHex.Name = "txtVendorIDHex";

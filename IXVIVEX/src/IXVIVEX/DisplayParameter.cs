@@ -268,8 +268,8 @@ namespace IXVIVEX
 			this.lblMenuJobParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblMenuJobParameter.AutoWrite = true;
 			this.lblMenuJobParameter.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblMenuJobParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblMenuJobParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblMenuJobParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblMenuJobParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblMenuJobParameter.Location = new System.Drawing.Point(8, 8);
 			this.lblMenuJobParameter.Name = "lblMenuJobParameter";
 			this.lblMenuJobParameter.ShowStatus = false;
@@ -284,8 +284,8 @@ namespace IXVIVEX
 			this.lblCMenuTeachIn.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuTeachIn.AutoWrite = true;
 			this.lblCMenuTeachIn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuTeachIn.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuTeachIn.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuTeachIn.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuTeachIn.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuTeachIn.Location = new System.Drawing.Point(36, 40);
 			this.lblCMenuTeachIn.Name = "lblCMenuTeachIn";
 			this.lblCMenuTeachIn.ShowStatus = false;
@@ -326,7 +326,7 @@ namespace IXVIVEX
 			this.btTeachInLocal.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachInLocal.AutoWrite = true;
 			this.btTeachInLocal.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachInLocal.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachInLocal.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachInLocal.Location = new System.Drawing.Point(8, 140);
 			this.btTeachInLocal.Name = "btTeachInLocal";
 			this.btTeachInLocal.ShowStatus = false;
@@ -343,7 +343,7 @@ namespace IXVIVEX
 			this.btTeachInDynamic.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachInDynamic.AutoWrite = true;
 			this.btTeachInDynamic.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachInDynamic.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachInDynamic.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachInDynamic.Location = new System.Drawing.Point(8, 92);
 			this.btTeachInDynamic.Name = "btTeachInDynamic";
 			this.btTeachInDynamic.ShowStatus = false;
@@ -360,7 +360,7 @@ namespace IXVIVEX
 			this.btTeachInBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachInBackground.AutoWrite = true;
 			this.btTeachInBackground.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachInBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachInBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachInBackground.Location = new System.Drawing.Point(8, 44);
 			this.btTeachInBackground.Name = "btTeachInBackground";
 			this.btTeachInBackground.ShowStatus = false;
@@ -377,7 +377,7 @@ namespace IXVIVEX
 			this.btTeachInMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachInMark.AutoWrite = true;
 			this.btTeachInMark.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachInMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachInMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachInMark.Location = new System.Drawing.Point(8, 16);
 			this.btTeachInMark.Name = "btTeachInMark";
 			this.btTeachInMark.ShowStatus = false;
@@ -406,7 +406,7 @@ namespace IXVIVEX
 			this.btOperate.AutoWrite = true;
 			this.btOperate.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btOperate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.btOperate.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btOperate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btOperate.Location = new System.Drawing.Point(8, 64);
 			this.btOperate.Name = "btOperate";
 			this.btOperate.ShowStatus = false;
@@ -437,8 +437,8 @@ namespace IXVIVEX
 			this.lblTeachInQuality.AutoWrite = true;
 			this.lblTeachInQuality.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblTeachInQuality.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblTeachInQuality.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblTeachInQuality.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblTeachInQuality.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblTeachInQuality.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblTeachInQuality.Location = new System.Drawing.Point(40, 128);
 			this.lblTeachInQuality.Name = "lblTeachInQuality";
 			this.lblTeachInQuality.ShowStatus = false;
@@ -453,8 +453,8 @@ namespace IXVIVEX
 			this.lblCTeachInQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachInQuality.AutoWrite = true;
 			this.lblCTeachInQuality.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachInQuality.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachInQuality.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachInQuality.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachInQuality.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachInQuality.Location = new System.Drawing.Point(16, 100);
 			this.lblCTeachInQuality.Name = "lblCTeachInQuality";
 			this.lblCTeachInQuality.ShowStatus = false;
@@ -474,7 +474,7 @@ namespace IXVIVEX
 			this.ledTeachInResult.FixColor = IXVIVEX.CtrlLED.CtrlLEDColor.Gray;
 			this.ledTeachInResult.GradientFill = true;
 			this.ledTeachInResult.GrayTransparent = false;
-			this.ledTeachInResult.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.ledTeachInResult.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.ledTeachInResult.Location = new System.Drawing.Point(56, 72);
 			this.ledTeachInResult.Name = "ledTeachInResult";
 			this.ledTeachInResult.Rectangular = false;
@@ -490,8 +490,8 @@ namespace IXVIVEX
 			this.lblCTeachInResult.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachInResult.AutoWrite = true;
 			this.lblCTeachInResult.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachInResult.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachInResult.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachInResult.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachInResult.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachInResult.Location = new System.Drawing.Point(16, 44);
 			this.lblCTeachInResult.Name = "lblCTeachInResult";
 			this.lblCTeachInResult.ShowStatus = false;
@@ -507,7 +507,7 @@ namespace IXVIVEX
 			this.btTeachInEvaluate.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachInEvaluate.AutoWrite = true;
 			this.btTeachInEvaluate.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachInEvaluate.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachInEvaluate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachInEvaluate.Location = new System.Drawing.Point(16, 16);
 			this.btTeachInEvaluate.Name = "btTeachInEvaluate";
 			this.btTeachInEvaluate.ShowStatus = false;
@@ -547,7 +547,7 @@ namespace IXVIVEX
 			this.shapeMarkColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.shapeMarkColor.AutoWrite = true;
 			this.shapeMarkColor.Caption = "";
-			this.shapeMarkColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.shapeMarkColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.shapeMarkColor.Location = new System.Drawing.Point(284, 12);
 			this.shapeMarkColor.Name = "shapeMarkColor";
 			this.shapeMarkColor.Scope = "GLOBAL";
@@ -565,7 +565,7 @@ namespace IXVIVEX
 			this.txtTeachStatusMarkBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.txtTeachStatusMarkBlue.AutoWrite = true;
 			this.txtTeachStatusMarkBlue.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTeachStatusMarkBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.txtTeachStatusMarkBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTeachStatusMarkBlue.Location = new System.Drawing.Point(228, 12);
 			this.txtTeachStatusMarkBlue.MaxLength = 3;
 			this.txtTeachStatusMarkBlue.Name = "txtTeachStatusMarkBlue";
@@ -586,7 +586,7 @@ namespace IXVIVEX
 			this.txtTeachStatusMarkGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.txtTeachStatusMarkGreen.AutoWrite = true;
 			this.txtTeachStatusMarkGreen.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTeachStatusMarkGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.txtTeachStatusMarkGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTeachStatusMarkGreen.Location = new System.Drawing.Point(180, 12);
 			this.txtTeachStatusMarkGreen.MaxLength = 3;
 			this.txtTeachStatusMarkGreen.Name = "txtTeachStatusMarkGreen";
@@ -607,7 +607,7 @@ namespace IXVIVEX
 			this.txtTeachStatusMarkRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.txtTeachStatusMarkRed.AutoWrite = true;
 			this.txtTeachStatusMarkRed.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTeachStatusMarkRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.txtTeachStatusMarkRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTeachStatusMarkRed.Location = new System.Drawing.Point(132, 12);
 			this.txtTeachStatusMarkRed.MaxLength = 3;
 			this.txtTeachStatusMarkRed.Name = "txtTeachStatusMarkRed";
@@ -632,7 +632,7 @@ namespace IXVIVEX
 			this.ledTeachStatusMark.FixColor = IXVIVEX.CtrlLED.CtrlLEDColor.Gray;
 			this.ledTeachStatusMark.GradientFill = true;
 			this.ledTeachStatusMark.GrayTransparent = false;
-			this.ledTeachStatusMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.ledTeachStatusMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.ledTeachStatusMark.Location = new System.Drawing.Point(108, 12);
 			this.ledTeachStatusMark.Name = "ledTeachStatusMark";
 			this.ledTeachStatusMark.Rectangular = false;
@@ -648,8 +648,8 @@ namespace IXVIVEX
 			this.lblCTeachStatusMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachStatusMark.AutoWrite = true;
 			this.lblCTeachStatusMark.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachStatusMark.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachStatusMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachStatusMark.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachStatusMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachStatusMark.Location = new System.Drawing.Point(8, 12);
 			this.lblCTeachStatusMark.Name = "lblCTeachStatusMark";
 			this.lblCTeachStatusMark.ShowStatus = false;
@@ -665,8 +665,8 @@ namespace IXVIVEX
 			this.lblCMenuTeachStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuTeachStatus.AutoWrite = true;
 			this.lblCMenuTeachStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuTeachStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuTeachStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuTeachStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuTeachStatus.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuTeachStatus.Location = new System.Drawing.Point(32, 308);
 			this.lblCMenuTeachStatus.Name = "lblCMenuTeachStatus";
 			this.lblCMenuTeachStatus.ShowStatus = false;
@@ -682,8 +682,8 @@ namespace IXVIVEX
 			this.lblCMenuTeachValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuTeachValue.AutoWrite = true;
 			this.lblCMenuTeachValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuTeachValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuTeachValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuTeachValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuTeachValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuTeachValue.Location = new System.Drawing.Point(156, 308);
 			this.lblCMenuTeachValue.Name = "lblCMenuTeachValue";
 			this.lblCMenuTeachValue.ShowStatus = false;
@@ -699,8 +699,8 @@ namespace IXVIVEX
 			this.lblCMenuTeachNewValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuTeachNewValue.AutoWrite = true;
 			this.lblCMenuTeachNewValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuTeachNewValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuTeachNewValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuTeachNewValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuTeachNewValue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuTeachNewValue.Location = new System.Drawing.Point(32, 332);
 			this.lblCMenuTeachNewValue.Name = "lblCMenuTeachNewValue";
 			this.lblCMenuTeachNewValue.ShowStatus = false;
@@ -716,8 +716,8 @@ namespace IXVIVEX
 			this.lblCTeachStatusMarkRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachStatusMarkRed.AutoWrite = true;
 			this.lblCTeachStatusMarkRed.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachStatusMarkRed.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachStatusMarkRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachStatusMarkRed.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachStatusMarkRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachStatusMarkRed.Location = new System.Drawing.Point(156, 332);
 			this.lblCTeachStatusMarkRed.Name = "lblCTeachStatusMarkRed";
 			this.lblCTeachStatusMarkRed.ShowStatus = false;
@@ -733,8 +733,8 @@ namespace IXVIVEX
 			this.lblCTeachStatusMarkGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachStatusMarkGreen.AutoWrite = true;
 			this.lblCTeachStatusMarkGreen.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachStatusMarkGreen.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachStatusMarkGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachStatusMarkGreen.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachStatusMarkGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachStatusMarkGreen.Location = new System.Drawing.Point(208, 332);
 			this.lblCTeachStatusMarkGreen.Name = "lblCTeachStatusMarkGreen";
 			this.lblCTeachStatusMarkGreen.ShowStatus = false;
@@ -750,8 +750,8 @@ namespace IXVIVEX
 			this.lblCTeachStatusMarkBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachStatusMarkBlue.AutoWrite = true;
 			this.lblCTeachStatusMarkBlue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachStatusMarkBlue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachStatusMarkBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachStatusMarkBlue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachStatusMarkBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachStatusMarkBlue.Location = new System.Drawing.Point(256, 332);
 			this.lblCTeachStatusMarkBlue.Name = "lblCTeachStatusMarkBlue";
 			this.lblCTeachStatusMarkBlue.ShowStatus = false;
@@ -767,8 +767,8 @@ namespace IXVIVEX
 			this.lblCTeachValueColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachValueColor.AutoWrite = true;
 			this.lblCTeachValueColor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachValueColor.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachValueColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachValueColor.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachValueColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachValueColor.Location = new System.Drawing.Point(300, 332);
 			this.lblCTeachValueColor.Name = "lblCTeachValueColor";
 			this.lblCTeachValueColor.ShowStatus = false;
@@ -798,7 +798,7 @@ namespace IXVIVEX
 			this.shapeBackgroundColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.shapeBackgroundColor.AutoWrite = true;
 			this.shapeBackgroundColor.Caption = "";
-			this.shapeBackgroundColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.shapeBackgroundColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.shapeBackgroundColor.Location = new System.Drawing.Point(284, 12);
 			this.shapeBackgroundColor.Name = "shapeBackgroundColor";
 			this.shapeBackgroundColor.Scope = "GLOBAL";
@@ -816,7 +816,7 @@ namespace IXVIVEX
 			this.txtTeachStatusBackgroundBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.txtTeachStatusBackgroundBlue.AutoWrite = true;
 			this.txtTeachStatusBackgroundBlue.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTeachStatusBackgroundBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.txtTeachStatusBackgroundBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTeachStatusBackgroundBlue.Location = new System.Drawing.Point(228, 12);
 			this.txtTeachStatusBackgroundBlue.MaxLength = 3;
 			this.txtTeachStatusBackgroundBlue.Name = "txtTeachStatusBackgroundBlue";
@@ -837,7 +837,7 @@ namespace IXVIVEX
 			this.txtTeachStatusBackgroundGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.txtTeachStatusBackgroundGreen.AutoWrite = true;
 			this.txtTeachStatusBackgroundGreen.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTeachStatusBackgroundGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.txtTeachStatusBackgroundGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTeachStatusBackgroundGreen.Location = new System.Drawing.Point(180, 12);
 			this.txtTeachStatusBackgroundGreen.MaxLength = 3;
 			this.txtTeachStatusBackgroundGreen.Name = "txtTeachStatusBackgroundGreen";
@@ -858,7 +858,7 @@ namespace IXVIVEX
 			this.txtTeachStatusBackgroundRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.txtTeachStatusBackgroundRed.AutoWrite = true;
 			this.txtTeachStatusBackgroundRed.BackColor = System.Drawing.SystemColors.Window;
-			this.txtTeachStatusBackgroundRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.txtTeachStatusBackgroundRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.txtTeachStatusBackgroundRed.Location = new System.Drawing.Point(132, 12);
 			this.txtTeachStatusBackgroundRed.MaxLength = 3;
 			this.txtTeachStatusBackgroundRed.Name = "txtTeachStatusBackgroundRed";
@@ -883,7 +883,7 @@ namespace IXVIVEX
 			this.ledTeachStatusBackground.FixColor = IXVIVEX.CtrlLED.CtrlLEDColor.Gray;
 			this.ledTeachStatusBackground.GradientFill = true;
 			this.ledTeachStatusBackground.GrayTransparent = false;
-			this.ledTeachStatusBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.ledTeachStatusBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.ledTeachStatusBackground.Location = new System.Drawing.Point(108, 12);
 			this.ledTeachStatusBackground.Name = "ledTeachStatusBackground";
 			this.ledTeachStatusBackground.Rectangular = false;
@@ -899,8 +899,8 @@ namespace IXVIVEX
 			this.lblCTeachStatusBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachStatusBackground.AutoWrite = true;
 			this.lblCTeachStatusBackground.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachStatusBackground.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachStatusBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachStatusBackground.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachStatusBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachStatusBackground.Location = new System.Drawing.Point(8, 12);
 			this.lblCTeachStatusBackground.Name = "lblCTeachStatusBackground";
 			this.lblCTeachStatusBackground.ShowStatus = false;
@@ -932,7 +932,7 @@ namespace IXVIVEX
 			this.ledTeachLocalTI.FixColor = IXVIVEX.CtrlLED.CtrlLEDColor.Gray;
 			this.ledTeachLocalTI.GradientFill = true;
 			this.ledTeachLocalTI.GrayTransparent = false;
-			this.ledTeachLocalTI.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.ledTeachLocalTI.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.ledTeachLocalTI.Location = new System.Drawing.Point(108, 12);
 			this.ledTeachLocalTI.Name = "ledTeachLocalTI";
 			this.ledTeachLocalTI.Rectangular = false;
@@ -948,8 +948,8 @@ namespace IXVIVEX
 			this.lblCTeachLocalTI.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachLocalTI.AutoWrite = true;
 			this.lblCTeachLocalTI.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachLocalTI.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachLocalTI.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachLocalTI.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachLocalTI.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachLocalTI.Location = new System.Drawing.Point(8, 12);
 			this.lblCTeachLocalTI.Name = "lblCTeachLocalTI";
 			this.lblCTeachLocalTI.ShowStatus = false;
@@ -969,7 +969,7 @@ namespace IXVIVEX
 			this.ledTeachTestMode.FixColor = IXVIVEX.CtrlLED.CtrlLEDColor.Gray;
 			this.ledTeachTestMode.GradientFill = true;
 			this.ledTeachTestMode.GrayTransparent = false;
-			this.ledTeachTestMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.ledTeachTestMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.ledTeachTestMode.Location = new System.Drawing.Point(108, 40);
 			this.ledTeachTestMode.Name = "ledTeachTestMode";
 			this.ledTeachTestMode.Rectangular = false;
@@ -985,8 +985,8 @@ namespace IXVIVEX
 			this.lblCTeachTestMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCTeachTestMode.AutoWrite = true;
 			this.lblCTeachTestMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCTeachTestMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCTeachTestMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCTeachTestMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCTeachTestMode.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCTeachTestMode.Location = new System.Drawing.Point(8, 40);
 			this.lblCTeachTestMode.Name = "lblCTeachTestMode";
 			this.lblCTeachTestMode.ShowStatus = false;
@@ -1002,7 +1002,7 @@ namespace IXVIVEX
 			this.btTeachRead.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachRead.AutoWrite = true;
 			this.btTeachRead.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachRead.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachRead.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachRead.Location = new System.Drawing.Point(252, 452);
 			this.btTeachRead.Name = "btTeachRead";
 			this.btTeachRead.ShowStatus = false;
@@ -1019,7 +1019,7 @@ namespace IXVIVEX
 			this.btTeachWrite.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.btTeachWrite.AutoWrite = true;
 			this.btTeachWrite.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.btTeachWrite.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.btTeachWrite.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.btTeachWrite.Location = new System.Drawing.Point(252, 480);
 			this.btTeachWrite.Name = "btTeachWrite";
 			this.btTeachWrite.ShowStatus = false;
@@ -1047,8 +1047,8 @@ namespace IXVIVEX
 			this.lblCMenuOperationParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuOperationParameter.AutoWrite = true;
 			this.lblCMenuOperationParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuOperationParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuOperationParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuOperationParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuOperationParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuOperationParameter.Location = new System.Drawing.Point(364, 260);
 			this.lblCMenuOperationParameter.Name = "lblCMenuOperationParameter";
 			this.lblCMenuOperationParameter.ShowStatus = false;
@@ -1091,8 +1091,8 @@ namespace IXVIVEX
 			this.lblCMenuEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuEvaluation.AutoWrite = true;
 			this.lblCMenuEvaluation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuEvaluation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuEvaluation.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuEvaluation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuEvaluation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuEvaluation.Location = new System.Drawing.Point(340, 44);
 			this.lblCMenuEvaluation.Name = "lblCMenuEvaluation";
 			this.lblCMenuEvaluation.ShowStatus = false;
@@ -1108,8 +1108,8 @@ namespace IXVIVEX
 			this.lblCMenuOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuOperation.AutoWrite = true;
 			this.lblCMenuOperation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuOperation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuOperation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuOperation.Location = new System.Drawing.Point(632, 44);
 			this.lblCMenuOperation.Name = "lblCMenuOperation";
 			this.lblCMenuOperation.ShowStatus = false;
@@ -1125,8 +1125,8 @@ namespace IXVIVEX
 			this.lblCMenuTeachInParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
 			this.lblCMenuTeachInParameter.AutoWrite = true;
 			this.lblCMenuTeachInParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblCMenuTeachInParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Normal;
-			this.lblCMenuTeachInParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumNormalLabelUse;
+			this.lblCMenuTeachInParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMenuTeachInParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.lblCMenuTeachInParameter.Location = new System.Drawing.Point(32, 264);
 			this.lblCMenuTeachInParameter.Name = "lblCMenuTeachInParameter";
 			this.lblCMenuTeachInParameter.ShowStatus = false;

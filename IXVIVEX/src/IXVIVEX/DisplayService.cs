@@ -74,13 +74,13 @@ namespace IXVIVEX
             this.cmbSensorOperation.VariableName = DTMBO.VAR.SensorOperation.ToString();
             // The constructor sets this after InitializeComponent, so it overrides the designer's
             // Description setting and the combo lists enum values instead.
-            this.cmbSensorOperation.ShowEnumItems = enumSDKShowEnumItems.enumSDKShowEnumItemsValue;
+            this.cmbSensorOperation.ShowEnumItems = enumSDKShowEnumItems.AllItems;
 
             this.lblCMenuLocatorIndication.VariableName = DTMBO.VAR.LocatorIndication.ToString();
             this.cmbLocatorIndication.VariableName = DTMBO.VAR.LocatorIndication.ToString();
             // This overrides the designer's Description setting in the same way as the sensor
             // operation combo.
-            this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.enumSDKShowEnumItemsValue;
+            this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.AllItems;
 
 
             this.lblCApplication.VariableName = DTMBO.VAR.MenuApplicationReset.ToString();
@@ -97,34 +97,34 @@ namespace IXVIVEX
             // caption keeps the designer's Text type, and the value label is switched to Value.
             this.lblCFirmwareVersion.VariableName = DTMBO.VAR.FirmwareVersion.ToString();
             this.lblFirmwareVersion.VariableName = DTMBO.VAR.FirmwareVersion.ToString();
-            this.lblFirmwareVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeValue;
+            this.lblFirmwareVersion.LabelType = EnumBaseLabelType.Value;
 
             this.lblCHardwareVersion.VariableName = DTMBO.VAR.HardwareVersion.ToString();
             this.lblHardwareVersion.VariableName = DTMBO.VAR.HardwareVersion.ToString();
-            this.lblHardwareVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeValue;
+            this.lblHardwareVersion.LabelType = EnumBaseLabelType.Value;
 
             this.lblMenuIOLinkParameter.VariableName = DTMBO.VAR.MenuIOLinkDeviceInfo.ToString();
             this.lblCIOLinkProtocolVersion.VariableName = DTMBO.VAR.IOLinkProtocolVersion.ToString();
             this.lblIOLinkProtocolVersion.VariableName = DTMBO.VAR.IOLinkProtocolVersion.ToString();
-            this.lblIOLinkProtocolVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeValue;
+            this.lblIOLinkProtocolVersion.LabelType = EnumBaseLabelType.Value;
 
             this.lblCIOLinkCycleTime.VariableName = DTMBO.VAR.IOLinkMinCylceTime.ToString();
             this.lblIOLinkCycleTime.VariableName = DTMBO.VAR.IOLinkMinCylceTime.ToString();
-            this.lblIOLinkCycleTime.LabelType = EnumBaseLabelType.enumBaseLabelTypeValue;
+            this.lblIOLinkCycleTime.LabelType = EnumBaseLabelType.Value;
 
             this.lblCIOLinkDataInput.VariableName = DTMBO.VAR.IOLinkDataInput.ToString();
             this.lblIOLinkDataInput.VariableName = DTMBO.VAR.IOLinkDataInput.ToString();
-            this.lblIOLinkDataInput.LabelType = EnumBaseLabelType.enumBaseLabelTypeValue;
+            this.lblIOLinkDataInput.LabelType = EnumBaseLabelType.Value;
 
             this.lblCIOLinkDataOutput.VariableName = DTMBO.VAR.IOLinkDataOutput.ToString();
             this.lblIOLinkDataOutput.VariableName = DTMBO.VAR.IOLinkDataOutput.ToString();
-            this.lblIOLinkDataOutput.LabelType = EnumBaseLabelType.enumBaseLabelTypeValue;
+            this.lblIOLinkDataOutput.LabelType = EnumBaseLabelType.Value;
 
             this.lblCIOLinkSIOSupport.VariableName = DTMBO.VAR.IOLinkSIOSupport.ToString();
             this.lblIOLinkSIOSupport.VariableName = DTMBO.VAR.IOLinkSIOSupport.ToString();
             // SIO support is shown by its enum description, while the other IO-Link values use
             // Value.
-            this.lblIOLinkSIOSupport.LabelType = EnumBaseLabelType.enumBaseLabelTypeDescription;
+            this.lblIOLinkSIOSupport.LabelType = EnumBaseLabelType.ValueEnum;
         }
 
         /// <summary> 
@@ -198,8 +198,8 @@ namespace IXVIVEX
             this.lblMenuTestFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.lblMenuTestFunction.AutoWrite = true;
             this.lblMenuTestFunction.Font = new System.Drawing.Font("Arial", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblMenuTestFunction.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblMenuTestFunction.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblMenuTestFunction.LabelType = EnumBaseLabelType.Label;
+            this.lblMenuTestFunction.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuTestFunction.Location = new System.Drawing.Point(12, 12);
             this.lblMenuTestFunction.Name = "lblMenuTestFunction";
             this.lblMenuTestFunction.ShowStatus = false;
@@ -213,8 +213,8 @@ namespace IXVIVEX
             this.lblCSensorOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.lblCSensorOperation.AutoWrite = true;
             this.lblCSensorOperation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCSensorOperation.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCSensorOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCSensorOperation.LabelType = EnumBaseLabelType.Label;
+            this.lblCSensorOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCSensorOperation.Location = new System.Drawing.Point(32, 80);
             this.lblCSensorOperation.Name = "lblCSensorOperation";
             this.lblCSensorOperation.ShowStatus = false;
@@ -229,11 +229,11 @@ namespace IXVIVEX
             this.cmbSensorOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.cmbSensorOperation.AutoWrite = true;
             this.cmbSensorOperation.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cmbSensorOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.cmbSensorOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.cmbSensorOperation.Location = new System.Drawing.Point(216, 76);
             this.cmbSensorOperation.Name = "cmbSensorOperation";
             this.cmbSensorOperation.Scope = "GLOBAL";
-            this.cmbSensorOperation.ShowEnumItems = enumSDKShowEnumItems.enumSDKShowEnumItemsDescription;
+            this.cmbSensorOperation.ShowEnumItems = enumSDKShowEnumItems.AllItems;
             this.cmbSensorOperation.ShowStatus = false;
             this.cmbSensorOperation.Size = new System.Drawing.Size(140, 21);
             this.cmbSensorOperation.TabIndex = 84;
@@ -244,8 +244,8 @@ namespace IXVIVEX
             this.lblCMenuLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.lblCMenuLocatorIndication.AutoWrite = true;
             this.lblCMenuLocatorIndication.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCMenuLocatorIndication.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCMenuLocatorIndication.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCMenuLocatorIndication.LabelType = EnumBaseLabelType.Label;
+            this.lblCMenuLocatorIndication.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCMenuLocatorIndication.Location = new System.Drawing.Point(32, 52);
             this.lblCMenuLocatorIndication.Name = "lblCMenuLocatorIndication";
             this.lblCMenuLocatorIndication.ShowStatus = false;
@@ -260,7 +260,7 @@ namespace IXVIVEX
             this.btApplicationReset.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.btApplicationReset.AutoWrite = true;
             this.btApplicationReset.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-            this.btApplicationReset.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.btApplicationReset.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.btApplicationReset.Location = new System.Drawing.Point(216, 116);
             this.btApplicationReset.Name = "btApplicationReset";
             this.btApplicationReset.ShowStatus = false;
@@ -276,7 +276,7 @@ namespace IXVIVEX
             this.btFactorySetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.btFactorySetting.AutoWrite = true;
             this.btFactorySetting.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-            this.btFactorySetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.btFactorySetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.btFactorySetting.Location = new System.Drawing.Point(216, 148);
             this.btFactorySetting.Name = "btFactorySetting";
             this.btFactorySetting.ShowStatus = false;
@@ -292,11 +292,11 @@ namespace IXVIVEX
             this.cmbLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.cmbLocatorIndication.AutoWrite = true;
             this.cmbLocatorIndication.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cmbLocatorIndication.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.cmbLocatorIndication.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.cmbLocatorIndication.Location = new System.Drawing.Point(216, 48);
             this.cmbLocatorIndication.Name = "cmbLocatorIndication";
             this.cmbLocatorIndication.Scope = "GLOBAL";
-            this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.enumSDKShowEnumItemsDescription;
+            this.cmbLocatorIndication.ShowEnumItems = enumSDKShowEnumItems.AllItems;
             this.cmbLocatorIndication.ShowStatus = false;
             this.cmbLocatorIndication.Size = new System.Drawing.Size(140, 21);
             this.cmbLocatorIndication.TabIndex = 90;
@@ -307,8 +307,8 @@ namespace IXVIVEX
             this.lblCApplication.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.lblCApplication.AutoWrite = true;
             this.lblCApplication.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCApplication.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCApplication.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCApplication.LabelType = EnumBaseLabelType.Label;
+            this.lblCApplication.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCApplication.Location = new System.Drawing.Point(32, 116);
             this.lblCApplication.Name = "lblCApplication";
             this.lblCApplication.ShowStatus = false;
@@ -323,8 +323,8 @@ namespace IXVIVEX
             this.lblCFactory.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
             this.lblCFactory.AutoWrite = true;
             this.lblCFactory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCFactory.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCFactory.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCFactory.LabelType = EnumBaseLabelType.Label;
+            this.lblCFactory.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCFactory.Location = new System.Drawing.Point(32, 148);
             this.lblCFactory.Name = "lblCFactory";
             this.lblCFactory.ShowStatus = false;
@@ -340,8 +340,8 @@ namespace IXVIVEX
             this.lblCFirmwareVersion.AutoWrite = true;
             this.lblCFirmwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCFirmwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCFirmwareVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCFirmwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCFirmwareVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblCFirmwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCFirmwareVersion.Location = new System.Drawing.Point(32, 240);
             this.lblCFirmwareVersion.Name = "lblCFirmwareVersion";
             this.lblCFirmwareVersion.ShowStatus = false;
@@ -358,8 +358,8 @@ namespace IXVIVEX
             this.lblFirmwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblFirmwareVersion.BorderStyle = BorderStyle.Fixed3D;
             this.lblFirmwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblFirmwareVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblFirmwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblFirmwareVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblFirmwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblFirmwareVersion.Location = new System.Drawing.Point(216, 240);
             this.lblFirmwareVersion.Name = "lblFirmwareVersion";
             this.lblFirmwareVersion.ShowStatus = false;
@@ -374,8 +374,8 @@ namespace IXVIVEX
             this.lblMenuDeviceVersion.AutoWrite = true;
             this.lblMenuDeviceVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblMenuDeviceVersion.Font = new System.Drawing.Font("Arial", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblMenuDeviceVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblMenuDeviceVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblMenuDeviceVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblMenuDeviceVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuDeviceVersion.Location = new System.Drawing.Point(16, 204);
             this.lblMenuDeviceVersion.Name = "lblMenuDeviceVersion";
             this.lblMenuDeviceVersion.ShowStatus = false;
@@ -390,8 +390,8 @@ namespace IXVIVEX
             this.lblCHardwareVersion.AutoWrite = true;
             this.lblCHardwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCHardwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCHardwareVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCHardwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCHardwareVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblCHardwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCHardwareVersion.Location = new System.Drawing.Point(32, 268);
             this.lblCHardwareVersion.Name = "lblCHardwareVersion";
             this.lblCHardwareVersion.ShowStatus = false;
@@ -408,8 +408,8 @@ namespace IXVIVEX
             this.lblHardwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblHardwareVersion.BorderStyle = BorderStyle.Fixed3D;
             this.lblHardwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblHardwareVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblHardwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblHardwareVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblHardwareVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblHardwareVersion.Location = new System.Drawing.Point(216, 268);
             this.lblHardwareVersion.Name = "lblHardwareVersion";
             this.lblHardwareVersion.ShowStatus = false;
@@ -433,8 +433,8 @@ namespace IXVIVEX
             this.lblCIOLinkProtocolVersion.AutoWrite = true;
             this.lblCIOLinkProtocolVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkProtocolVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCIOLinkProtocolVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCIOLinkProtocolVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCIOLinkProtocolVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblCIOLinkProtocolVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCIOLinkProtocolVersion.Location = new System.Drawing.Point(32, 348);
             this.lblCIOLinkProtocolVersion.Name = "lblCIOLinkProtocolVersion";
             this.lblCIOLinkProtocolVersion.ShowStatus = false;
@@ -451,8 +451,8 @@ namespace IXVIVEX
             this.lblIOLinkProtocolVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkProtocolVersion.BorderStyle = BorderStyle.Fixed3D;
             this.lblIOLinkProtocolVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblIOLinkProtocolVersion.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblIOLinkProtocolVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblIOLinkProtocolVersion.LabelType = EnumBaseLabelType.Label;
+            this.lblIOLinkProtocolVersion.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblIOLinkProtocolVersion.Location = new System.Drawing.Point(216, 348);
             this.lblIOLinkProtocolVersion.Name = "lblIOLinkProtocolVersion";
             this.lblIOLinkProtocolVersion.ShowStatus = false;
@@ -467,8 +467,8 @@ namespace IXVIVEX
             this.lblMenuIOLinkParameter.AutoWrite = true;
             this.lblMenuIOLinkParameter.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblMenuIOLinkParameter.Font = new System.Drawing.Font("Arial", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblMenuIOLinkParameter.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblMenuIOLinkParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblMenuIOLinkParameter.LabelType = EnumBaseLabelType.Label;
+            this.lblMenuIOLinkParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblMenuIOLinkParameter.Location = new System.Drawing.Point(16, 312);
             this.lblMenuIOLinkParameter.Name = "lblMenuIOLinkParameter";
             this.lblMenuIOLinkParameter.ShowStatus = false;
@@ -483,8 +483,8 @@ namespace IXVIVEX
             this.lblCIOLinkCycleTime.AutoWrite = true;
             this.lblCIOLinkCycleTime.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkCycleTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCIOLinkCycleTime.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCIOLinkCycleTime.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCIOLinkCycleTime.LabelType = EnumBaseLabelType.Label;
+            this.lblCIOLinkCycleTime.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCIOLinkCycleTime.Location = new System.Drawing.Point(32, 376);
             this.lblCIOLinkCycleTime.Name = "lblCIOLinkCycleTime";
             this.lblCIOLinkCycleTime.ShowStatus = false;
@@ -501,8 +501,8 @@ namespace IXVIVEX
             this.lblIOLinkCycleTime.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkCycleTime.BorderStyle = BorderStyle.Fixed3D;
             this.lblIOLinkCycleTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblIOLinkCycleTime.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblIOLinkCycleTime.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblIOLinkCycleTime.LabelType = EnumBaseLabelType.Label;
+            this.lblIOLinkCycleTime.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblIOLinkCycleTime.Location = new System.Drawing.Point(216, 376);
             this.lblIOLinkCycleTime.Name = "lblIOLinkCycleTime";
             this.lblIOLinkCycleTime.ShowStatus = false;
@@ -517,8 +517,8 @@ namespace IXVIVEX
             this.lblCIOLinkDataInput.AutoWrite = true;
             this.lblCIOLinkDataInput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkDataInput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCIOLinkDataInput.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCIOLinkDataInput.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCIOLinkDataInput.LabelType = EnumBaseLabelType.Label;
+            this.lblCIOLinkDataInput.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCIOLinkDataInput.Location = new System.Drawing.Point(32, 404);
             this.lblCIOLinkDataInput.Name = "lblCIOLinkDataInput";
             this.lblCIOLinkDataInput.ShowStatus = false;
@@ -535,8 +535,8 @@ namespace IXVIVEX
             this.lblIOLinkDataInput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkDataInput.BorderStyle = BorderStyle.Fixed3D;
             this.lblIOLinkDataInput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblIOLinkDataInput.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblIOLinkDataInput.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblIOLinkDataInput.LabelType = EnumBaseLabelType.Label;
+            this.lblIOLinkDataInput.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblIOLinkDataInput.Location = new System.Drawing.Point(216, 404);
             this.lblIOLinkDataInput.Name = "lblIOLinkDataInput";
             this.lblIOLinkDataInput.ShowStatus = false;
@@ -551,8 +551,8 @@ namespace IXVIVEX
             this.lblCIOLinkDataOutput.AutoWrite = true;
             this.lblCIOLinkDataOutput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkDataOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCIOLinkDataOutput.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCIOLinkDataOutput.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCIOLinkDataOutput.LabelType = EnumBaseLabelType.Label;
+            this.lblCIOLinkDataOutput.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCIOLinkDataOutput.Location = new System.Drawing.Point(32, 432);
             this.lblCIOLinkDataOutput.Name = "lblCIOLinkDataOutput";
             this.lblCIOLinkDataOutput.ShowStatus = false;
@@ -569,8 +569,8 @@ namespace IXVIVEX
             this.lblIOLinkDataOutput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkDataOutput.BorderStyle = BorderStyle.Fixed3D;
             this.lblIOLinkDataOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblIOLinkDataOutput.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblIOLinkDataOutput.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblIOLinkDataOutput.LabelType = EnumBaseLabelType.Label;
+            this.lblIOLinkDataOutput.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblIOLinkDataOutput.Location = new System.Drawing.Point(216, 432);
             this.lblIOLinkDataOutput.Name = "lblIOLinkDataOutput";
             this.lblIOLinkDataOutput.ShowStatus = false;
@@ -585,8 +585,8 @@ namespace IXVIVEX
             this.lblCIOLinkSIOSupport.AutoWrite = true;
             this.lblCIOLinkSIOSupport.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkSIOSupport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCIOLinkSIOSupport.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblCIOLinkSIOSupport.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblCIOLinkSIOSupport.LabelType = EnumBaseLabelType.Label;
+            this.lblCIOLinkSIOSupport.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCIOLinkSIOSupport.Location = new System.Drawing.Point(32, 460);
             this.lblCIOLinkSIOSupport.Name = "lblCIOLinkSIOSupport";
             this.lblCIOLinkSIOSupport.ShowStatus = false;
@@ -603,8 +603,8 @@ namespace IXVIVEX
             this.lblIOLinkSIOSupport.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkSIOSupport.BorderStyle = BorderStyle.Fixed3D;
             this.lblIOLinkSIOSupport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblIOLinkSIOSupport.LabelType = EnumBaseLabelType.enumBaseLabelTypeText;
-            this.lblIOLinkSIOSupport.LabelUsage = CWGuiControls.enumSDKLabelUsage.enumSDKLabelUsageUnknown;
+            this.lblIOLinkSIOSupport.LabelType = EnumBaseLabelType.Label;
+            this.lblIOLinkSIOSupport.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblIOLinkSIOSupport.Location = new System.Drawing.Point(216, 460);
             this.lblIOLinkSIOSupport.Name = "lblIOLinkSIOSupport";
             this.lblIOLinkSIOSupport.ShowStatus = false;

@@ -66,7 +66,7 @@ namespace IXVIVEX
 			this.lblCMeasureCyle.VariableName = IXVIVEX.DTMBO.VAR.TrendCycleTime.ToString();
 			this.cmbMeasureCyle.VariableName = IXVIVEX.DTMBO.VAR.TrendCycleTime.ToString();
 
-			cmbMeasureCyle.ShowEnumItems = CWGuiControls.GenericControl.enumSDKShowEnumItems.eSDKShowEnumItems_OnlyItems;
+			cmbMeasureCyle.ShowEnumItems = CWGuiControls.GenericControl.enumSDKShowEnumItems.AllItems;
 			InitChart();
 		}
 		
@@ -140,7 +140,7 @@ namespace IXVIVEX
 			this.btOpen.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
 			this.btOpen.ImageIndex = 0;
 			this.btOpen.ImageList = this.imgButtonsOpenSave;
-			this.btOpen.LabelUsage = CWGuiControls.enumSDKLabelUsage.eSDKLabelUsage_ToolTip;
+			this.btOpen.LabelUsage = CWGuiControls.enumSDKLabelUsage.Tooltip;
 			this.btOpen.Location = new System.Drawing.Point(20, 0);
 			this.btOpen.Name = "btOpen";
 			this.btOpen.ShowStatus = false;
@@ -166,7 +166,7 @@ namespace IXVIVEX
 			this.btSave.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
 			this.btSave.ImageIndex = 1;
 			this.btSave.ImageList = this.imgButtonsOpenSave;
-			this.btSave.LabelUsage = CWGuiControls.enumSDKLabelUsage.eSDKLabelUsage_ToolTip;
+			this.btSave.LabelUsage = CWGuiControls.enumSDKLabelUsage.Tooltip;
 			this.btSave.Location = new System.Drawing.Point(0, 0);
 			this.btSave.Name = "btSave";
 			this.btSave.ShowStatus = false;
@@ -186,7 +186,7 @@ namespace IXVIVEX
 			this.chkTrendOUT.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.chkTrendOUT.Image = ((System.Drawing.Image)(resources.GetObject("chkTrendOUT.Image")));
 			this.chkTrendOUT.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.chkTrendOUT.LabelUsage = CWGuiControls.enumSDKLabelUsage.eSDKLabelUsage_ToolTip;
+			this.chkTrendOUT.LabelUsage = CWGuiControls.enumSDKLabelUsage.Tooltip;
 			this.chkTrendOUT.Location = new System.Drawing.Point(0, 0);
 			this.chkTrendOUT.Name = "chkTrendOUT";
 			this.chkTrendOUT.ShowStatus = true;
@@ -202,8 +202,8 @@ namespace IXVIVEX
 			this.lblCMeasureCyle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.lblCMeasureCyle.AutoWrite = true;
 			this.lblCMeasureCyle.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
-			this.lblCMeasureCyle.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.TextLabel;
-			this.lblCMeasureCyle.LabelUsage = CWGuiControls.enumSDKLabelUsage.eSDKLabelUsage_None;
+			this.lblCMeasureCyle.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+			this.lblCMeasureCyle.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
 			this.lblCMeasureCyle.Location = new System.Drawing.Point(528, 0);
 			this.lblCMeasureCyle.Name = "lblCMeasureCyle";
 			this.lblCMeasureCyle.ShowStatus = false;
@@ -223,12 +223,12 @@ namespace IXVIVEX
 			this.cmbMeasureCyle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbMeasureCyle.ItemHeight = 13;
 			this.cmbMeasureCyle.ItemVariable = "";
-			this.cmbMeasureCyle.LabelUsage = CWGuiControls.enumSDKLabelUsage.eSDKLabelUsage_None;
+			this.cmbMeasureCyle.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
 			this.cmbMeasureCyle.Location = new System.Drawing.Point(624, 0);
 			this.cmbMeasureCyle.Name = "cmbMeasureCyle";
 			this.cmbMeasureCyle.ReadOnlyBackColor = System.Drawing.Color.Empty;
 			this.cmbMeasureCyle.Scope = "GLOBAL";
-			this.cmbMeasureCyle.ShowEnumItems = CWGuiControls.GenericControl.enumSDKShowEnumItems.eSDKShowEnumItems_None;
+			this.cmbMeasureCyle.ShowEnumItems = CWGuiControls.GenericControl.enumSDKShowEnumItems.None;
 			this.cmbMeasureCyle.ShowStatus = false;
 			this.cmbMeasureCyle.Size = new System.Drawing.Size(100, 21);
 			this.cmbMeasureCyle.TabIndex = 149;

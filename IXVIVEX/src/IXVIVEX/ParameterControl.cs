@@ -327,7 +327,7 @@ namespace IXVIVEX
       this.btClose.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkVariableAccessReadOnly;
       this.btClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
       this.btClose.AutoWrite = true;
-      this.btClose.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLabelUsageShortLabel;
+      this.btClose.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
       this.btClose.Location = new System.Drawing.Point(436, 10);
       this.btClose.Name = "btClose";
       this.btClose.ShowStatus = false;

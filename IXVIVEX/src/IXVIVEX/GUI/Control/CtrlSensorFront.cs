@@ -97,7 +97,7 @@ namespace IXVIVEX.GUI.Control
 			this.ledEmitter.BackColor = System.Drawing.SystemColors.Control;
 			this.ledEmitter.DrawBorder = true;
 			this.ledEmitter.GrayTransparent = false;
-			this.ledEmitter.LabelUsage = CWGuiControls.enumSDKLabelUsage.SLU_NONE;
+			this.ledEmitter.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
 			this.ledEmitter.Location = new System.Drawing.Point(17, 82);
 			this.ledEmitter.Name = "ledEmitter";
 			this.ledEmitter.Rectangular = false;
@@ -113,7 +113,7 @@ namespace IXVIVEX.GUI.Control
 			this.ledMark.BackColor = System.Drawing.SystemColors.Control;
 			this.ledMark.DrawBorder = true;
 			this.ledMark.GrayTransparent = false;
-			this.ledMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.SLU_NONE;
+			this.ledMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
 			this.ledMark.Location = new System.Drawing.Point(9, 0);
 			this.ledMark.Name = "ledMark";
 			this.ledMark.Rectangular = false;
@@ -130,7 +130,7 @@ namespace IXVIVEX.GUI.Control
 			this.ledConnect.BackColor = System.Drawing.SystemColors.Control;
 			this.ledConnect.DrawBorder = true;
 			this.ledConnect.GrayTransparent = false;
-			this.ledConnect.LabelUsage = CWGuiControls.enumSDKLabelUsage.SLU_NONE;
+			this.ledConnect.LabelUsage = CWGuiControls.enumSDKLabelUsage.None;
 			this.ledConnect.Location = new System.Drawing.Point(30, 0);
 			this.ledConnect.Name = "ledConnect";
 			this.ledConnect.Rectangular = false;

@@ -46,13 +46,13 @@ namespace IXVIVEX.GUI.Control
             InitializeComponent();
 
             this.lblTeachValue0.VariableName = DTMBO.VAR.TeachValue0.ToString();
-            this.lblTeachValue0.LabelType = EnumBaseLabelType.OP_BGDC;
+            this.lblTeachValue0.LabelType = EnumBaseLabelType.Value;
             this.lblTeachValue1.VariableName = DTMBO.VAR.TeachValue1.ToString();
-            this.lblTeachValue1.LabelType = EnumBaseLabelType.OP_BGDC;
+            this.lblTeachValue1.LabelType = EnumBaseLabelType.Value;
             this.lblTeachValue2.VariableName = DTMBO.VAR.TeachValue2.ToString();
-            this.lblTeachValue2.LabelType = EnumBaseLabelType.OP_BGDC;
+            this.lblTeachValue2.LabelType = EnumBaseLabelType.Value;
             this.lblTeachValue3.VariableName = DTMBO.VAR.TeachValue3.ToString();
-            this.lblTeachValue3.LabelType = EnumBaseLabelType.OP_BGDC;
+            this.lblTeachValue3.LabelType = EnumBaseLabelType.Value;
             this.lblCOperateMark.VariableName = DTMBO.VAR.OperateMark.ToString();
             this.lblCOperateBackground.VariableName = DTMBO.VAR.OperateBackground.ToString();
             this.lblCMenuTeachInParameter.VariableName = DTMBO.VAR.MenuTeachInParameter.ToString();
@@ -106,7 +106,7 @@ namespace IXVIVEX.GUI.Control
             this.ctrlTeachBar.DrawBorder = true;
             this.ctrlTeachBar.FixColor = 0;
             this.ctrlTeachBar.GrayTransparent = true;
-            this.ctrlTeachBar.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.ctrlTeachBar.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.ctrlTeachBar.Location = new System.Drawing.Point(40, 116);
             this.ctrlTeachBar.Name = "ctrlTeachBar";
             this.ctrlTeachBar.ShowStatus = false;
@@ -142,8 +142,8 @@ namespace IXVIVEX.GUI.Control
             this.lblCMenuTeachInParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
             this.lblCMenuTeachInParameter.AutoWrite = true;
             this.lblCMenuTeachInParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCMenuTeachInParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblCMenuTeachInParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblCMenuTeachInParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCMenuTeachInParameter.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCMenuTeachInParameter.Location = new System.Drawing.Point(104, 16);
             this.lblCMenuTeachInParameter.Name = "lblCMenuTeachInParameter";
             this.lblCMenuTeachInParameter.ShowStatus = false;
@@ -171,8 +171,8 @@ namespace IXVIVEX.GUI.Control
             this.lblCOperateBackground.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.lblCOperateBackground.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblCOperateBackground.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCOperateBackground.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblCOperateBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblCOperateBackground.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCOperateBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCOperateBackground.Location = new System.Drawing.Point(40, 188);
             this.lblCOperateBackground.Name = "lblCOperateBackground";
             this.lblCOperateBackground.ShowStatus = false;
@@ -190,8 +190,8 @@ namespace IXVIVEX.GUI.Control
             this.lblCOperateMark.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.lblCOperateMark.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblCOperateMark.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCOperateMark.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblCOperateMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblCOperateMark.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCOperateMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCOperateMark.Location = new System.Drawing.Point(292, 188);
             this.lblCOperateMark.Name = "lblCOperateMark";
             this.lblCOperateMark.ShowStatus = false;
@@ -208,8 +208,8 @@ namespace IXVIVEX.GUI.Control
             this.lblTeachValue3.AutoWrite = true;
             this.lblTeachValue3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblTeachValue3.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblTeachValue3.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblTeachValue3.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblTeachValue3.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblTeachValue3.Location = new System.Drawing.Point(380, 88);
             this.lblTeachValue3.Name = "lblTeachValue3";
             this.lblTeachValue3.ShowStatus = false;
@@ -225,8 +225,8 @@ namespace IXVIVEX.GUI.Control
             this.lblTeachValue2.AutoWrite = true;
             this.lblTeachValue2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblTeachValue2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblTeachValue2.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblTeachValue2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblTeachValue2.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblTeachValue2.Location = new System.Drawing.Point(168, 52);
             this.lblTeachValue2.Name = "lblTeachValue2";
             this.lblTeachValue2.ShowStatus = false;
@@ -242,8 +242,8 @@ namespace IXVIVEX.GUI.Control
             this.lblTeachValue0.AutoWrite = true;
             this.lblTeachValue0.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue0.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblTeachValue0.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblTeachValue0.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblTeachValue0.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblTeachValue0.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblTeachValue0.Location = new System.Drawing.Point(0, 88);
             this.lblTeachValue0.Name = "lblTeachValue0";
             this.lblTeachValue0.ShowStatus = false;
@@ -259,8 +259,8 @@ namespace IXVIVEX.GUI.Control
             this.lblTeachValue1.AutoWrite = true;
             this.lblTeachValue1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblTeachValue1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblTeachValue1.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblTeachValue1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblTeachValue1.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblTeachValue1.Location = new System.Drawing.Point(52, 52);
             this.lblTeachValue1.Name = "lblTeachValue1";
             this.lblTeachValue1.ShowStatus = false;
@@ -275,8 +275,8 @@ namespace IXVIVEX.GUI.Control
             this.lblCDetectionRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
             this.lblCDetectionRange.AutoWrite = true;
             this.lblCDetectionRange.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCDetectionRange.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Standard;
-            this.lblCDetectionRange.LabelUsage = CWGuiControls.enumSDKLabelUsage.sdkLUText;
+            this.lblCDetectionRange.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
+            this.lblCDetectionRange.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
             this.lblCDetectionRange.Location = new System.Drawing.Point(104, 228);
             this.lblCDetectionRange.Name = "lblCDetectionRange";
             this.lblCDetectionRange.ShowStatus = false;
