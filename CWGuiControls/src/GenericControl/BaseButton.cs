@@ -123,7 +123,7 @@ namespace CWGuiControls.GenericControl
 				componentmanager.AddComponent(m_SDKVariableId.ToString(), 
 												   new CWSingleObserver(m_UsedSDKAccessType, 
 																		m_SDKVariable, 
-																		(IXPObserverCallback) this, 
+																		this, 
 																		m_SDKVariableId, 
 																		stdattr));
 			}	
@@ -194,7 +194,7 @@ namespace CWGuiControls.GenericControl
 				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
 					// Exactly 1 means writing is not allowed. Every other value, including 0,
 					// clears read-only.
-					if (Convert.ToInt32(newValue) == 1)
+					if (Convert.ToInt32(newValue) == (int)enumSDKReadonlyStatusType.SDKREADONLYSTATUS_READONLY)
 					{ 
 						m_bReadonly = true;
 					}

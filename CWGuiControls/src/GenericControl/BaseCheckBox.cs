@@ -123,7 +123,7 @@ namespace CWGuiControls.GenericControl
 				componentmanager.AddComponent(m_SDKVariableId.ToString(), 
 												   new CWSingleObserver(m_UsedSDKAccessType, 
 																		m_SDKVariable, 
-																		(IXPObserverCallback) this, 
+																		this, 
 																		m_SDKVariableId, 
 																		stdattr));
 			}	
@@ -176,7 +176,7 @@ namespace CWGuiControls.GenericControl
 					m_ChangeBlocked = false;
 					break;
 				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
-					if (Convert.ToInt32(newValue) == 1)
+					if (Convert.ToInt32(newValue) == (int)enumSDKReadonlyStatusType.SDKREADONLYSTATUS_READONLY)
 					{ 
 						m_bReadonly = true;
 					}

@@ -361,9 +361,9 @@ namespace CWGuiControls.GenericControl
                     break;
 
                 case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
-                    // Access type 1 is treated as read-only. Every other value makes the control
+                    // READONLY makes the control read-only. Every other value makes the control
                     // editable again.
-                    if ((int)newValue == 1)
+                    if ((int)newValue == (int)enumSDKReadonlyStatusType.SDKREADONLYSTATUS_READONLY)
                     {
                         this.m_bReadOnly = true;
                     }
@@ -544,7 +544,7 @@ namespace CWGuiControls.GenericControl
         /// </summary>
         private object SetItem(long itemdata)
         {
-            object bResult = null;
+            object selectedItem = null;
             int valueindex = -1;
 
             if (this.m_ItemDataList == null)
@@ -567,15 +567,15 @@ namespace CWGuiControls.GenericControl
 
             if ((valueindex >= 0) && (valueindex < this.Items.Count))
             {
-                bResult = this.Items[valueindex];
+                selectedItem = this.Items[valueindex];
             }
             else
             {
                 valueindex = -1;
             }
-            this.SelectedItem = bResult;
+            this.SelectedItem = selectedItem;
             this.m_SelectedIndex = valueindex;
-            return bResult;
+            return selectedItem;
         }
 
         /// <summary>
@@ -584,21 +584,21 @@ namespace CWGuiControls.GenericControl
         /// </summary>
         private long GetItemData()
         {
-            long bResult = this.SelectedIndex;
+            long itemdata = this.SelectedIndex;
 
             if (this.m_ItemDataList != null)
             {
-                if ((bResult >= 0) && (bResult < this.m_ItemDataList.Length))
+                if ((itemdata >= 0) && (itemdata < this.m_ItemDataList.Length))
                 {
-                    bResult = this.m_ItemDataList[bResult];
+                    itemdata = this.m_ItemDataList[itemdata];
                 }
                 else
                 {
-                    bResult = -1;
+                    itemdata = -1;
                 }
             }
 
-            return bResult;
+            return itemdata;
         }
 
         private void updateLockStatus()

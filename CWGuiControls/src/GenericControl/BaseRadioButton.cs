@@ -93,7 +93,7 @@ namespace CWGuiControls.GenericControl
 		#region Interface IBaseVariableManager
 		void IBaseVariableManager.InitializeControl(IXPComponentManager componentmanager, IBaseDisplayManager displaymanager, IBaseVariableWriter variablewriter)
 		{
-			bool _AddModuleObserver = true;
+			bool _AddAttributeObserver = true;
 			m_ComponentManager = componentmanager;
 			m_DisplayManager = displaymanager;
 			m_VariableWriter = variablewriter;
@@ -123,7 +123,7 @@ namespace CWGuiControls.GenericControl
 						// For other label types no extra attribute is observed; the text then
 						// comes only from the label module.
 						default:
-							_AddModuleObserver = false;
+							_AddAttributeObserver = false;
 							_enObserver = enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_SELECTIONLIST;
 							break;
 					}
@@ -134,7 +134,7 @@ namespace CWGuiControls.GenericControl
 
 				// Both branches observe value, visibility, read-only and status; the first also
 				// observes the attribute chosen above.
-				if (_AddModuleObserver)
+				if (_AddAttributeObserver)
 				{
 					// ... and add a CWSingleObserver component to the component manager
 					m_ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_UsedSDKAccessType,
@@ -264,7 +264,7 @@ namespace CWGuiControls.GenericControl
 				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_READONLYSTATE:
 					// A value of 1 means read-only. Lock state combines this with Lock/Unlock in
 					// updateLockStatus.
-					if ((int)newValue == 1)
+					if ((int)newValue == (int)enumSDKReadonlyStatusType.SDKREADONLYSTATUS_READONLY)
 					{
 						m_bReadonly = true;
 						updateLockStatus();
@@ -277,7 +277,7 @@ namespace CWGuiControls.GenericControl
 					break;
 
                 case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
-				    if ((bool)m_UseValidity)
+				    if (m_UseValidity)
 				    {
 					    this.Visible = (bool)newValue;
 				    }
@@ -444,7 +444,7 @@ namespace CWGuiControls.GenericControl
 			// A value is reported only by the checked button of a group.
 			if (this.Checked)
 			{
-				value = (object)m_CheckValue;
+				value = m_CheckValue;
 				_ret = true;
 			}
 			return _ret;

@@ -22,11 +22,11 @@ namespace CWGuiControls.Jobs
             if (job is CJobStartMethod)
             {
                 isMyJob = true;
-                CJobStartMethod dsmJob = (CJobStartMethod)job;
+                CJobStartMethod smJob = (CJobStartMethod)job;
 
                 // Runs the menu object asynchronously and reports its progress through this job's
                 // ISDKAsyncStatus members.
-                dsmJob.SDKManager.DDProcessing.ExecuteMenuObject(dsmJob.Menu, dsmJob.Element, null, dsmJob);
+                smJob.SDKManager.DDProcessing.ExecuteMenuObject(smJob.Menu, smJob.Element, null, smJob);
             }
 
             return isMyJob;
