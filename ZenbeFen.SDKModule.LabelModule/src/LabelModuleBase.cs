@@ -629,7 +629,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 			// help-file scope.
 			return new ObservationDataLabel( bstrLanguageId, DianavLocExposer._cstrInternalHelpFileParameters, DianavLocExposer._cstrInternalParamHelpFileFRef, 
 											this.CurrentLanguageID,
-											enumSDKAccessType.enumReadOnly, lInHandle, lOutHandle );
+											enumSDKAccessType.SDKACCESSTYPE_READ, lInHandle, lOutHandle );
 		}//*******************************************
 
 		//***************************************************

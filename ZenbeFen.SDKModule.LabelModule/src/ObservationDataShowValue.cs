@@ -13,12 +13,12 @@ namespace ZenbeFen.SDKModule.LabelModule
 
     protected override void OnInitialized()
     {
-      StartObservation(SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_ATT_VALUE, _ciValueHandle);
+      StartObservation(SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, _ciValueHandle);
     }
 
     protected override void OnRelease()
     {
-      StopObservation(SDKTYPELIBLib.enumSDKStdAttributeObserver.SDK_ATT_VALUE);
+      StopObservation(SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE);
       _strLastValue = null;
     }
 

@@ -17,7 +17,6 @@ namespace SDKTYPELIBLib
 
         /// <summary>Read.</summary>
         SDKACCESSTYPE_READ = 2,
-        enumReadOnly = SDKACCESSTYPE_READ,
         sdkRead = SDKACCESSTYPE_READ,
         enumAccessRead = SDKACCESSTYPE_READ,
         enumSDKAccessTypeRead = SDKACCESSTYPE_READ,
@@ -38,7 +37,6 @@ namespace SDKTYPELIBLib
         OBS_CHANGEVALUE = SDKSTDATTROBSERVER_VALUE,
         enumComponentValueChanged = SDKSTDATTROBSERVER_VALUE,
         enumSDKStdAttribObsValue = SDKSTDATTROBSERVER_VALUE,
-        SDK_ATT_VALUE = SDKSTDATTROBSERVER_VALUE,
 
         /// <summary>Read-only state: Int32 1 read-only, 0 writable.</summary>
         SDKSTDATTROBSERVER_READONLYSTATE = 1,
