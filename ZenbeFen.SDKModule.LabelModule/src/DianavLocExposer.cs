@@ -454,14 +454,14 @@ namespace  ZenbeFen.SDKModule.LabelModule
 			// another language or scope here.
 			if( _LanguageList.Contains( bstrLanguageId ) )
 			{
-				Hashtable htScope = _LanguageList[ bstrLanguageId ] as Hashtable;
+				Hashtable htLang = _LanguageList[ bstrLanguageId ] as Hashtable;
 
-				if( htScope.Contains( bstrScope ) )
+				if( htLang.Contains( bstrScope ) )
 				{
-					Hashtable htEnum = htScope[ bstrScope ] as Hashtable;
+					Hashtable htScope = htLang[ bstrScope ] as Hashtable;
 
-					if( htEnum.Contains( bstrParameter ) )
-						pRetVal = htEnum[ bstrParameter ] as ParamDataBase;
+					if( htScope.Contains( bstrParameter ) )
+						pRetVal = htScope[ bstrParameter ] as ParamDataBase;
 				}
 
 			}//if( _LanguageList.Contains( bstrLanguageId ) )
