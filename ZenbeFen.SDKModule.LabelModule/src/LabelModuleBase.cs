@@ -326,7 +326,7 @@ namespace ZenbeFen.SDKModule.LabelModule
 				ObservationDataBase observedVariable = GetEnumItemObservationObject( hModuleHandle, 
 																					enAccessType, 
 																					bstrParameter, 
-																					Convert.ToInt64( iItemIndex ), 
+																					iItemIndex, 
 																					bstrLanguageId, 
 																					bstrScope, 
 																					lHandle, 

@@ -14,8 +14,8 @@ namespace ZenbeFen.SDKModule.LabelModule
     {
       // Anchor and file-reference settings are read from a reserved scope and parameter through
       // the same fallback chain.
-      _AnchorParamData  = GetParamData(LanguageId, "__LABEL_MODULE_PARAMETERS", "__LABEL_MODULE_PARAM_HELPFILE_ANCHORS");
-      _FRefParamData    = GetParamData(LanguageId, "__LABEL_MODULE_PARAMETERS", "__LABEL_MODULE_PARAM_HELPFILE_FREF");
+      _AnchorParamData  = GetParamData(LanguageId, DianavLocExposer._cstrInternalHelpFileParameters, DianavLocExposer._cstrInternalParamHelpFileAnchors);
+      _FRefParamData    = GetParamData(LanguageId, DianavLocExposer._cstrInternalHelpFileParameters, DianavLocExposer._cstrInternalParamHelpFileFRef);
 
       UpdateData();
     }
@@ -24,8 +24,8 @@ namespace ZenbeFen.SDKModule.LabelModule
     {
       base.OnLanguageChange (strNewLangId);
 
-      _AnchorParamData  = GetParamData(LanguageId, "__LABEL_MODULE_PARAMETERS", "__LABEL_MODULE_PARAM_HELPFILE_ANCHORS");
-      _FRefParamData    = GetParamData(LanguageId, "__LABEL_MODULE_PARAMETERS", "__LABEL_MODULE_PARAM_HELPFILE_FREF");
+      _AnchorParamData  = GetParamData(LanguageId, DianavLocExposer._cstrInternalHelpFileParameters, DianavLocExposer._cstrInternalParamHelpFileAnchors);
+      _FRefParamData    = GetParamData(LanguageId, DianavLocExposer._cstrInternalHelpFileParameters, DianavLocExposer._cstrInternalParamHelpFileFRef);
 
       UpdateData();
     }

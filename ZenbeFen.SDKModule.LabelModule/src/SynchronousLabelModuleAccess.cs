@@ -102,7 +102,7 @@ namespace ZenbeFen.SDKModule.LabelModule
                 {
                     // The int index widens to the long key losslessly, so negative indices reach
                     // GetEnumItem unchanged, for example -1 becomes -1L.
-                    strEnum = pParam.GetEnumItem(Convert.ToInt64(iIndex), _cstrEmptyString);
+                    strEnum = pParam.GetEnumItem(iIndex, _cstrEmptyString);
                 }
             }
             return strEnum;
