@@ -147,7 +147,7 @@ namespace FSDatasetValidator
 							{
 								// DOUBLE demands strictly more than twice the reference, so with
 								// reference 10 the value is raised to 21.
-								datavalue = (int)(m_ValidationObject.Int * 2) + 1;
+								datavalue = (m_ValidationObject.Int * 2) + 1;
 							}
 						} else {
 							if (datavaldata >= (this.m_ValidationObject.Int + this.m_Offset))
@@ -158,7 +158,7 @@ namespace FSDatasetValidator
 							{
 								// With an offset the bound is inclusive: reference 10, offset 2
 								// gives minimum and replacement 12.
-								datavalue = (int)(m_ValidationObject.Int + this.m_Offset);
+								datavalue = m_ValidationObject.Int + this.m_Offset;
 							}
 						}
 					}
@@ -490,7 +490,7 @@ namespace FSDatasetValidator
 							}
 							else
 							{
-								datavalue = (float)((val / 2) - 1);
+								datavalue = (val / 2) - 1;
 							}
 						} else {
 							if (datavaldata <= (val - this.m_Offset))
@@ -501,7 +501,7 @@ namespace FSDatasetValidator
 							{
 								// The replacement is one below the inclusive limit: reference 10,
 								// offset 2 accepts up to 8 and corrects to 7.
-								datavalue = (float)(val - this.m_Offset - 1);
+								datavalue = val - this.m_Offset - 1;
 							}
 						}
 					}
