@@ -1,6 +1,5 @@
 // Stand-in for the outside SDK type library (SDKTYPELIBLib): the enums and interfaces through
-// which the views, the label module and the SDK manager talk. Plain .NET types; where the
-// callers spell one meaning in several ways, every spelling is an alias of that meaning.
+// which the views, the label module and the SDK manager talk. Plain .NET types.
 namespace SDKTYPELIBLib
 {
     /// <summary>Access a variable is observed or written with; the stand-in passes it on and refuses nothing by it.</summary>
@@ -11,20 +10,9 @@ namespace SDKTYPELIBLib
 
         /// <summary>Read and write.</summary>
         SDKACCESSTYPE_APPL = 1,
-        SDKTYPE_INPUT = SDKACCESSTYPE_APPL,
-        SDK_WRITE = SDKACCESSTYPE_APPL,
-        eSDKAccessType_ReadWrite = SDKACCESSTYPE_APPL,
 
         /// <summary>Read.</summary>
-        SDKACCESSTYPE_READ = 2,
-        sdkRead = SDKACCESSTYPE_READ,
-        enumAccessRead = SDKACCESSTYPE_READ,
-        enumSDKAccessTypeRead = SDKACCESSTYPE_READ,
-        enumInfoPari = SDKACCESSTYPE_READ,
-        ACC_READ = SDKACCESSTYPE_READ,
-        enumReadAccess = SDKACCESSTYPE_READ,
-        enumSAT_READ = SDKACCESSTYPE_READ,
-        sdkVariableAccessReadOnly = SDKACCESSTYPE_READ
+        SDKACCESSTYPE_READ = 2
     }
 
     /// <summary>The attributes of a variable an observer reports.</summary>
@@ -32,20 +20,12 @@ namespace SDKTYPELIBLib
     {
         /// <summary>The value.</summary>
         SDKSTDATTROBSERVER_VALUE = 0,
-        escaoValue = SDKSTDATTROBSERVER_VALUE,
-        SDKSATTR_OBS_VALUE = SDKSTDATTROBSERVER_VALUE,
-        OBS_CHANGEVALUE = SDKSTDATTROBSERVER_VALUE,
-        enumComponentValueChanged = SDKSTDATTROBSERVER_VALUE,
-        enumSDKStdAttribObsValue = SDKSTDATTROBSERVER_VALUE,
 
         /// <summary>Read-only state: Int32 1 read-only, 0 writable.</summary>
         SDKSTDATTROBSERVER_READONLYSTATE = 1,
 
         /// <summary>Validity: Boolean; false hides a control that uses validity.</summary>
         SDKSTDATTROBSERVER_STATE = 2,
-        SDKSATTR_OBS_VALIDITY = SDKSTDATTROBSERVER_STATE,
-        OBS_CHANGEVALID = SDKSTDATTROBSERVER_STATE,
-        enumSDKComponentValidChanged = SDKSTDATTROBSERVER_STATE,
 
         /// <summary>Write status: enumSDKObserverStatusType.</summary>
         SDKSTDATTROBSERVER_TOBEWRITTEN = 3,

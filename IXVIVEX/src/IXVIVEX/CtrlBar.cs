@@ -186,8 +186,8 @@ namespace IXVIVEX
           m_SDKVariableId  = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
           componentmanager.AddComponent(m_SDKVariableId.ToString(),
                  new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId,
-                                      enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE,
-                                      enumSDKStdAttributeObserver.SDKSATTR_OBS_VALIDITY));
+                                      enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+                                      enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE));
         }
       }
     }
@@ -213,7 +213,7 @@ namespace IXVIVEX
 
       switch (enObserver)
       {
-        case enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE: 
+        case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE: 
           if (m_Value != Convert.ToInt32(newValue))
           {
             m_Value = Convert.ToInt32(newValue);
@@ -237,7 +237,7 @@ namespace IXVIVEX
             change = true;
           }
           break;
-        case enumSDKStdAttributeObserver.SDKSATTR_OBS_VALIDITY: 
+        case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE: 
           // A validity update redraws the bar from the current value.
           m_Valid  = (bool)newValue;
           newcolor = ((m_FixColor != 0) && (m_Value != 0)) ? m_FixColor : m_Value;

@@ -114,8 +114,8 @@ namespace IXVIVEX
           m_SDKVariableId  = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
           componentmanager.AddComponent(m_SDKVariableId.ToString(),
                  new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId,
-                                      enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE,
-                                      enumSDKStdAttributeObserver.SDKSATTR_OBS_VALIDITY));
+                                      enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+                                      enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE));
         }
       }
     }
@@ -130,14 +130,14 @@ namespace IXVIVEX
 
       switch (enObserver)
       {
-        case enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE: 
+        case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE: 
           if (m_Value != (int)newValue)
           {
             m_Value = (int)newValue;
             change = true;
           }
           break;
-        case enumSDKStdAttributeObserver.SDKSATTR_OBS_VALIDITY: 
+        case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE: 
           m_Valid  = (bool)newValue;
           change = true;
           break;

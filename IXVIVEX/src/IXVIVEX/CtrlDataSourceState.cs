@@ -160,7 +160,7 @@ namespace IXVIVEX
           m_SDKVariableId0  = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
           componentmanager.AddComponent(m_SDKVariableId0.ToString(),
                  new CWSingleObserver(m_SDKAccessType, m_SDKVariable0, this, m_SDKVariableId0,
-                                      enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE));
+                                      enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE));
         }
       }
     }
@@ -174,7 +174,7 @@ namespace IXVIVEX
 
       switch (enObserver)
       {
-        case enumSDKStdAttributeObserver.SDKSATTR_OBS_VALUE:
+        case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
           // Only "0", "1" and "2" are kept; anything else falls back to "0", so the resource name
           // built below always exists.
           if (iVariable == m_SDKVariableId0) {

@@ -40,7 +40,7 @@ namespace IXVIVEX
 
 		private string m_SDKVariable = string.Empty;
 		private int m_Value = 0;
-		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.ACC_READ;
+		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 		private int m_SDKVariableId = 0;
 		private bool m_Valid = true;
 		private bool m_GrayTransparent = false;
@@ -259,7 +259,7 @@ namespace IXVIVEX
 				{
 					m_SDKVariableId = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
 					// The observer reports both value changes and validity changes to OnUpdate.
-					m_ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALUE, SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALID }));
+					m_ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE }));
 				}
 			}
 		}
@@ -301,7 +301,7 @@ namespace IXVIVEX
 			switch (enObserver)
 			{
 					// SDK-Variable verwenden
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALUE :
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE :
 					// An unchanged value returns without a redraw, so a running flash keeps its
 					// phase.
 					if (m_Value != Convert.ToInt32(newValue))
@@ -322,7 +322,7 @@ namespace IXVIVEX
 					break;
 
 				// Valitidaet-Variable verwenden
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.OBS_CHANGEVALID :
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE :
 					// Validity arrives as a boxed bool. Any other type throws here. The lamp is
 					// redrawn from the current value.
 					m_Valid = (bool)newValue;

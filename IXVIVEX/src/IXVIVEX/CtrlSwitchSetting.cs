@@ -37,7 +37,7 @@ namespace IXVIVEX
 
 		// SDK var access type
 		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = 
-			SDKTYPELIBLib.enumSDKAccessType.enumReadAccess;
+			SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 		
 		// SDK var scope
 		private string m_Scope = "GLOBAL";
@@ -153,7 +153,7 @@ namespace IXVIVEX
             // 
             // ledMark1
             // 
-            this.ledMark1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumReadAccess;
+            this.ledMark1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.ledMark1.AutoWrite = true;
             this.ledMark1.BackColor = System.Drawing.Color.Transparent;
             this.ledMark1.DrawBorder = false;
@@ -169,7 +169,7 @@ namespace IXVIVEX
             // 
             // ledMark2
             // 
-            this.ledMark2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumReadAccess;
+            this.ledMark2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.ledMark2.AutoWrite = true;
             this.ledMark2.BackColor = System.Drawing.Color.Transparent;
             this.ledMark2.DrawBorder = false;
@@ -185,7 +185,7 @@ namespace IXVIVEX
             // 
             // ledConnected
             // 
-            this.ledConnected.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumReadAccess;
+            this.ledConnected.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.ledConnected.AutoWrite = true;
             this.ledConnected.BackColor = System.Drawing.Color.Transparent;
             this.ledConnected.DrawBorder = false;
@@ -237,8 +237,8 @@ namespace IXVIVEX
                     componentmanager.AddComponent(m_SDKVariableId.ToString(),
                         new CWSingleObserver(m_SDKAccessType, m_SDKVariable,
                         this, m_SDKVariableId,
-                        enumSDKStdAttributeObserver.enumComponentValueChanged,
-                        enumSDKStdAttributeObserver.enumSDKComponentValidChanged));
+                        enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE,
+                        enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE));
                 }
             }
         }
@@ -264,7 +264,7 @@ namespace IXVIVEX
 			bool redraw = false;
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumComponentValueChanged:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
 					// Only redraw on a real change. The cast throws if the value is not a boxed
 					// int.
 					if (m_Value.CompareTo ((int) newValue) != 0)
@@ -273,7 +273,7 @@ namespace IXVIVEX
 						redraw = true;
 					}
 					break;
-				case enumSDKStdAttributeObserver.enumSDKComponentValidChanged:
+				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_STATE:
 					// A validity change always redraws, even if the flag did not change, so the
 					// picture follows the current value.
 					m_Valid   = (bool) newValue;

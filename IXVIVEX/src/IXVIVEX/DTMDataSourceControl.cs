@@ -63,7 +63,7 @@ namespace IXVIVEX
 			// 
 			// lblCDataSource
 			// 
-			this.lblCDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumInfoPari;
+			this.lblCDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCDataSource.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.lblCDataSource.AutoWrite = true;
@@ -81,7 +81,7 @@ namespace IXVIVEX
 			// 
 			// lblDataSource
 			// 
-			this.lblDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumInfoPari;
+			this.lblDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblDataSource.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.lblDataSource.AutoWrite = true;
@@ -100,7 +100,7 @@ namespace IXVIVEX
 			// 
 			// picDataSource
 			// 
-			this.picDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumInfoPari;
+			this.picDataSource.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.picDataSource.AutoWrite = true;
 			this.picDataSource.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
 			this.picDataSource.Location = new System.Drawing.Point(4, 8);

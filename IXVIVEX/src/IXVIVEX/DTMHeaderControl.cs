@@ -131,7 +131,7 @@ namespace IXVIVEX
 			// 
 			// lblDeviceName
 			// 
-			this.lblDeviceName.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumInfoPari;
+			this.lblDeviceName.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblDeviceName.AutoSize = true;
 			this.lblDeviceName.AutoWrite = true;
 			this.lblDeviceName.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));

@@ -77,7 +77,7 @@ namespace IXVIVEX
             // 
             // baseLabel1
             // 
-            this.baseLabel1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.baseLabel1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.baseLabel1.AutoWrite = true;
             this.baseLabel1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
             this.baseLabel1.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -93,7 +93,7 @@ namespace IXVIVEX
             // 
             // baseLabel2
             // 
-            this.baseLabel2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.baseLabel2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.baseLabel2.AutoWrite = true;
             this.baseLabel2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
             this.baseLabel2.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -109,7 +109,7 @@ namespace IXVIVEX
             // 
             // lblMenuDtmInformation
             // 
-            this.lblMenuDtmInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblMenuDtmInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblMenuDtmInformation.AutoWrite = true;
             this.lblMenuDtmInformation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuDtmInformation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -125,7 +125,7 @@ namespace IXVIVEX
             // 
             // lblCDevice
             // 
-            this.lblCDevice.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblCDevice.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCDevice.AutoWrite = true;
             this.lblCDevice.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblCDevice.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -143,7 +143,7 @@ namespace IXVIVEX
             // 
             // lblDevice
             // 
-            this.lblDevice.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblDevice.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblDevice.AutoWrite = true;
             this.lblDevice.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblDevice.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -161,7 +161,7 @@ namespace IXVIVEX
             // 
             // lblCDtmVersion
             // 
-            this.lblCDtmVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblCDtmVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCDtmVersion.AutoWrite = true;
             this.lblCDtmVersion.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblCDtmVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -179,7 +179,7 @@ namespace IXVIVEX
             // 
             // lblDtmVersion
             // 
-            this.lblDtmVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblDtmVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblDtmVersion.AutoWrite = true;
             this.lblDtmVersion.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblDtmVersion.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -197,7 +197,7 @@ namespace IXVIVEX
             // 
             // lblCBuildDate
             // 
-            this.lblCBuildDate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblCBuildDate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCBuildDate.AutoWrite = true;
             this.lblCBuildDate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblCBuildDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -215,7 +215,7 @@ namespace IXVIVEX
             // 
             // lblBuildDate
             // 
-            this.lblBuildDate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblBuildDate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblBuildDate.AutoWrite = true;
             this.lblBuildDate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(218)))), ((int)(((byte)(225)))));
             this.lblBuildDate.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;

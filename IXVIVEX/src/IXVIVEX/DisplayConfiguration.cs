@@ -61,7 +61,7 @@ namespace IXVIVEX
             // 
             // lblMenuConfigurationParameter
             // 
-            this.lblMenuConfigurationParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblMenuConfigurationParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblMenuConfigurationParameter.AutoWrite = true;
             this.lblMenuConfigurationParameter.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuConfigurationParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -76,7 +76,7 @@ namespace IXVIVEX
             // 
             // lblCOutputPolarity
             // 
-            this.lblCOutputPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblCOutputPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCOutputPolarity.AutoWrite = true;
             this.lblCOutputPolarity.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCOutputPolarity.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -92,7 +92,7 @@ namespace IXVIVEX
             // 
             // lblCLocalOperation
             // 
-            this.lblCLocalOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.lblCLocalOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCLocalOperation.AutoWrite = true;
             this.lblCLocalOperation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCLocalOperation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -108,7 +108,7 @@ namespace IXVIVEX
             // 
             // cmbOutputPolarity
             // 
-            this.cmbOutputPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.cmbOutputPolarity.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.cmbOutputPolarity.AutoWrite = true;
             this.cmbOutputPolarity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbOutputPolarity.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -123,7 +123,7 @@ namespace IXVIVEX
             // 
             // cmbLocalOperation
             // 
-            this.cmbLocalOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKTYPE_INPUT;
+            this.cmbLocalOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.cmbLocalOperation.AutoWrite = true;
             this.cmbLocalOperation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbLocalOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;

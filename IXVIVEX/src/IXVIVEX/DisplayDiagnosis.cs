@@ -182,7 +182,7 @@ namespace IXVIVEX
             // 
             // lblMenuProcessData
             // 
-            this.lblMenuProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblMenuProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblMenuProcessData.AutoWrite = true;
             this.lblMenuProcessData.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMenuProcessData.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -197,7 +197,7 @@ namespace IXVIVEX
             // 
             // btUpdateProcessData
             // 
-            this.btUpdateProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.btUpdateProcessData.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.btUpdateProcessData.AutoWrite = true;
             this.btUpdateProcessData.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.btUpdateProcessData.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -215,7 +215,7 @@ namespace IXVIVEX
             // 
             // lblCOutputValue
             // 
-            this.lblCOutputValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCOutputValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCOutputValue.AutoWrite = true;
             this.lblCOutputValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCOutputValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -231,7 +231,7 @@ namespace IXVIVEX
             // 
             // lblOutputValue
             // 
-            this.lblOutputValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblOutputValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblOutputValue.AutoWrite = true;
             this.lblOutputValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblOutputValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -247,7 +247,7 @@ namespace IXVIVEX
             // 
             // lblCAutoDiagnosisUpdate
             // 
-            this.lblCAutoDiagnosisUpdate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCAutoDiagnosisUpdate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCAutoDiagnosisUpdate.AutoWrite = true;
             this.lblCAutoDiagnosisUpdate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCAutoDiagnosisUpdate.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -274,7 +274,7 @@ namespace IXVIVEX
             // 
             // lblLastEventInstance
             // 
-            this.lblLastEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblLastEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblLastEventInstance.AutoWrite = true;
             this.lblLastEventInstance.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblLastEventInstance.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -291,7 +291,7 @@ namespace IXVIVEX
             // 
             // lblCLastEventCategory
             // 
-            this.lblCLastEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCLastEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCLastEventCategory.AutoWrite = true;
             this.lblCLastEventCategory.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCLastEventCategory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -308,7 +308,7 @@ namespace IXVIVEX
             // 
             // lblLastEventCategory
             // 
-            this.lblLastEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblLastEventCategory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblLastEventCategory.AutoWrite = true;
             this.lblLastEventCategory.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblLastEventCategory.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -325,7 +325,7 @@ namespace IXVIVEX
             // 
             // lblCLastEventMode
             // 
-            this.lblCLastEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCLastEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCLastEventMode.AutoWrite = true;
             this.lblCLastEventMode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCLastEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -342,7 +342,7 @@ namespace IXVIVEX
             // 
             // lblDeviceStatus
             // 
-            this.lblDeviceStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblDeviceStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblDeviceStatus.AutoWrite = true;
             this.lblDeviceStatus.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblDeviceStatus.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -359,7 +359,7 @@ namespace IXVIVEX
             // 
             // lblCLastEventCode
             // 
-            this.lblCLastEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCLastEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCLastEventCode.AutoWrite = true;
             this.lblCLastEventCode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCLastEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -376,7 +376,7 @@ namespace IXVIVEX
             // 
             // lblLastEventCode
             // 
-            this.lblLastEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblLastEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblLastEventCode.AutoWrite = true;
             this.lblLastEventCode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblLastEventCode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -393,7 +393,7 @@ namespace IXVIVEX
             // 
             // lblCMenuLastEventCode
             // 
-            this.lblCMenuLastEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCMenuLastEventCode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCMenuLastEventCode.AutoWrite = true;
             this.lblCMenuLastEventCode.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCMenuLastEventCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -410,7 +410,7 @@ namespace IXVIVEX
             // 
             // lblCDeviceStatus
             // 
-            this.lblCDeviceStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCDeviceStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCDeviceStatus.AutoWrite = true;
             this.lblCDeviceStatus.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCDeviceStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -427,7 +427,7 @@ namespace IXVIVEX
             // 
             // lblMenuDiagnosticFunctions
             // 
-            this.lblMenuDiagnosticFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblMenuDiagnosticFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblMenuDiagnosticFunctions.AutoWrite = true;
             this.lblMenuDiagnosticFunctions.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblMenuDiagnosticFunctions.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -443,7 +443,7 @@ namespace IXVIVEX
             // 
             // lblLastEventMode
             // 
-            this.lblLastEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblLastEventMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblLastEventMode.AutoWrite = true;
             this.lblLastEventMode.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblLastEventMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -459,7 +459,7 @@ namespace IXVIVEX
             // 
             // lblCLastEventInstance
             // 
-            this.lblCLastEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCLastEventInstance.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCLastEventInstance.AutoWrite = true;
             this.lblCLastEventInstance.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCLastEventInstance.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -475,7 +475,7 @@ namespace IXVIVEX
             // 
             // lblCSwitchSetting
             // 
-            this.lblCSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCSwitchSetting.AutoWrite = true;
             this.lblCSwitchSetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCSwitchSetting.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -491,7 +491,7 @@ namespace IXVIVEX
             // 
             // lblSwitchSetting
             // 
-            this.lblSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblSwitchSetting.AutoWrite = true;
             this.lblSwitchSetting.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblSwitchSetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -507,7 +507,7 @@ namespace IXVIVEX
             // 
             // lblCMenuLocalControl
             // 
-            this.lblCMenuLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCMenuLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCMenuLocalControl.AutoWrite = true;
             this.lblCMenuLocalControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCMenuLocalControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -523,7 +523,7 @@ namespace IXVIVEX
             // 
             // lblCLocalControl
             // 
-            this.lblCLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCLocalControl.AutoWrite = true;
             this.lblCLocalControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCLocalControl.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -539,7 +539,7 @@ namespace IXVIVEX
             // 
             // ledLocalControl
             // 
-            this.ledLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.ledLocalControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.ledLocalControl.AutoWrite = true;
             this.ledLocalControl.BackColor = System.Drawing.Color.Transparent;
             this.ledLocalControl.DrawBorder = true;
@@ -556,7 +556,7 @@ namespace IXVIVEX
             // 
             // lblCMenuLocalControlStatus
             // 
-            this.lblCMenuLocalControlStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCMenuLocalControlStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCMenuLocalControlStatus.AutoWrite = true;
             this.lblCMenuLocalControlStatus.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCMenuLocalControlStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -582,7 +582,7 @@ namespace IXVIVEX
             // 
             // lblMenuUpdateControl
             // 
-            this.lblMenuUpdateControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblMenuUpdateControl.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblMenuUpdateControl.AutoWrite = true;
             this.lblMenuUpdateControl.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblMenuUpdateControl.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -598,7 +598,7 @@ namespace IXVIVEX
             // 
             // cmbAutoDiagnosisUpdate
             // 
-            this.cmbAutoDiagnosisUpdate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.cmbAutoDiagnosisUpdate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.cmbAutoDiagnosisUpdate.AutoWrite = true;
             this.cmbAutoDiagnosisUpdate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbAutoDiagnosisUpdate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -624,7 +624,7 @@ namespace IXVIVEX
             // 
             // lblCErrorCount
             // 
-            this.lblCErrorCount.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCErrorCount.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCErrorCount.AutoWrite = true;
             this.lblCErrorCount.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCErrorCount.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -642,7 +642,7 @@ namespace IXVIVEX
             // 
             // lblErrorCount
             // 
-            this.lblErrorCount.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblErrorCount.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblErrorCount.AutoWrite = true;
             this.lblErrorCount.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblErrorCount.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -660,7 +660,7 @@ namespace IXVIVEX
             // 
             // ctrlSwitchSetting
             // 
-            this.ctrlSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.ctrlSwitchSetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.ctrlSwitchSetting.AutoWrite = true;
             this.ctrlSwitchSetting.BackColor = System.Drawing.SystemColors.Control;
             this.ctrlSwitchSetting.Caption = "";
@@ -676,7 +676,7 @@ namespace IXVIVEX
             // 
             // lblCDetection
             // 
-            this.lblCDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCDetection.AutoWrite = true;
             this.lblCDetection.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDetection.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -692,7 +692,7 @@ namespace IXVIVEX
             // 
             // lblDetection
             // 
-            this.lblDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblDetection.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblDetection.AutoWrite = true;
             this.lblDetection.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblDetection.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -708,7 +708,7 @@ namespace IXVIVEX
             // 
             // lblCOutputValueDec
             // 
-            this.lblCOutputValueDec.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCOutputValueDec.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCOutputValueDec.AutoWrite = true;
             this.lblCOutputValueDec.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCOutputValueDec.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -725,7 +725,7 @@ namespace IXVIVEX
             // 
             // lblCOutputValueHex
             // 
-            this.lblCOutputValueHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblCOutputValueHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblCOutputValueHex.AutoWrite = true;
             this.lblCOutputValueHex.BackColor = System.Drawing.Color.FromArgb(((byte)(213)), ((byte)(218)), ((byte)(225)));
             this.lblCOutputValueHex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -742,7 +742,7 @@ namespace IXVIVEX
             // 
             // lblOutputValueHex
             // 
-            this.lblOutputValueHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_WRITE;
+            this.lblOutputValueHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
             this.lblOutputValueHex.AutoWrite = true;
             this.lblOutputValueHex.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblOutputValueHex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -183,7 +183,7 @@ namespace IXVIVEX
 			// 
 			// lblMenuSensorInformation
 			// 
-			this.lblMenuSensorInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblMenuSensorInformation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblMenuSensorInformation.AutoWrite = true;
 			this.lblMenuSensorInformation.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblMenuSensorInformation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -198,7 +198,7 @@ namespace IXVIVEX
 			// 
 			// lblCVendor
 			// 
-			this.lblCVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCVendor.AutoWrite = true;
 			this.lblCVendor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCVendor.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -214,7 +214,7 @@ namespace IXVIVEX
 			// 
 			// txtVendor
 			// 
-			this.txtVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtVendor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtVendor.AutoWrite = true;
 			this.txtVendor.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtVendor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -232,7 +232,7 @@ namespace IXVIVEX
 			// 
 			// txtDeviceType
 			// 
-			this.txtDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtDeviceType.AutoWrite = true;
 			this.txtDeviceType.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtDeviceType.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -250,7 +250,7 @@ namespace IXVIVEX
 			// 
 			// lblCDeviceType
 			// 
-			this.lblCDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCDeviceType.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCDeviceType.AutoWrite = true;
 			this.lblCDeviceType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCDeviceType.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -266,7 +266,7 @@ namespace IXVIVEX
 			// 
 			// txtDeviceFunctions
 			// 
-			this.txtDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtDeviceFunctions.AutoWrite = true;
 			this.txtDeviceFunctions.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtDeviceFunctions.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -284,7 +284,7 @@ namespace IXVIVEX
 			// 
 			// lblCDeviceFunctions
 			// 
-			this.lblCDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCDeviceFunctions.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCDeviceFunctions.AutoWrite = true;
 			this.lblCDeviceFunctions.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCDeviceFunctions.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -300,7 +300,7 @@ namespace IXVIVEX
 			// 
 			// txtOrderNumber
 			// 
-			this.txtOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtOrderNumber.AutoWrite = true;
 			this.txtOrderNumber.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtOrderNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -318,7 +318,7 @@ namespace IXVIVEX
 			// 
 			// lblCOrderNumber
 			// 
-			this.lblCOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCOrderNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCOrderNumber.AutoWrite = true;
 			this.lblCOrderNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCOrderNumber.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -334,7 +334,7 @@ namespace IXVIVEX
 			// 
 			// txtSerialNumber
 			// 
-			this.txtSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtSerialNumber.AutoWrite = true;
 			this.txtSerialNumber.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtSerialNumber.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -352,7 +352,7 @@ namespace IXVIVEX
 			// 
 			// lblCSerialNumber
 			// 
-			this.lblCSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCSerialNumber.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCSerialNumber.AutoWrite = true;
 			this.lblCSerialNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCSerialNumber.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -379,7 +379,7 @@ namespace IXVIVEX
 			// 
 			// lblMenuIOLinkDeviceInfo
 			// 
-			this.lblMenuIOLinkDeviceInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblMenuIOLinkDeviceInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblMenuIOLinkDeviceInfo.AutoWrite = true;
 			this.lblMenuIOLinkDeviceInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblMenuIOLinkDeviceInfo.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -394,7 +394,7 @@ namespace IXVIVEX
 			// 
 			// txtVendorID
 			// 
-			this.txtVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtVendorID.AutoWrite = true;
 			this.txtVendorID.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtVendorID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -412,7 +412,7 @@ namespace IXVIVEX
 			// 
 			// lblCVendorID
 			// 
-			this.lblCVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCVendorID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCVendorID.AutoWrite = true;
 			this.lblCVendorID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCVendorID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -428,7 +428,7 @@ namespace IXVIVEX
 			// 
 			// txtDeviceID
 			// 
-			this.txtDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtDeviceID.AutoWrite = true;
 			this.txtDeviceID.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtDeviceID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -446,7 +446,7 @@ namespace IXVIVEX
 			// 
 			// lblCDeviceID
 			// 
-			this.lblCDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCDeviceID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCDeviceID.AutoWrite = true;
 			this.lblCDeviceID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCDeviceID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -462,7 +462,7 @@ namespace IXVIVEX
 			// 
 			// txtFunctionID
 			// 
-			this.txtFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtFunctionID.AutoWrite = true;
 			this.txtFunctionID.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtFunctionID.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -480,7 +480,7 @@ namespace IXVIVEX
 			// 
 			// lblCFunctionID
 			// 
-			this.lblCFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCFunctionID.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCFunctionID.AutoWrite = true;
 			this.lblCFunctionID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCFunctionID.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -507,7 +507,7 @@ namespace IXVIVEX
 			// 
 			// lblMenuUserSpecificInfo
 			// 
-			this.lblMenuUserSpecificInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblMenuUserSpecificInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblMenuUserSpecificInfo.AutoWrite = true;
 			this.lblMenuUserSpecificInfo.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblMenuUserSpecificInfo.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -522,7 +522,7 @@ namespace IXVIVEX
 			// 
 			// txtTag
 			// 
-			this.txtTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTag.AutoWrite = true;
 			this.txtTag.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTag.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -539,7 +539,7 @@ namespace IXVIVEX
 			// 
 			// lblCTag
 			// 
-			this.lblCTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCTag.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTag.AutoWrite = true;
 			this.lblCTag.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCTag.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -555,7 +555,7 @@ namespace IXVIVEX
 			// 
 			// txtUserCode1
 			// 
-			this.txtUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtUserCode1.AutoWrite = true;
 			this.txtUserCode1.BackColor = System.Drawing.SystemColors.Window;
 			this.txtUserCode1.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -572,7 +572,7 @@ namespace IXVIVEX
 			// 
 			// lblCUserCode1
 			// 
-			this.lblCUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCUserCode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCUserCode1.AutoWrite = true;
 			this.lblCUserCode1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCUserCode1.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -588,7 +588,7 @@ namespace IXVIVEX
 			// 
 			// txtUserCode2
 			// 
-			this.txtUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtUserCode2.AutoWrite = true;
 			this.txtUserCode2.BackColor = System.Drawing.SystemColors.Window;
 			this.txtUserCode2.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -605,7 +605,7 @@ namespace IXVIVEX
 			// 
 			// lblCUserCode2
 			// 
-			this.lblCUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCUserCode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCUserCode2.AutoWrite = true;
 			this.lblCUserCode2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblCUserCode2.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -621,7 +621,7 @@ namespace IXVIVEX
 			// 
 			// lblCHexdecimal
 			// 
-			this.lblCHexdecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCHexdecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCHexdecimal.AutoWrite = true;
 			this.lblCHexdecimal.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.lblCHexdecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -638,7 +638,7 @@ namespace IXVIVEX
 			// 
 			// lblCDecimal
 			// 
-			this.lblCDecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.lblCDecimal.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCDecimal.AutoWrite = true;
 			this.lblCDecimal.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.lblCDecimal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -655,7 +655,7 @@ namespace IXVIVEX
 			// 
 			// txtFunctionIDHex
 			// 
-			this.txtFunctionIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtFunctionIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtFunctionIDHex.AutoWrite = true;
 			this.txtFunctionIDHex.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtFunctionIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -673,7 +673,7 @@ namespace IXVIVEX
 			// 
 			// txtDeviceIDHex
 			// 
-			this.txtDeviceIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtDeviceIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtDeviceIDHex.AutoWrite = true;
 			this.txtDeviceIDHex.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtDeviceIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -691,7 +691,7 @@ namespace IXVIVEX
 			// 
 			// txtVendorIDHex
 			// 
-			this.txtVendorIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkRead;
+			this.txtVendorIDHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtVendorIDHex.AutoWrite = true;
 			this.txtVendorIDHex.BackColor = System.Drawing.Color.FromArgb(((int)(213)), ((int)(218)), ((int)(225)));
 			this.txtVendorIDHex.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;

@@ -265,7 +265,7 @@ namespace IXVIVEX
 			// 
 			// lblMenuJobParameter
 			// 
-			this.lblMenuJobParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblMenuJobParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblMenuJobParameter.AutoWrite = true;
 			this.lblMenuJobParameter.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblMenuJobParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -281,7 +281,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuTeachIn
 			// 
-			this.lblCMenuTeachIn.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuTeachIn.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuTeachIn.AutoWrite = true;
 			this.lblCMenuTeachIn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuTeachIn.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -323,7 +323,7 @@ namespace IXVIVEX
 			// 
 			// btTeachInLocal
 			// 
-			this.btTeachInLocal.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachInLocal.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachInLocal.AutoWrite = true;
 			this.btTeachInLocal.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachInLocal.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -340,7 +340,7 @@ namespace IXVIVEX
 			// 
 			// btTeachInDynamic
 			// 
-			this.btTeachInDynamic.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachInDynamic.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachInDynamic.AutoWrite = true;
 			this.btTeachInDynamic.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachInDynamic.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -357,7 +357,7 @@ namespace IXVIVEX
 			// 
 			// btTeachInBackground
 			// 
-			this.btTeachInBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachInBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachInBackground.AutoWrite = true;
 			this.btTeachInBackground.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachInBackground.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -374,7 +374,7 @@ namespace IXVIVEX
 			// 
 			// btTeachInMark
 			// 
-			this.btTeachInMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachInMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachInMark.AutoWrite = true;
 			this.btTeachInMark.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachInMark.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -402,7 +402,7 @@ namespace IXVIVEX
 			// 
 			// btOperate
 			// 
-			this.btOperate.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btOperate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btOperate.AutoWrite = true;
 			this.btOperate.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btOperate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -433,7 +433,7 @@ namespace IXVIVEX
 			// 
 			// lblTeachInQuality
 			// 
-			this.lblTeachInQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblTeachInQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblTeachInQuality.AutoWrite = true;
 			this.lblTeachInQuality.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblTeachInQuality.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -450,7 +450,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachInQuality
 			// 
-			this.lblCTeachInQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachInQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachInQuality.AutoWrite = true;
 			this.lblCTeachInQuality.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachInQuality.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -467,7 +467,7 @@ namespace IXVIVEX
 			// 
 			// ledTeachInResult
 			// 
-			this.ledTeachInResult.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.ledTeachInResult.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledTeachInResult.AutoWrite = true;
 			this.ledTeachInResult.BackColor = System.Drawing.Color.Transparent;
 			this.ledTeachInResult.DrawBorder = true;
@@ -487,7 +487,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachInResult
 			// 
-			this.lblCTeachInResult.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachInResult.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachInResult.AutoWrite = true;
 			this.lblCTeachInResult.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachInResult.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -504,7 +504,7 @@ namespace IXVIVEX
 			// 
 			// btTeachInEvaluate
 			// 
-			this.btTeachInEvaluate.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachInEvaluate.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachInEvaluate.AutoWrite = true;
 			this.btTeachInEvaluate.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachInEvaluate.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -544,7 +544,7 @@ namespace IXVIVEX
 			// 
 			// shapeMarkColor
 			// 
-			this.shapeMarkColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.shapeMarkColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.shapeMarkColor.AutoWrite = true;
 			this.shapeMarkColor.Caption = "";
 			this.shapeMarkColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -562,7 +562,7 @@ namespace IXVIVEX
 			// 
 			// txtTeachStatusMarkBlue
 			// 
-			this.txtTeachStatusMarkBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.txtTeachStatusMarkBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTeachStatusMarkBlue.AutoWrite = true;
 			this.txtTeachStatusMarkBlue.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTeachStatusMarkBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -583,7 +583,7 @@ namespace IXVIVEX
 			// 
 			// txtTeachStatusMarkGreen
 			// 
-			this.txtTeachStatusMarkGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.txtTeachStatusMarkGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTeachStatusMarkGreen.AutoWrite = true;
 			this.txtTeachStatusMarkGreen.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTeachStatusMarkGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -604,7 +604,7 @@ namespace IXVIVEX
 			// 
 			// txtTeachStatusMarkRed
 			// 
-			this.txtTeachStatusMarkRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.txtTeachStatusMarkRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTeachStatusMarkRed.AutoWrite = true;
 			this.txtTeachStatusMarkRed.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTeachStatusMarkRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -625,7 +625,7 @@ namespace IXVIVEX
 			// 
 			// ledTeachStatusMark
 			// 
-			this.ledTeachStatusMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.ledTeachStatusMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledTeachStatusMark.AutoWrite = true;
 			this.ledTeachStatusMark.BackColor = System.Drawing.Color.Transparent;
 			this.ledTeachStatusMark.DrawBorder = true;
@@ -645,7 +645,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachStatusMark
 			// 
-			this.lblCTeachStatusMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachStatusMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachStatusMark.AutoWrite = true;
 			this.lblCTeachStatusMark.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachStatusMark.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -662,7 +662,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuTeachStatus
 			// 
-			this.lblCMenuTeachStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuTeachStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuTeachStatus.AutoWrite = true;
 			this.lblCMenuTeachStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuTeachStatus.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -679,7 +679,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuTeachValue
 			// 
-			this.lblCMenuTeachValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuTeachValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuTeachValue.AutoWrite = true;
 			this.lblCMenuTeachValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuTeachValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -696,7 +696,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuTeachNewValue
 			// 
-			this.lblCMenuTeachNewValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuTeachNewValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuTeachNewValue.AutoWrite = true;
 			this.lblCMenuTeachNewValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuTeachNewValue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -713,7 +713,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachStatusMarkRed
 			// 
-			this.lblCTeachStatusMarkRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachStatusMarkRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachStatusMarkRed.AutoWrite = true;
 			this.lblCTeachStatusMarkRed.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachStatusMarkRed.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -730,7 +730,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachStatusMarkGreen
 			// 
-			this.lblCTeachStatusMarkGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachStatusMarkGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachStatusMarkGreen.AutoWrite = true;
 			this.lblCTeachStatusMarkGreen.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachStatusMarkGreen.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -747,7 +747,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachStatusMarkBlue
 			// 
-			this.lblCTeachStatusMarkBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachStatusMarkBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachStatusMarkBlue.AutoWrite = true;
 			this.lblCTeachStatusMarkBlue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachStatusMarkBlue.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -764,7 +764,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachValueColor
 			// 
-			this.lblCTeachValueColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachValueColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachValueColor.AutoWrite = true;
 			this.lblCTeachValueColor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachValueColor.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -795,7 +795,7 @@ namespace IXVIVEX
 			// 
 			// shapeBackgroundColor
 			// 
-			this.shapeBackgroundColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.shapeBackgroundColor.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.shapeBackgroundColor.AutoWrite = true;
 			this.shapeBackgroundColor.Caption = "";
 			this.shapeBackgroundColor.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -813,7 +813,7 @@ namespace IXVIVEX
 			// 
 			// txtTeachStatusBackgroundBlue
 			// 
-			this.txtTeachStatusBackgroundBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.txtTeachStatusBackgroundBlue.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTeachStatusBackgroundBlue.AutoWrite = true;
 			this.txtTeachStatusBackgroundBlue.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTeachStatusBackgroundBlue.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -834,7 +834,7 @@ namespace IXVIVEX
 			// 
 			// txtTeachStatusBackgroundGreen
 			// 
-			this.txtTeachStatusBackgroundGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.txtTeachStatusBackgroundGreen.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTeachStatusBackgroundGreen.AutoWrite = true;
 			this.txtTeachStatusBackgroundGreen.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTeachStatusBackgroundGreen.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -855,7 +855,7 @@ namespace IXVIVEX
 			// 
 			// txtTeachStatusBackgroundRed
 			// 
-			this.txtTeachStatusBackgroundRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.txtTeachStatusBackgroundRed.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.txtTeachStatusBackgroundRed.AutoWrite = true;
 			this.txtTeachStatusBackgroundRed.BackColor = System.Drawing.SystemColors.Window;
 			this.txtTeachStatusBackgroundRed.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -876,7 +876,7 @@ namespace IXVIVEX
 			// 
 			// ledTeachStatusBackground
 			// 
-			this.ledTeachStatusBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.ledTeachStatusBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledTeachStatusBackground.AutoWrite = true;
 			this.ledTeachStatusBackground.BackColor = System.Drawing.Color.Transparent;
 			this.ledTeachStatusBackground.DrawBorder = true;
@@ -896,7 +896,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachStatusBackground
 			// 
-			this.lblCTeachStatusBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachStatusBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachStatusBackground.AutoWrite = true;
 			this.lblCTeachStatusBackground.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachStatusBackground.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -925,7 +925,7 @@ namespace IXVIVEX
 			// 
 			// ledTeachLocalTI
 			// 
-			this.ledTeachLocalTI.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.ledTeachLocalTI.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledTeachLocalTI.AutoWrite = true;
 			this.ledTeachLocalTI.BackColor = System.Drawing.Color.Transparent;
 			this.ledTeachLocalTI.DrawBorder = true;
@@ -945,7 +945,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachLocalTI
 			// 
-			this.lblCTeachLocalTI.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachLocalTI.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachLocalTI.AutoWrite = true;
 			this.lblCTeachLocalTI.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachLocalTI.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -962,7 +962,7 @@ namespace IXVIVEX
 			// 
 			// ledTeachTestMode
 			// 
-			this.ledTeachTestMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.ledTeachTestMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledTeachTestMode.AutoWrite = true;
 			this.ledTeachTestMode.BackColor = System.Drawing.Color.Transparent;
 			this.ledTeachTestMode.DrawBorder = true;
@@ -982,7 +982,7 @@ namespace IXVIVEX
 			// 
 			// lblCTeachTestMode
 			// 
-			this.lblCTeachTestMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCTeachTestMode.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCTeachTestMode.AutoWrite = true;
 			this.lblCTeachTestMode.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCTeachTestMode.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -999,7 +999,7 @@ namespace IXVIVEX
 			// 
 			// btTeachRead
 			// 
-			this.btTeachRead.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachRead.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachRead.AutoWrite = true;
 			this.btTeachRead.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachRead.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -1016,7 +1016,7 @@ namespace IXVIVEX
 			// 
 			// btTeachWrite
 			// 
-			this.btTeachWrite.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.btTeachWrite.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.btTeachWrite.AutoWrite = true;
 			this.btTeachWrite.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btTeachWrite.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -1044,7 +1044,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuOperationParameter
 			// 
-			this.lblCMenuOperationParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuOperationParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuOperationParameter.AutoWrite = true;
 			this.lblCMenuOperationParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuOperationParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -1088,7 +1088,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuEvaluation
 			// 
-			this.lblCMenuEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuEvaluation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuEvaluation.AutoWrite = true;
 			this.lblCMenuEvaluation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuEvaluation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -1105,7 +1105,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuOperation
 			// 
-			this.lblCMenuOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuOperation.AutoWrite = true;
 			this.lblCMenuOperation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuOperation.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -1122,7 +1122,7 @@ namespace IXVIVEX
 			// 
 			// lblCMenuTeachInParameter
 			// 
-			this.lblCMenuTeachInParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumAccessRead;
+			this.lblCMenuTeachInParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.lblCMenuTeachInParameter.AutoWrite = true;
 			this.lblCMenuTeachInParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblCMenuTeachInParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;

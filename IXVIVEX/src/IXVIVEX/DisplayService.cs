@@ -195,7 +195,7 @@ namespace IXVIVEX
             // 
             // lblMenuTestFunction
             // 
-            this.lblMenuTestFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblMenuTestFunction.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblMenuTestFunction.AutoWrite = true;
             this.lblMenuTestFunction.Font = new System.Drawing.Font("Arial", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblMenuTestFunction.LabelType = EnumBaseLabelType.Label;
@@ -210,7 +210,7 @@ namespace IXVIVEX
             // 
             // lblCSensorOperation
             // 
-            this.lblCSensorOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCSensorOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCSensorOperation.AutoWrite = true;
             this.lblCSensorOperation.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblCSensorOperation.LabelType = EnumBaseLabelType.Label;
@@ -226,7 +226,7 @@ namespace IXVIVEX
             // 
             // cmbSensorOperation
             // 
-            this.cmbSensorOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.cmbSensorOperation.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.cmbSensorOperation.AutoWrite = true;
             this.cmbSensorOperation.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbSensorOperation.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -241,7 +241,7 @@ namespace IXVIVEX
             // 
             // lblCMenuLocatorIndication
             // 
-            this.lblCMenuLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCMenuLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCMenuLocatorIndication.AutoWrite = true;
             this.lblCMenuLocatorIndication.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblCMenuLocatorIndication.LabelType = EnumBaseLabelType.Label;
@@ -257,7 +257,7 @@ namespace IXVIVEX
             // 
             // btApplicationReset
             // 
-            this.btApplicationReset.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.btApplicationReset.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.btApplicationReset.AutoWrite = true;
             this.btApplicationReset.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.btApplicationReset.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -273,7 +273,7 @@ namespace IXVIVEX
             // 
             // btFactorySetting
             // 
-            this.btFactorySetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.btFactorySetting.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.btFactorySetting.AutoWrite = true;
             this.btFactorySetting.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.btFactorySetting.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -289,7 +289,7 @@ namespace IXVIVEX
             // 
             // cmbLocatorIndication
             // 
-            this.cmbLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.cmbLocatorIndication.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.cmbLocatorIndication.AutoWrite = true;
             this.cmbLocatorIndication.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbLocatorIndication.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;
@@ -304,7 +304,7 @@ namespace IXVIVEX
             // 
             // lblCApplication
             // 
-            this.lblCApplication.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCApplication.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCApplication.AutoWrite = true;
             this.lblCApplication.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblCApplication.LabelType = EnumBaseLabelType.Label;
@@ -320,7 +320,7 @@ namespace IXVIVEX
             // 
             // lblCFactory
             // 
-            this.lblCFactory.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCFactory.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCFactory.AutoWrite = true;
             this.lblCFactory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblCFactory.LabelType = EnumBaseLabelType.Label;
@@ -336,7 +336,7 @@ namespace IXVIVEX
             // 
             // lblCFirmwareVersion
             // 
-            this.lblCFirmwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCFirmwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCFirmwareVersion.AutoWrite = true;
             this.lblCFirmwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCFirmwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -353,7 +353,7 @@ namespace IXVIVEX
             // 
             // lblFirmwareVersion
             // 
-            this.lblFirmwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblFirmwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblFirmwareVersion.AutoWrite = true;
             this.lblFirmwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblFirmwareVersion.BorderStyle = BorderStyle.Fixed3D;
@@ -370,7 +370,7 @@ namespace IXVIVEX
             // 
             // lblMenuDeviceVersion
             // 
-            this.lblMenuDeviceVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblMenuDeviceVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblMenuDeviceVersion.AutoWrite = true;
             this.lblMenuDeviceVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblMenuDeviceVersion.Font = new System.Drawing.Font("Arial", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -386,7 +386,7 @@ namespace IXVIVEX
             // 
             // lblCHardwareVersion
             // 
-            this.lblCHardwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCHardwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCHardwareVersion.AutoWrite = true;
             this.lblCHardwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCHardwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -403,7 +403,7 @@ namespace IXVIVEX
             // 
             // lblHardwareVersion
             // 
-            this.lblHardwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblHardwareVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblHardwareVersion.AutoWrite = true;
             this.lblHardwareVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblHardwareVersion.BorderStyle = BorderStyle.Fixed3D;
@@ -429,7 +429,7 @@ namespace IXVIVEX
             // 
             // lblCIOLinkProtocolVersion
             // 
-            this.lblCIOLinkProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCIOLinkProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCIOLinkProtocolVersion.AutoWrite = true;
             this.lblCIOLinkProtocolVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkProtocolVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -446,7 +446,7 @@ namespace IXVIVEX
             // 
             // lblIOLinkProtocolVersion
             // 
-            this.lblIOLinkProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblIOLinkProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblIOLinkProtocolVersion.AutoWrite = true;
             this.lblIOLinkProtocolVersion.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkProtocolVersion.BorderStyle = BorderStyle.Fixed3D;
@@ -463,7 +463,7 @@ namespace IXVIVEX
             // 
             // lblMenuIOLinkParameter
             // 
-            this.lblMenuIOLinkParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblMenuIOLinkParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblMenuIOLinkParameter.AutoWrite = true;
             this.lblMenuIOLinkParameter.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblMenuIOLinkParameter.Font = new System.Drawing.Font("Arial", 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -479,7 +479,7 @@ namespace IXVIVEX
             // 
             // lblCIOLinkCycleTime
             // 
-            this.lblCIOLinkCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCIOLinkCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCIOLinkCycleTime.AutoWrite = true;
             this.lblCIOLinkCycleTime.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkCycleTime.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -496,7 +496,7 @@ namespace IXVIVEX
             // 
             // lblIOLinkCycleTime
             // 
-            this.lblIOLinkCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblIOLinkCycleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblIOLinkCycleTime.AutoWrite = true;
             this.lblIOLinkCycleTime.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkCycleTime.BorderStyle = BorderStyle.Fixed3D;
@@ -513,7 +513,7 @@ namespace IXVIVEX
             // 
             // lblCIOLinkDataInput
             // 
-            this.lblCIOLinkDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCIOLinkDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCIOLinkDataInput.AutoWrite = true;
             this.lblCIOLinkDataInput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkDataInput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -530,7 +530,7 @@ namespace IXVIVEX
             // 
             // lblIOLinkDataInput
             // 
-            this.lblIOLinkDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblIOLinkDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblIOLinkDataInput.AutoWrite = true;
             this.lblIOLinkDataInput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkDataInput.BorderStyle = BorderStyle.Fixed3D;
@@ -547,7 +547,7 @@ namespace IXVIVEX
             // 
             // lblCIOLinkDataOutput
             // 
-            this.lblCIOLinkDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCIOLinkDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCIOLinkDataOutput.AutoWrite = true;
             this.lblCIOLinkDataOutput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkDataOutput.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -564,7 +564,7 @@ namespace IXVIVEX
             // 
             // lblIOLinkDataOutput
             // 
-            this.lblIOLinkDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblIOLinkDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblIOLinkDataOutput.AutoWrite = true;
             this.lblIOLinkDataOutput.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkDataOutput.BorderStyle = BorderStyle.Fixed3D;
@@ -581,7 +581,7 @@ namespace IXVIVEX
             // 
             // lblCIOLinkSIOSupport
             // 
-            this.lblCIOLinkSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblCIOLinkSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCIOLinkSIOSupport.AutoWrite = true;
             this.lblCIOLinkSIOSupport.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblCIOLinkSIOSupport.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(0)));
@@ -598,7 +598,7 @@ namespace IXVIVEX
             // 
             // lblIOLinkSIOSupport
             // 
-            this.lblIOLinkSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeRead;
+            this.lblIOLinkSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblIOLinkSIOSupport.AutoWrite = true;
             this.lblIOLinkSIOSupport.BackColor = Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
             this.lblIOLinkSIOSupport.BorderStyle = BorderStyle.Fixed3D;

@@ -134,7 +134,7 @@ namespace IXVIVEX
 			// 
 			// btOpen
 			// 
-			this.btOpen.AccessType = SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite;
+			this.btOpen.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
 			this.btOpen.AutoWrite = true;
 			this.btOpen.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btOpen.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
@@ -160,7 +160,7 @@ namespace IXVIVEX
 			// 
 			// btSave
 			// 
-			this.btSave.AccessType = SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite;
+			this.btSave.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
 			this.btSave.AutoWrite = true;
 			this.btSave.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
 			this.btSave.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
@@ -180,7 +180,7 @@ namespace IXVIVEX
 			// 
 			// chkTrendOUT
 			// 
-			this.chkTrendOUT.AccessType = SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite;
+			this.chkTrendOUT.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
 			this.chkTrendOUT.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkTrendOUT.AutoWrite = true;
 			this.chkTrendOUT.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
@@ -198,7 +198,7 @@ namespace IXVIVEX
 			// 
 			// lblCMeasureCyle
 			// 
-			this.lblCMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite;
+			this.lblCMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
 			this.lblCMeasureCyle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.lblCMeasureCyle.AutoWrite = true;
 			this.lblCMeasureCyle.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
@@ -216,7 +216,7 @@ namespace IXVIVEX
 			// 
 			// cmbMeasureCyle
 			// 
-			this.cmbMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite;
+			this.cmbMeasureCyle.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL;
 			this.cmbMeasureCyle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.cmbMeasureCyle.AutoWrite = true;
 			this.cmbMeasureCyle.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(218)), ((System.Byte)(225)));
@@ -258,11 +258,11 @@ namespace IXVIVEX
 			// Each observer gets a fresh id. OnUpdate tells variables apart only by comparing
 			// against these stored ids.
 			m_TrendOUTId = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite , IXVIVEX.DTMBO.VAR.TrendOUT.ToString(), this, m_TrendOUTId, SDKTYPELIBLib.enumSDKStdAttributeObserver.escaoValue ));
+			componentmanager.AddComponent(m_TrendOUTId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL , IXVIVEX.DTMBO.VAR.TrendOUT.ToString(), this, m_TrendOUTId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE ));
 			m_TrendDataId = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendDataId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite , IXVIVEX.DTMBO.VAR.TrendData.ToString(), this, m_TrendDataId, SDKTYPELIBLib.enumSDKStdAttributeObserver.escaoValue ));
+			componentmanager.AddComponent(m_TrendDataId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL , IXVIVEX.DTMBO.VAR.TrendData.ToString(), this, m_TrendDataId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE ));
 			m_TrendTimeId = CWGuiControls.GenericControl.SDKComponentObserverDesc.GetNextId();
-			componentmanager.AddComponent(m_TrendTimeId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.eSDKAccessType_ReadWrite , IXVIVEX.DTMBO.VAR.TrendCycleTime.ToString(), this, m_TrendTimeId, SDKTYPELIBLib.enumSDKStdAttributeObserver.escaoValue ));
+			componentmanager.AddComponent(m_TrendTimeId.ToString(), new CWGenericSDKModule.CWSingleObserver(SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_APPL , IXVIVEX.DTMBO.VAR.TrendCycleTime.ToString(), this, m_TrendTimeId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE ));
 		}
 
 		void CWGenericSDKModule.IXPObserverCallback.OnUpdate(int iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver enObserver, System.Object newValue)
@@ -270,7 +270,7 @@ namespace IXVIVEX
 			string data;
 			switch (enObserver) 
 			{
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.escaoValue :
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE :
 					if (iVariable == m_TrendOUTId)
 					{
 						// Any nonzero value shows the curve.

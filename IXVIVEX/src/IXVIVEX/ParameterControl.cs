@@ -324,7 +324,7 @@ namespace IXVIVEX
       // 
       // btClose
       // 
-      this.btClose.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkVariableAccessReadOnly;
+      this.btClose.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
       this.btClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
       this.btClose.AutoWrite = true;
       this.btClose.LabelUsage = CWGuiControls.enumSDKLabelUsage.Text;

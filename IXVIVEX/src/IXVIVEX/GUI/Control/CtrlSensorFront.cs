@@ -92,7 +92,7 @@ namespace IXVIVEX.GUI.Control
 			// 
 			// ledEmitter
 			// 
-			this.ledEmitter.AccessType = SDKTYPELIBLib.enumSDKAccessType.ACC_READ;
+			this.ledEmitter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledEmitter.AutoWrite = true;
 			this.ledEmitter.BackColor = System.Drawing.SystemColors.Control;
 			this.ledEmitter.DrawBorder = true;
@@ -108,7 +108,7 @@ namespace IXVIVEX.GUI.Control
 			// 
 			// ledMark
 			// 
-			this.ledMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.ACC_READ;
+			this.ledMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledMark.AutoWrite = true;
 			this.ledMark.BackColor = System.Drawing.SystemColors.Control;
 			this.ledMark.DrawBorder = true;
@@ -125,7 +125,7 @@ namespace IXVIVEX.GUI.Control
 			// 
 			// ledConnect
 			// 
-			this.ledConnect.AccessType = SDKTYPELIBLib.enumSDKAccessType.ACC_READ;
+			this.ledConnect.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
 			this.ledConnect.AutoWrite = true;
 			this.ledConnect.BackColor = System.Drawing.SystemColors.Control;
 			this.ledConnect.DrawBorder = true;

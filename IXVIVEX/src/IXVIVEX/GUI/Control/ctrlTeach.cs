@@ -100,7 +100,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // ctrlTeachBar
             // 
-            this.ctrlTeachBar.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.ctrlTeachBar.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.ctrlTeachBar.AutoWrite = true;
             this.ctrlTeachBar.BackColor = System.Drawing.Color.Transparent;
             this.ctrlTeachBar.DrawBorder = true;
@@ -139,7 +139,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblCMenuTeachInParameter
             // 
-            this.lblCMenuTeachInParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblCMenuTeachInParameter.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCMenuTeachInParameter.AutoWrite = true;
             this.lblCMenuTeachInParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCMenuTeachInParameter.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -166,7 +166,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblCOperateBackground
             // 
-            this.lblCOperateBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblCOperateBackground.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCOperateBackground.AutoWrite = true;
             this.lblCOperateBackground.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.lblCOperateBackground.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -185,7 +185,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblCOperateMark
             // 
-            this.lblCOperateMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblCOperateMark.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCOperateMark.AutoWrite = true;
             this.lblCOperateMark.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.lblCOperateMark.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -204,7 +204,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblTeachValue3
             // 
-            this.lblTeachValue3.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblTeachValue3.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblTeachValue3.AutoWrite = true;
             this.lblTeachValue3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -221,7 +221,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblTeachValue2
             // 
-            this.lblTeachValue2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblTeachValue2.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblTeachValue2.AutoWrite = true;
             this.lblTeachValue2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -238,7 +238,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblTeachValue0
             // 
-            this.lblTeachValue0.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblTeachValue0.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblTeachValue0.AutoWrite = true;
             this.lblTeachValue0.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue0.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -255,7 +255,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblTeachValue1
             // 
-            this.lblTeachValue1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblTeachValue1.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblTeachValue1.AutoWrite = true;
             this.lblTeachValue1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblTeachValue1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -272,7 +272,7 @@ namespace IXVIVEX.GUI.Control
             // 
             // lblCDetectionRange
             // 
-            this.lblCDetectionRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSAT_READ;
+            this.lblCDetectionRange.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESSTYPE_READ;
             this.lblCDetectionRange.AutoWrite = true;
             this.lblCDetectionRange.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCDetectionRange.LabelType = CWGuiControls.GenericControl.EnumBaseLabelType.Label;
@@ -327,16 +327,16 @@ namespace IXVIVEX.GUI.Control
                 m_SDKVariableId0 = SDKComponentObserverDesc.GetNextId();
                 // Each observer is keyed by its own new id. DoOnUpdate tells the four values apart
                 // by comparing against the stored ids.
-                m_ComponentManager.AddComponent(m_SDKVariableId0.ToString(), new CWSingleObserver(enumSDKAccessType.enumSAT_READ, DTMBO.VAR.TeachValue0.ToString(), this, m_SDKVariableId0, enumSDKStdAttributeObserver.enumSDKStdAttribObsValue));
+                m_ComponentManager.AddComponent(m_SDKVariableId0.ToString(), new CWSingleObserver(enumSDKAccessType.SDKACCESSTYPE_READ, DTMBO.VAR.TeachValue0.ToString(), this, m_SDKVariableId0, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE));
                 
                 m_SDKVariableId1 = SDKComponentObserverDesc.GetNextId();
-                m_ComponentManager.AddComponent(m_SDKVariableId1.ToString(), new CWSingleObserver(enumSDKAccessType.enumSAT_READ, DTMBO.VAR.TeachValue1.ToString(), this, m_SDKVariableId1, enumSDKStdAttributeObserver.enumSDKStdAttribObsValue));
+                m_ComponentManager.AddComponent(m_SDKVariableId1.ToString(), new CWSingleObserver(enumSDKAccessType.SDKACCESSTYPE_READ, DTMBO.VAR.TeachValue1.ToString(), this, m_SDKVariableId1, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE));
 
                 m_SDKVariableId2 = SDKComponentObserverDesc.GetNextId();
-                m_ComponentManager.AddComponent(m_SDKVariableId2.ToString(), new CWSingleObserver(enumSDKAccessType.enumSAT_READ, DTMBO.VAR.TeachValue2.ToString(), this, m_SDKVariableId2, enumSDKStdAttributeObserver.enumSDKStdAttribObsValue));
+                m_ComponentManager.AddComponent(m_SDKVariableId2.ToString(), new CWSingleObserver(enumSDKAccessType.SDKACCESSTYPE_READ, DTMBO.VAR.TeachValue2.ToString(), this, m_SDKVariableId2, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE));
 
                 m_SDKVariableId3 = SDKComponentObserverDesc.GetNextId();
-                m_ComponentManager.AddComponent(m_SDKVariableId3.ToString(), new CWSingleObserver(enumSDKAccessType.enumSAT_READ, DTMBO.VAR.TeachValue3.ToString(), this, m_SDKVariableId3, enumSDKStdAttributeObserver.enumSDKStdAttribObsValue));
+                m_ComponentManager.AddComponent(m_SDKVariableId3.ToString(), new CWSingleObserver(enumSDKAccessType.SDKACCESSTYPE_READ, DTMBO.VAR.TeachValue3.ToString(), this, m_SDKVariableId3, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE));
             }
         }
 
@@ -368,7 +368,7 @@ namespace IXVIVEX.GUI.Control
                 return;
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.enumSDKStdAttribObsValue:
+                case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
                     // Convert.ToSingle throws on a null-incompatible or non-numeric value, and
                     // that exception happens inside the UI-thread update.
                     fValue = Convert.ToSingle(newValue);
