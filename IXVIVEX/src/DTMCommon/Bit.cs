@@ -16,7 +16,7 @@ namespace DTMCommon
 		{
 			
 			// Returns bits 16..31. For example, 0x12345678 gives 0x1234.
-			return (int)((dword >> (Int16)16) & 0xFFFF);
+			return (int)((dword >> 16) & 0xFFFF);
 		}
 
 		public static int LowWord(long dword)
@@ -29,12 +29,12 @@ namespace DTMCommon
 		/// </summary>
 		public static byte HighByte( int word)
 		{
-			return (byte)((word >> (Int32)8) & 0xFF);
+			return (byte)((word >> 8) & 0xFF);
 		}
 
 		public static byte LowByte(int word)
 		{
-			return (byte)((word & (Int16)0xff));
+			return (byte)(word & 0xff);
 		}
 
 		/// <summary>
@@ -63,12 +63,12 @@ namespace DTMCommon
 		{
 			// Builds a mask of (end - start + 1) ones. For example, positions 2..4 give 0b111, so
 			// bitvalue is cut to 3 bits before being ORed in at the start position.
-			byte xor = 0;
+			byte mask = 0;
 			for(int i = 0; i <= (bitendpos-bitstartpos); i++)
 			{
-				xor += (byte)(1 << i);
+				mask += (byte)(1 << i);
 			}
-			bitvalue &= xor;
+			bitvalue &= mask;
 			data = (byte)(data | (bitvalue << bitstartpos));
 		}
 		
@@ -82,12 +82,12 @@ namespace DTMCommon
 		/// </summary>
 		public static byte GetBitRange(byte data, byte bitstartpos, byte bitendpos)
 		{
-			byte xor = 0;
+			byte mask = 0;
 			for(int i = 0; i <= (bitendpos-bitstartpos); i++)
 			{
-				xor += (byte)(1 << i);
+				mask += (byte)(1 << i);
 			}
-			return (byte)((data >> bitstartpos) & xor);
+			return (byte)((data >> bitstartpos) & mask);
 
 			
 		}

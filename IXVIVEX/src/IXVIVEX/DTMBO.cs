@@ -376,11 +376,11 @@ namespace IXVIVEX
                 m_DeviceId = DeviceName;
             }
 
-            string sFileName = this.GetType().ToString();
+            string typeName = this.GetType().ToString();
 
             // create all business objects
             AddObjectInt(VAR.MenuAbout, "", "", PERSISTENT.PERSISTENT_NONE, true, null);
-            AddObjectInt(VAR.DtmName, CToolFunctions.NextString(ref sFileName, "."), "", PERSISTENT.PERSISTENT_NONE, true, null);
+            AddObjectInt(VAR.DtmName, CToolFunctions.NextString(ref typeName, "."), "", PERSISTENT.PERSISTENT_NONE, true, null);
             AddObjectInt(VAR.DeviceGroup, "DK12/IO Series", "", PERSISTENT.PERSISTENT_NONE, true, null);
             AddObjectInt(VAR.DtmVersion, DTMConsts.CDEV_VERSION, "", PERSISTENT.PERSISTENT_NONE, true, null);
             AddObjectInt(VAR.DtmBuildDate, DTMConsts.CDEV_DATE.ToShortDateString(), "", PERSISTENT.PERSISTENT_NONE, true, null);
@@ -960,8 +960,8 @@ namespace IXVIVEX
                         localdebug = (byte)data;
                         operationType = 0;
 
-                        byte targetOp11 = 0;
-                        byte targetOp12 = 0;
+                        byte backgroundTarget = 0;
+                        byte markTarget = 0;
                         switch (localdebug)
                         {
                             // Modes 1 to 3 take the matching red, green or blue channel of the
@@ -969,33 +969,33 @@ namespace IXVIVEX
                             // 0 with a 0..0 range.
                             case 1:
                                 operationType = 5;
-                                targetOp11 = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundRed).Byte;
-                                targetOp12 = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkRed).Byte;
+                                backgroundTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundRed).Byte;
+                                markTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkRed).Byte;
                                 break;
 
                             case 2:
                                 operationType = 2;
-                                targetOp11 = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundGreen).Byte;
-                                targetOp12 = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkGreen).Byte;
+                                backgroundTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundGreen).Byte;
+                                markTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkGreen).Byte;
                                 break;
 
                             case 3:
                                 operationType = 3;
-                                targetOp11 = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundBlue).Byte;
-                                targetOp12 = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkBlue).Byte;
+                                backgroundTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundBlue).Byte;
+                                markTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkBlue).Byte;
                                 break;
 
                             case 4:
                                 operationType = 4;
-                                targetOp11 = 0;
+                                backgroundTarget = 0;
                                 // Mode 4 uses the full 0..255 span instead of taught values.
-                                targetOp12 = (byte)(255);
+                                markTarget = 255;
                                 break;
 
                             default:
                                 operationType = 0;
-                                targetOp11 = 0;
-                                targetOp12 = 0;
+                                backgroundTarget = 0;
+                                markTarget = 0;
                                 break;
                         }
 
@@ -1004,15 +1004,15 @@ namespace IXVIVEX
                         // The two colour targets are sorted so that TeachValue0 always holds the
                         // smaller value and TeachValue3 the larger. For example, background 200
                         // with mark 40 gives TeachValue0 = 40 and TeachValue3 = 200.
-                        if (targetOp11 < targetOp12)
+                        if (backgroundTarget < markTarget)
                         {
-                            FillBoValue(VAR.TeachValue0, false, targetOp11, true);
-                            FillBoValue(VAR.TeachValue3, false, targetOp12, true);
+                            FillBoValue(VAR.TeachValue0, false, backgroundTarget, true);
+                            FillBoValue(VAR.TeachValue3, false, markTarget, true);
                         }
                         else
                         {
-                            FillBoValue(VAR.TeachValue0, false, targetOp12, true);
-                            FillBoValue(VAR.TeachValue3, false, targetOp11, true);
+                            FillBoValue(VAR.TeachValue0, false, markTarget, true);
+                            FillBoValue(VAR.TeachValue3, false, backgroundTarget, true);
                         }
 
                         break;
