@@ -536,7 +536,7 @@ namespace IXVIVEX
 
             switch (readinfo.ReadIndex)
             {
-                case 0:
+                case DTMConsts.CINDEX_STANDARD:
                     // A reply shorter than 16 bytes is replaced by 16 zero bytes, so the fixed
                     // offsets 2 to 13 read in FillParameterData cannot run past the array. Such a
                     // reply then fails the identity checks there and the device is disconnected.
@@ -550,39 +550,39 @@ namespace IXVIVEX
                     }
                     break;
 
-                case 16:
+                case DTMConsts.CINDEX_VENDOR:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 18:
+                case DTMConsts.CINDEX_PRODUCTNAME:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 19:
+                case DTMConsts.CINDEX_PRODUCTID:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 20:
+                case DTMConsts.CINDEX_PRODUCTTEXT:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 21:
+                case DTMConsts.CINDEX_SERIALNUMBER:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 22:
+                case DTMConsts.CINDEX_HARDWAREVERSION:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 23:
+                case DTMConsts.CINDEX_FIRMWAREVERSION:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 24:
+                case DTMConsts.CINDEX_APPLICATIONSPECIFICNAME:
                     data = readinfo.DataResponseString;
                     break;
 
-                case 32:
+                case DTMConsts.CINDEX_ERRORCOUNT:
                     // Fewer than 2 bytes shows "-/-" rather than 0.
                     if ((bytedata.Length) >= 2)
                     {
@@ -595,7 +595,7 @@ namespace IXVIVEX
                     data = svalue;
                     break;
 
-                case 33:
+                case DTMConsts.CINDEX_LASTEVENT:
                     barRangeData = new int[4];
                     barRangeData[0] = 0;
                     barRangeData[1] = 0;
@@ -617,7 +617,7 @@ namespace IXVIVEX
                     data = barRangeData;
                     break;
 
-                case 36:
+                case DTMConsts.CINDEX_DEVICESTATUS:
                     if ((bytedata.Length) >= 1)
                     {
                         ivalue = bytedata[0];
@@ -629,7 +629,7 @@ namespace IXVIVEX
                     data = ivalue;
                     break;
 
-                case 40:
+                case DTMConsts.CINDEX_PROCESSDATA:
                     if ((bytedata.Length) >= 1)
                     {
                         // Only bit 0 is kept, so the result is always 0 or 1.
@@ -642,23 +642,23 @@ namespace IXVIVEX
                     data = ivalue;
                     break;
 
-                case 80:
+                case DTMConsts.CINDEX_THRESHOLDON:
                     data = readinfo.DataResponseByte;
                     break;
 
-                case 81:
+                case DTMConsts.CINDEX_THRESHOLDOFF:
                     data = readinfo.DataResponseByte;
                     break;
 
-                case 85:
+                case DTMConsts.CINDEX_EMITTERCOLOR:
                     data = readinfo.DataResponseByte;
                     break;
 
-                case 104:
-                case 112:
-                case 113:
-                case 114:
-                case 127:
+                case DTMConsts.CINDEX_TEACHMODE:
+                case DTMConsts.CINDEX_OUTPUTMODE:
+                case DTMConsts.CINDEX_LOCALOPERATION:
+                case DTMConsts.CINDEX_OPERATIONCONTROL:
+                case DTMConsts.CINDEX_LOCATORINDICATIONCONTROL:
                     // These indices all return the first byte, or 0 when the reply is empty.
                     if ((bytedata.Length) >= 1)
                     {
@@ -672,7 +672,7 @@ namespace IXVIVEX
                     break;
 
                 // A short status reply becomes two zero bytes, which reads as nothing taught.
-                case 105:
+                case DTMConsts.CINDEX_TEACHRESULT:
                     if ((bytedata.Length) < 2)
                     {
                         data = new byte[2];
@@ -683,7 +683,7 @@ namespace IXVIVEX
                     }
                     break;
 
-                case 106:
+                case DTMConsts.CINDEX_TEACHVALUEMARK:
                     if ((bytedata.Length) < 3)
                     {
                         // A short or missing reply for the mark colour falls back to 255 in each
@@ -697,7 +697,7 @@ namespace IXVIVEX
                     }
                     break;
 
-                case 107:
+                case DTMConsts.CINDEX_TEACHVALUEBACKGROUND:
                     if ((bytedata.Length) < 3)
                     {
                         data = new byte[3];
@@ -708,7 +708,7 @@ namespace IXVIVEX
                     }
                     break;
 
-                case 115:
+                case DTMConsts.CINDEX_LOCALCONTROLSTATE:
                     barRangeData = new int[2];
                     barRangeData[0] = 0;
                     barRangeData[1] = 0;
@@ -733,7 +733,7 @@ namespace IXVIVEX
                     data = barRangeData;
                     break;
 
-                case 192:
+                case DTMConsts.CINDEX_USERTAG1:
                     if ((bytedata.Length) >= 4)
                     {
                         // Four bytes are joined into a long and returned as text. With fewer than
@@ -747,7 +747,7 @@ namespace IXVIVEX
                     data = lvalue.ToString();
                     break;
 
-                case 193:
+                case DTMConsts.CINDEX_USERTAG2:
                     if ((bytedata.Length) >= 2)
                     {
                         ivalue = Bit.MakeWord(bytedata[0], bytedata[1]);
@@ -796,7 +796,7 @@ namespace IXVIVEX
 
                 switch (readinfo.ReadIndex)
                 {
-                    case 0:
+                    case DTMConsts.CINDEX_STANDARD:
 
                         bytedata = (byte[])data;
 
@@ -869,59 +869,59 @@ namespace IXVIVEX
 
                         break;
 
-                    case 16:
+                    case DTMConsts.CINDEX_VENDOR:
                         FillBoValue(VAR.DeviceManufacturer, false, data);
                         break;
 
-                    case 18:
+                    case DTMConsts.CINDEX_PRODUCTNAME:
                         FillBoValue(VAR.DeviceType, false, data);
                         break;
 
-                    case 19: 
+                    case DTMConsts.CINDEX_PRODUCTID: 
                         FillBoValue(VAR.DeviceOrder, false, data);
                         break;
 
-                    case 20: 
+                    case DTMConsts.CINDEX_PRODUCTTEXT: 
                         FillBoValue(VAR.DeviceFunction, false, data);
                         break;
 
-                    case 21: 
+                    case DTMConsts.CINDEX_SERIALNUMBER: 
                         FillBoValue(VAR.DeviceSerial, false, data);
                         break;
 
-                    case 22:
+                    case DTMConsts.CINDEX_HARDWAREVERSION:
                         FillBoValue(VAR.HardwareVersion, false, data);
                         break;
 
-                    case 23:
+                    case DTMConsts.CINDEX_FIRMWAREVERSION:
                         FillBoValue(VAR.FirmwareVersion, false, data);
                         break;
 
-                    case 24:
+                    case DTMConsts.CINDEX_APPLICATIONSPECIFICNAME:
                         FillBoValue(VAR.Tag, false, data);
                         break;
 
-                    case 112:
+                    case DTMConsts.CINDEX_OUTPUTMODE:
                         FillBoValue(VAR.OutputPolarity, false, data);
                         break;
 
-                    case 113:
+                    case DTMConsts.CINDEX_LOCALOPERATION:
                         FillBoValue(VAR.LocalOperation, false, data);
                         break;
 
-                    case 127:
+                    case DTMConsts.CINDEX_LOCATORINDICATIONCONTROL:
                         FillBoValue(VAR.LocatorIndication, false, data);
                         break;
 
-                    case 192:
+                    case DTMConsts.CINDEX_USERTAG1:
                         FillBoValue(VAR.UserCode1, false, data);
                         break;
 
-                    case 193:
+                    case DTMConsts.CINDEX_USERTAG2:
                         FillBoValue(VAR.UserCode2, false, data);
                         break;
 
-                    case 106:
+                    case DTMConsts.CINDEX_TEACHVALUEMARK:
                         bytedata = (byte[])data;
                         FillBoValue(VAR.TeachStatusMarkRed, false, bytedata[0]);
                         FillBoValue(VAR.TeachStatusMarkGreen, false, bytedata[1]);
@@ -934,7 +934,7 @@ namespace IXVIVEX
                         this.GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkGreen).Handling = HANDLING.OBJECT_READWRITE;
                         break;
 
-                    case 107:
+                    case DTMConsts.CINDEX_TEACHVALUEBACKGROUND:
                         bytedata = (byte[])data;
                         FillBoValue(VAR.TeachStatusBackgroundRed, false, bytedata[0]);
                         FillBoValue(VAR.TeachStatusBackgroundGreen, false, bytedata[1]);
@@ -946,17 +946,17 @@ namespace IXVIVEX
                         this.GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundGreen).Handling = HANDLING.OBJECT_READWRITE;
                         break;
 
-                    case 80:
+                    case DTMConsts.CINDEX_THRESHOLDON:
                         // The last argument sets Validity, so a value read from the device marks
                         // the field as valid. ResetOnlineVariables sets it back to invalid.
                         FillBoValue(VAR.TeachValue2, false, data, true);
                         break;
 
-                    case 81:
+                    case DTMConsts.CINDEX_THRESHOLDOFF:
                         FillBoValue(VAR.TeachValue1, false, data, true);
                         break;
 
-                    case 85:
+                    case DTMConsts.CINDEX_EMITTERCOLOR:
                         localdebug = (byte)data;
                         operationType = 0;
 
@@ -1017,7 +1017,7 @@ namespace IXVIVEX
 
                         break;
 
-                    case 105:
+                    case DTMConsts.CINDEX_TEACHRESULT:
 
                         bytedata = (byte[])data;
 
@@ -1094,7 +1094,7 @@ namespace IXVIVEX
 
                         break;
 
-                    case 114:
+                    case DTMConsts.CINDEX_OPERATIONCONTROL:
                         FillBoValue(VAR.SensorOperation, false, data);
                         // While sensor operation is non-zero, the teach read/write buttons and all
                         // six colour channels are read-only and test mode is shown as 5. Writing 0
@@ -1141,7 +1141,7 @@ namespace IXVIVEX
 
             switch (index)
             {
-                case 106:
+                case DTMConsts.CINDEX_TEACHVALUEMARK:
 
                     data = new byte[3];
 
@@ -1150,7 +1150,7 @@ namespace IXVIVEX
                     data[2] = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkBlue).Byte;
                     break;
 
-                case 107:
+                case DTMConsts.CINDEX_TEACHVALUEBACKGROUND:
 
                     data = new byte[3];
 
@@ -1185,7 +1185,7 @@ namespace IXVIVEX
 			{
 				case (int)VAR.FactorySetting: //Factory setting
 					{
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 2, (byte)0, new byte[]{0x82}), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_SYSTEMCOMMAND, (byte)0, new byte[]{0x82}), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 
@@ -1194,7 +1194,7 @@ namespace IXVIVEX
 
 				case (int)VAR.ApplicationReset: //Application reset
                     {
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 2, (byte)0, new byte[] { 0x81 }), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_SYSTEMCOMMAND, (byte)0, new byte[] { 0x81 }), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 					}
@@ -1206,7 +1206,7 @@ namespace IXVIVEX
                         // number.
                         responseData = Convert.ToByte(Value);
 
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 127, (byte)0, new byte[] { responseData }), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_LOCATORINDICATIONCONTROL, (byte)0, new byte[] { responseData }), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 					}
@@ -1216,7 +1216,7 @@ namespace IXVIVEX
 					{
                         responseData = Convert.ToByte(Value);
 
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 114, (byte)0, new byte[] { responseData }), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_OPERATIONCONTROL, (byte)0, new byte[] { responseData }), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 
@@ -1226,17 +1226,17 @@ namespace IXVIVEX
 
                 case (int)VAR.TeachRead:
                     {
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 105, (byte)0), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 106, (byte)0), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 107, (byte)0), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, (byte)0), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, (byte)0), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, (byte)0), this);
                     }
                     break;
 
                 case (int)VAR.TeachWrite:
                     {
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 106, (byte)0, GetDeviceData(106, 0)), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 107, (byte)0, GetDeviceData(107, 0)), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 105, (byte)0), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, (byte)0, GetDeviceData(DTMConsts.CINDEX_TEACHVALUEMARK, 0)), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, (byte)0, GetDeviceData(DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0)), this);
+                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, (byte)0), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
                     }
@@ -1283,11 +1283,11 @@ namespace IXVIVEX
                             break;
                     }
 
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 104, (byte)0, wordData), this);
+                    ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHMODE, (byte)0, wordData), this);
 
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 105, (byte)0), this);
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 106, (byte)0), this);
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, 107, (byte)0), this);
+                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, (byte)0), this);
+                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, (byte)0), this);
+                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, (byte)0), this);
 
                     ((DTMComm)CommModule).ReadTeachValues();
 
@@ -1712,37 +1712,37 @@ namespace IXVIVEX
 
                 switch (IOLtinf.WriteIndex)
                 {
-                    case 2:
+                    case DTMConsts.CINDEX_SYSTEMCOMMAND:
                         TriggerDiagnosis = true;
                         break;
                     // Sensor operation and locator writes need no status change here, because both
                     // issue their own follow-up reads in WriteGUIValue.
-                    case 114:
-                    case 127:
+                    case DTMConsts.CINDEX_OPERATIONCONTROL:
+                    case DTMConsts.CINDEX_LOCATORINDICATIONCONTROL:
                         break;
-                    case 192:
+                    case DTMConsts.CINDEX_USERTAG1:
                         ResetBoValueToBeWrittenState(VAR.UserCode1);
                         break;
-                    case 193:
+                    case DTMConsts.CINDEX_USERTAG2:
                         ResetBoValueToBeWrittenState(VAR.UserCode2);
                         break;
-                    case 112:
+                    case DTMConsts.CINDEX_OUTPUTMODE:
                         ResetBoValueToBeWrittenState(VAR.OutputPolarity);
                         break;
-                    case 113:
+                    case DTMConsts.CINDEX_LOCALOPERATION:
                         ResetBoValueToBeWrittenState(VAR.LocalOperation);
                         break;
-                    case 106:
+                    case DTMConsts.CINDEX_TEACHVALUEMARK:
                         ResetBoValueToBeWrittenState(VAR.TeachStatusMarkRed);
                         ResetBoValueToBeWrittenState(VAR.TeachStatusMarkGreen);
                         ResetBoValueToBeWrittenState(VAR.TeachStatusMarkBlue);
                         break;
-                    case 107:
+                    case DTMConsts.CINDEX_TEACHVALUEBACKGROUND:
                         ResetBoValueToBeWrittenState(VAR.TeachStatusBackgroundRed);
                         ResetBoValueToBeWrittenState(VAR.TeachStatusBackgroundGreen);
                         ResetBoValueToBeWrittenState(VAR.TeachStatusBackgroundBlue);
                         break;
-                    case 24:
+                    case DTMConsts.CINDEX_APPLICATIONSPECIFICNAME:
                         ResetBoValueToBeWrittenState(VAR.Tag);
                         break;
                     default: break;

@@ -95,16 +95,16 @@ namespace IXVIVEX
                 // These identification indices are read in the same order as the first entries of
                 // the upload queue. Note that 23 comes before 22. Indices 106 and 107 are read
                 // only here.
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 0, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 16, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 18, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 19, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 20, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 21, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 23, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 22, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 106, 0), (DTMBO)BOModule);
-                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 107, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_STANDARD, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_VENDOR, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_PRODUCTNAME, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_PRODUCTID, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_PRODUCTTEXT, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_SERIALNUMBER, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_FIRMWAREVERSION, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_HARDWAREVERSION, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, 0), (DTMBO)BOModule);
+                TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0), (DTMBO)BOModule);
                 // Teach values and diagnosis are refreshed only after a successful validation.
                 ReadTeachValues();
                 ReadDiagnosis();
@@ -150,19 +150,19 @@ namespace IXVIVEX
 
 			TUpload = new TransactionQueue();
 
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 0, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 16, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 18, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 19, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 20, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 21, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 23, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 22, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 24, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 192, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 193, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 112, 0));
-            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 113, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_STANDARD, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_VENDOR, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_PRODUCTNAME, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_PRODUCTID, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_PRODUCTTEXT, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_SERIALNUMBER, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_FIRMWAREVERSION, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_HARDWAREVERSION, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_APPLICATIONSPECIFICNAME, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_USERTAG1, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_USERTAG2, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_OUTPUTMODE, 0));
+            TUpload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_LOCALOPERATION, 0));
            
 			TCallback = BOModule as ITransactionCallback;
 		}
@@ -180,9 +180,9 @@ namespace IXVIVEX
 
 			TDownload = new TransactionQueue();
 			
-            TDownload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, 0, 0));
+            TDownload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_STANDARD, 0));
 
-            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, 24, 0, BOModule.GetObject(DATASET.NORMAL, 24).String));
+            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_APPLICATIONSPECIFICNAME, 0, BOModule.GetObject(DATASET.NORMAL, 24).String));
 
             data = new byte[4];
             // The value at object 25 is parsed from text as Int64. Convert.ToInt64 throws on text
@@ -195,14 +195,14 @@ namespace IXVIVEX
             valInt = Bit.LowWord(val);
             data[2] = Bit.HighByte(valInt);
             data[3] = Bit.LowByte(valInt);
-            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, 192, 0, data));
+            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_USERTAG1, 0, data));
 
             data = new byte[2];
             // Object 26 is sent as two bytes, high byte first. Example: 0x0102 becomes 01 02.
             valInt = BOModule.GetObject(DATASET.NORMAL, 26).Int;
             data[0] = Bit.HighByte(valInt);
             data[1] = Bit.LowByte(valInt);
-            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, 193, 0, data));
+            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_USERTAG2, 0, data));
             
             data = new byte[1];
             // Any nonzero value is sent as 1, so the device only ever sees 0 or 1.
@@ -210,14 +210,14 @@ namespace IXVIVEX
                 data[0] = 1;
             else
                 data[0] = 0;
-            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, 112, 0, data));
+            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_OUTPUTMODE, 0, data));
 
             data = new byte[1];
             if (BOModule.GetObject(DATASET.NORMAL, 72).Int != 0)
                 data[0] = 1;
             else
                 data[0] = 0;
-            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, 113, 0, data));
+            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_LOCALOPERATION, 0, data));
 
 			TCallback = BOModule as ITransactionCallback;
 		}
@@ -256,11 +256,11 @@ namespace IXVIVEX
         /// </summary>
         internal void ReadTeachValues()
         {
-            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 80, 0), (DTMBO)BOModule);
-            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 81, 0), (DTMBO)BOModule);
-            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 85, 0), (DTMBO)BOModule);
-            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 127, 0), (DTMBO)BOModule);
-            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, 114, 0), (DTMBO)BOModule);
+            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_THRESHOLDON, 0), (DTMBO)BOModule);
+            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_THRESHOLDOFF, 0), (DTMBO)BOModule);
+            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_EMITTERCOLOR, 0), (DTMBO)BOModule);
+            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_LOCATORINDICATIONCONTROL, 0), (DTMBO)BOModule);
+            TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommunicationReference, DTMConsts.CINDEX_OPERATIONCONTROL, 0), (DTMBO)BOModule);
         }
 	    #endregion
 	}
