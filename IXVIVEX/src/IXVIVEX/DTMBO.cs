@@ -116,14 +116,14 @@ namespace IXVIVEX
             {
                 switch (functionId)
                 {
-                    case 120:
-                    case 125:
+                    case DTMConsts.CFUNCID_DISTANCE:
+                    case DTMConsts.CFUNCID_TREND:
                         switch (functionId)
                         {
-                            case 120:
+                            case DTMConsts.CFUNCID_DISTANCE:
                                 m_DistanceWindowCount++;
                                 break;
-                            case 125:
+                            case DTMConsts.CFUNCID_TREND:
                                 m_TrendWindowCount++;
                                 break;
                         }
@@ -133,7 +133,7 @@ namespace IXVIVEX
                             UpdateOnlineMonitoring();
                         }
                         break;
-                    case 130:
+                    case DTMConsts.CFUNCID_DIAGNOSIS:
                         m_DiagnosisWindowCount++;
                         m_ObserveDiagnosisWindowCount++;
                         if (m_ObserveDiagnosisWindowCount == 1)
@@ -147,11 +147,11 @@ namespace IXVIVEX
             {
                 switch (functionId)
                 {
-                    case 120:
-                    case 125:
+                    case DTMConsts.CFUNCID_DISTANCE:
+                    case DTMConsts.CFUNCID_TREND:
                         switch (functionId)
                         {
-                            case 120:
+                            case DTMConsts.CFUNCID_DISTANCE:
                                 m_DistanceWindowCount--;
                                 // Counts are clamped at zero, so a close without a matching open
                                 // cannot make them negative and leave a window wrongly reported as
@@ -161,7 +161,7 @@ namespace IXVIVEX
                                     m_DistanceWindowCount = 0;
                                 }
                                 break;
-                            case 125:
+                            case DTMConsts.CFUNCID_TREND:
                                 m_TrendWindowCount--;
                                 if (m_TrendWindowCount < 0)
                                 {
@@ -178,7 +178,7 @@ namespace IXVIVEX
                             UpdateOnlineMonitoring();
                         }
                         break;
-                    case 130:
+                    case DTMConsts.CFUNCID_DIAGNOSIS:
                         m_DiagnosisWindowCount--;
                         if (m_DiagnosisWindowCount < 0)
                         {
@@ -254,8 +254,8 @@ namespace IXVIVEX
             CWGenericDataType locatorPressed = GetObject(DATASET.DATASET_RW, (int)VAR.LocatorIndication);
             if (locatorPressed.Int != 0)
             {
-                ledVisible.Value = 193;
-                FillBoValue(VAR.DeviceConnected, false, 194);
+                ledVisible.Value = DTMConsts.CLECCOLOR_YELLOW_BLINK1;
+                FillBoValue(VAR.DeviceConnected, false, DTMConsts.CLECCOLOR_GREEN_BLINK1);
             }
             else
             {
@@ -689,7 +689,7 @@ namespace IXVIVEX
                         // A short or missing reply for the mark colour falls back to 255 in each
                         // channel, the same default the mark channels get at start-up. Background
                         // (107) falls back to zeros instead.
-                        data = new byte[3] {(byte)(255),(byte)(255),(byte)(255)};
+                        data = new byte[3] {255,255,255};
                     }
                     else
                     {
@@ -813,14 +813,14 @@ namespace IXVIVEX
                         FillBoValue(VAR.FunctionIdHex, false, "0x" + ivalue.ToString("X4"));
                         FillBoValue(VAR.FunctionId, false, ivalue.ToString());
 
-                        localdebug = (byte)bytedata[2];
+                        localdebug = bytedata[2];
                         // Only the low 6 bits count, in tenths of a millisecond. For example, byte
                         // 0x23 gives 35, which is shown as "3.5 ms", and byte 0xE3 shows the same
                         // value because bits 6 and 7 are dropped.
                         fvalue = (localdebug & 0x3F) / 10f;
                         FillBoValue(VAR.IOLinkMinCylceTime, false, fvalue.ToString("0.0") + " ms");
 
-                        localdebug = (byte)bytedata[4];
+                        localdebug = bytedata[4];
                         strValue = localdebug.ToString("X2");
                         // The byte is printed as exactly two hex digits and a dot is put between
                         // them. For example, 0x11 is shown as "1.1" and 0x0A as "0.A".
@@ -845,11 +845,11 @@ namespace IXVIVEX
                         // Each failing check overwrites the message, so when several bytes differ
                         // only the last failing one (Device ID3 before Device ID2, and so on) is
                         // reported.
-                        if (bytedata[7] != 0) deviceDetailInfomation = "Vendor ID1(" + bytedata[7].ToString() + ") invalid";
-                        if (bytedata[8] != 1) deviceDetailInfomation = "Vendor ID2(" + bytedata[8].ToString() + ") invalid";
-                        if (bytedata[9] != 0x10) deviceDetailInfomation = "Device ID1(" + bytedata[9].ToString() + ") invalid";
-                        if (bytedata[10] != 1) deviceDetailInfomation = "Device ID2(" + bytedata[10].ToString() + ") invalid";
-                        if (bytedata[11] != 0) deviceDetailInfomation = "Device ID3(" + bytedata[11].ToString() + ") invalid";
+                        if (bytedata[7] != DTMConsts.CDEV_VENDORID1) deviceDetailInfomation = "Vendor ID1(" + bytedata[7].ToString() + ") invalid";
+                        if (bytedata[8] != DTMConsts.CDEV_VENDORID2) deviceDetailInfomation = "Vendor ID2(" + bytedata[8].ToString() + ") invalid";
+                        if (bytedata[9] != DTMConsts.CDEV_DEVICEID1) deviceDetailInfomation = "Device ID1(" + bytedata[9].ToString() + ") invalid";
+                        if (bytedata[10] != DTMConsts.CDEV_DEVICEID2) deviceDetailInfomation = "Device ID2(" + bytedata[10].ToString() + ") invalid";
+                        if (bytedata[11] != DTMConsts.CDEV_DEVICEID3) deviceDetailInfomation = "Device ID3(" + bytedata[11].ToString() + ") invalid";
 
                         // Any mismatch in bytes 7 to 11 ends the connection before the error is
                         // shown, so no further parameters are exchanged with an incompatible
@@ -968,25 +968,25 @@ namespace IXVIVEX
                             // taught background and mark values. Any mode other than 1 to 4 shows
                             // 0 with a 0..0 range.
                             case 1:
-                                operationType = 5;
+                                operationType = DTMConsts.CLECCOLOR_RED;
                                 backgroundTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundRed).Byte;
                                 markTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkRed).Byte;
                                 break;
 
                             case 2:
-                                operationType = 2;
+                                operationType = DTMConsts.CLECCOLOR_GREEN;
                                 backgroundTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundGreen).Byte;
                                 markTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkGreen).Byte;
                                 break;
 
                             case 3:
-                                operationType = 3;
+                                operationType = DTMConsts.CLECCOLOR_BLUE;
                                 backgroundTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusBackgroundBlue).Byte;
                                 markTarget = GetObject(DATASET.DATASET_RW, (int)VAR.TeachStatusMarkBlue).Byte;
                                 break;
 
                             case 4:
-                                operationType = 4;
+                                operationType = DTMConsts.CLECCOLOR_WHITE;
                                 backgroundTarget = 0;
                                 // Mode 4 uses the full 0..255 span instead of taught values.
                                 markTarget = 255;
@@ -1106,7 +1106,7 @@ namespace IXVIVEX
                         }
                         else
                         {
-                            operationType = (byte)0;
+                            operationType = 0;
                             handling = HANDLING.OBJECT_READWRITE;
                         }
                         FillBoValue(VAR.TeachTestMode, false, operationType);
@@ -1185,7 +1185,7 @@ namespace IXVIVEX
 			{
 				case (int)VAR.FactorySetting: //Factory setting
 					{
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_SYSTEMCOMMAND, (byte)0, new byte[]{0x82}), this);
+                        CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_SYSTEMCOMMAND, 0, new byte[]{0x82}), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 
@@ -1194,7 +1194,7 @@ namespace IXVIVEX
 
 				case (int)VAR.ApplicationReset: //Application reset
                     {
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_SYSTEMCOMMAND, (byte)0, new byte[] { 0x81 }), this);
+                        CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_SYSTEMCOMMAND, 0, new byte[] { 0x81 }), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 					}
@@ -1206,7 +1206,7 @@ namespace IXVIVEX
                         // number.
                         responseData = Convert.ToByte(Value);
 
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_LOCATORINDICATIONCONTROL, (byte)0, new byte[] { responseData }), this);
+                        CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_LOCATORINDICATIONCONTROL, 0, new byte[] { responseData }), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 					}
@@ -1216,7 +1216,7 @@ namespace IXVIVEX
 					{
                         responseData = Convert.ToByte(Value);
 
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_OPERATIONCONTROL, (byte)0, new byte[] { responseData }), this);
+                        CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_OPERATIONCONTROL, 0, new byte[] { responseData }), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
 
@@ -1226,17 +1226,17 @@ namespace IXVIVEX
 
                 case (int)VAR.TeachRead:
                     {
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, (byte)0), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, (byte)0), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, (byte)0), this);
+                        CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, 0), this);
+                        CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, 0), this);
+                        CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0), this);
                     }
                     break;
 
                 case (int)VAR.TeachWrite:
                     {
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, (byte)0, GetDeviceData(DTMConsts.CINDEX_TEACHVALUEMARK, 0)), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, (byte)0, GetDeviceData(DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0)), this);
-                        ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, (byte)0), this);
+                        CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, 0, GetDeviceData(DTMConsts.CINDEX_TEACHVALUEMARK, 0)), this);
+                        CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0, GetDeviceData(DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0)), this);
+                        CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, 0), this);
 
                         ((DTMComm)CommModule).ReadTeachValues();
                     }
@@ -1283,11 +1283,11 @@ namespace IXVIVEX
                             break;
                     }
 
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHMODE, (byte)0, wordData), this);
+                    CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHMODE, 0, wordData), this);
 
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, (byte)0), this);
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, (byte)0), this);
-                    ((DTMComm)CommModule).TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, (byte)0), this);
+                    CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHRESULT, 0), this);
+                    CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEMARK, 0), this);
+                    CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(CommModule.CommunicationReference, DTMConsts.CINDEX_TEACHVALUEBACKGROUND, 0), this);
 
                     ((DTMComm)CommModule).ReadTeachValues();
 

@@ -76,7 +76,7 @@ namespace IXVIVEX
 
             // The validator checks the connected device before any reads are sent, and reports
             // back through ValidateFinished.
-            m_ConnectValidator = new IOLinkConnectValidator(DTMModule, 0, 1, 16, 1, 0, null, null);
+            m_ConnectValidator = new IOLinkConnectValidator(DTMModule, DTMConsts.CDEV_VENDORID1, DTMConsts.CDEV_VENDORID2, DTMConsts.CDEV_DEVICEID1, DTMConsts.CDEV_DEVICEID2, DTMConsts.CDEV_DEVICEID3, null, null);
             m_ConnectValidator.ValidateFinished += new DelegateIOLinkValidateFinished(IOLinkValidateFinished);
             m_MeasuredValueDiagnosisHelper = new MeasuredValueDiagnosisHelper((ModDtmMain)DTMModule);
             
@@ -182,13 +182,13 @@ namespace IXVIVEX
 			
             TDownload.Enqueue(IOLinkReadTransactionInfo.MakeReadTransaction(refer, DTMConsts.CINDEX_STANDARD, 0));
 
-            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_APPLICATIONSPECIFICNAME, 0, BOModule.GetObject(DATASET.NORMAL, 24).String));
+            TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_APPLICATIONSPECIFICNAME, 0, BOModule.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.Tag).String));
 
             data = new byte[4];
             // The value at object 25 is parsed from text as Int64. Convert.ToInt64 throws on text
             // that is not a number. The value is then sent as 4 bytes, most significant first.
             // Example: 0x12345678 becomes 12 34 56 78.
-            val = Convert.ToInt64(BOModule.GetObject(DATASET.NORMAL, 25).String);
+            val = Convert.ToInt64(BOModule.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.UserCode1).String);
             valInt = Bit.HighWord(val);
             data[0] = Bit.HighByte(valInt);
             data[1] = Bit.LowByte(valInt);
@@ -199,21 +199,21 @@ namespace IXVIVEX
 
             data = new byte[2];
             // Object 26 is sent as two bytes, high byte first. Example: 0x0102 becomes 01 02.
-            valInt = BOModule.GetObject(DATASET.NORMAL, 26).Int;
+            valInt = BOModule.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.UserCode2).Int;
             data[0] = Bit.HighByte(valInt);
             data[1] = Bit.LowByte(valInt);
             TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_USERTAG2, 0, data));
             
             data = new byte[1];
             // Any nonzero value is sent as 1, so the device only ever sees 0 or 1.
-            if (BOModule.GetObject(DATASET.NORMAL, 71).Int != 0)
+            if (BOModule.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.OutputPolarity).Int != 0)
                 data[0] = 1;
             else
                 data[0] = 0;
             TDownload.Enqueue(IOLinkWriteTransactionInfo.MakeWriteTransaction(refer, DTMConsts.CINDEX_OUTPUTMODE, 0, data));
 
             data = new byte[1];
-            if (BOModule.GetObject(DATASET.NORMAL, 72).Int != 0)
+            if (BOModule.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.LocalOperation).Int != 0)
                 data[0] = 1;
             else
                 data[0] = 0;

@@ -95,7 +95,7 @@ namespace IXVIVEX
 
             // Appended to the existing handler chain so other subscribers keep getting state
             // changes.
-            m_Dtm.Delegates.DelegateStateChanged = (CyleNor.DelegateStateChanged)System.Delegate.Combine(m_Dtm.Delegates.DelegateStateChanged, new CyleNor.DelegateStateChanged(this.OnStateChange));
+            m_Dtm.Delegates.DelegateStateChanged += new CyleNor.DelegateStateChanged(this.OnStateChange);
             Tracer.TraceOut();
         }
 
@@ -113,7 +113,7 @@ namespace IXVIVEX
                 // Stopped before disposal so no tick runs against the nulled members below.
                 m_Timer.Stop();
                 m_Timer.Dispose();
-                m_Dtm.Delegates.DelegateStateChanged = (CyleNor.DelegateStateChanged)System.Delegate.Remove(m_Dtm.Delegates.DelegateStateChanged, new CyleNor.DelegateStateChanged(this.OnStateChange));
+                m_Dtm.Delegates.DelegateStateChanged -= new CyleNor.DelegateStateChanged(this.OnStateChange);
                 m_State = HELPERSTATE.OFF;
                 done = true;
             }
@@ -268,8 +268,8 @@ namespace IXVIVEX
                             value = (int)result;
 
                             // Option dialog: Switch Output - and immediately show in text form
-                            m_Bo.FillBoValue(DTMBO.VAR.OutputValue, /*updatebo*/ false, (int)(value + 1));
-                            m_Bo.FillBoValue(DTMBO.VAR.OutputValueHex, /*updatebo*/ false, (int)(value + 1));
+                            m_Bo.FillBoValue(DTMBO.VAR.OutputValue, /*updatebo*/ false, value + 1);
+                            m_Bo.FillBoValue(DTMBO.VAR.OutputValueHex, /*updatebo*/ false, value + 1);
 
                             // Switching output state is interpreted as detection event if not in teach state and device is not in teach mode
                             if (m_TeachMode == CDX_NOT_TEACH_STATE)
@@ -281,13 +281,13 @@ namespace IXVIVEX
                                     value = (value != CDX_SWITCHED_OFF)?CDX_SWITCHED_OFF:CDX_SWITCHED_ON;
                                 }
  
-                                m_Bo.FillBoValue(DTMBO.VAR.Detection, /*updatebo*/ false, (int)(value + 1));
+                                m_Bo.FillBoValue(DTMBO.VAR.Detection, /*updatebo*/ false, value + 1);
                             }
                             else
                             {
                                 // While teaching, detection is shown as 0, which no mapped device
                                 // value produces.
-                                m_Bo.FillBoValue(DTMBO.VAR.Detection, /*updatebo*/ false, (int)0);
+                                m_Bo.FillBoValue(DTMBO.VAR.Detection, /*updatebo*/ false, 0);
                             }
 
                             // Trend data diagram: Switch output, depends on output mode setting; outside
@@ -300,7 +300,7 @@ namespace IXVIVEX
                             // Timestamp with milliseconds, e.g. "05/01/2024 13:04:07.123", so
                             // entries from 50 ms polling stay distinct.
                             strTime = now.ToString("dd") + "/" + now.ToString("MM") + "/" + now.ToString("yyyy") + " " + now.ToString("HH") + ":" + now.ToString("mm") + ":" + now.ToString("ss") + "." + now.ToString("fff");
-                            m_Bo.FillBoValue(DTMBO.VAR.TrendData, /*updatebo*/ false, (object) (Convert.ToString(strTime) + ": OUT=" + value.ToString("0")));
+                            m_Bo.FillBoValue(DTMBO.VAR.TrendData, /*updatebo*/ false, strTime + ": OUT=" + value.ToString("0"));
 
                             // Show status mark
                             if (value == CDX_SWITCHED_OFF)
@@ -311,14 +311,14 @@ namespace IXVIVEX
                             {
                                 value = CPF1_MARKED;
                             }
-                            m_Bo.FillBoValue(DTMBO.VAR.MarkDetectValue, /*updatebo*/ false, (int)(value));
+                            m_Bo.FillBoValue(DTMBO.VAR.MarkDetectValue, /*updatebo*/ false, value);
                             break;
 
                         // Device status not in operate status - may indicate an error ? 
                         case (UInt16)DEVICE_INDICES.CDX_DEVICE_STATE:
                             value = (int)(result);
 
-                            m_Bo.FillBoValue(DTMBO.VAR.DeviceStatus, /*updatebo*/ false, (int)(value + 1));
+                            m_Bo.FillBoValue(DTMBO.VAR.DeviceStatus, /*updatebo*/ false, value + 1);
                             break;
 
                         // Get number of errors - this is an indirect measure for sensor trigger errors on signal level
@@ -332,16 +332,16 @@ namespace IXVIVEX
                             returnArray = (int[])result;
 
                             // Instance: Valid if different from "no error" event
-                            m_Bo.FillBoValue(DTMBO.VAR.LastEventInstance, /*updatebo*/ false, (int)(returnArray[0] + 1));
+                            m_Bo.FillBoValue(DTMBO.VAR.LastEventInstance, /*updatebo*/ false, returnArray[0] + 1);
 
                             // Mode: Valid if different from "no error" event
-                            m_Bo.FillBoValue(DTMBO.VAR.LastEventMode, /*updatebo*/ false, (int)(returnArray[1] + 1));
+                            m_Bo.FillBoValue(DTMBO.VAR.LastEventMode, /*updatebo*/ false, returnArray[1] + 1);
 
                             // Category: valid in any case
-                            m_Bo.FillBoValue(DTMBO.VAR.LastEventCategory, /*updatebo*/ false, (int)(returnArray[2] + 1));
+                            m_Bo.FillBoValue(DTMBO.VAR.LastEventCategory, /*updatebo*/ false, returnArray[2] + 1);
 
                             // Event code: Valid in any case - error code in hex format
-                            m_Bo.FillBoValue(DTMBO.VAR.LastEventCode, /*updatebo*/ false, (string)("0x" + returnArray[3].ToString("X4")));
+                            m_Bo.FillBoValue(DTMBO.VAR.LastEventCode, /*updatebo*/ false, "0x" + returnArray[3].ToString("X4"));
                             break;
 
                         // Get LoTeach switch status
@@ -352,17 +352,17 @@ namespace IXVIVEX
                             // as off (0).
                             if (returnArray[0] == CDX_SWITCH_1)
                             {
-                                value = (int) CPF1_LOC_SWITCH_ON;
+                                value = CPF1_LOC_SWITCH_ON;
                             }
                             else
                             {
-                                value = (int) CPF1_LOC_SWITCH_OFF;
+                                value = CPF1_LOC_SWITCH_OFF;
                             }
-                            m_Bo.FillBoValue(DTMBO.VAR.LocalControl, /*updatebo*/ false, (int)(value));
+                            m_Bo.FillBoValue(DTMBO.VAR.LocalControl, /*updatebo*/ false, value);
 
                             // The corresponding output status (1 or 2), to ease parameters:
                             // switch 1/2 + polarization to output state: High (1/2) or Low (1/2).	
-                            m_Bo.FillBoValue(DTMBO.VAR.SwitchSetting, /*updatebo*/ false, (int)(returnArray[1] + 1));
+                            m_Bo.FillBoValue(DTMBO.VAR.SwitchSetting, /*updatebo*/ false, returnArray[1] + 1);
                             break;
 
                         default:

@@ -184,7 +184,7 @@ namespace IXVIVEX
 
             // The device tag comes from object 24, the same object that download writes to index
             // 24.
-            ParameterInfo.Tag = BOModule.GetObject(DATASET.NORMAL, 24).String;
+            ParameterInfo.Tag = BOModule.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.Tag).String;
             Val = true;
 
 			Tracer.TraceOut();
@@ -217,7 +217,7 @@ namespace IXVIVEX
                                      "IxviVex.ServiceControl");
             // 190 is the help function id that HandleIDtm_InvokeFunctionRequest handles.
             FuncInfo.AddUserFunction(GetLangString(DTMBO.VAR.MenuHelp.ToString(), "Help..."), "", "",
-                                     190, LEVEL.CUSTOM, default(FEATURE),
+                                     DTMConsts.CFUNCID_HELP, LEVEL.CUSTOM, default(FEATURE),
                                      "");
             FuncInfo.AddUserFunction(GetLangString(DTMBO.VAR.MenuAbout.ToString(), "About ..."), "", "",
                                      (int)FUNCTION.ABOUT, LEVEL.CUSTOM, FEATURE.ONLINE, 
@@ -289,13 +289,13 @@ namespace IXVIVEX
             {
                 // Export reports completion through the invoked-function event. Help returns its
                 // result directly.
-                case 140://export
+                case DTMConsts.CFUNCID_EXPORT://export
                     deviceData = new CExportImportDeviceData(Tracer,this);
                     Val = deviceData.ExportToFile();
                     deviceData = null;
                     bAsync = true;
                     break;
-                case 190:
+                case DTMConsts.CFUNCID_HELP:
                     // $(LCID) is replaced with the language id in hex. Example: 1031 becomes
                     // "407". If that file does not exist, the default help file with the same
                     // replacement is used.
@@ -347,7 +347,7 @@ namespace IXVIVEX
             string s="";
             switch (functionId)
             {
-                case 105:
+                case DTMConsts.CFUNCID_PARAMETER:
                     s = "modEHStandardmodule_PrintParameter";
                     break;
             }
@@ -374,7 +374,7 @@ namespace IXVIVEX
             n = xml.SelectSingleNode("//x:FDT/x:DtmDevice/@fdt:tag");
             if (n != null)
             {
-                CWGenericDataType o = ((CWBaseBusinessObject)m_BO).GetObject(DATASET.NORMAL, 24);
+                CWGenericDataType o = m_BO.GetObject(DATASET.NORMAL, (int)DTMBO.VAR.Tag);
                 o.Value = n.InnerText;
                 o.Status = OBJECT_STATUS.MODIFIED;
             }
