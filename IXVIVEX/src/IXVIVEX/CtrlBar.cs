@@ -8,6 +8,7 @@ namespace IXVIVEX
 	using CWGuiControls;
 	using CWGenericSDKModule;
 	using SDKTYPELIBLib;
+	using DTMCommon;
 
 	/// <summary>
 	/// Summary description for CtrlBar.
@@ -251,26 +252,26 @@ namespace IXVIVEX
 			  {
 			    m_ColorGray = false;
 
-			    switch (newcolor & 0x0f)
+			    switch (newcolor & DTMConsts.CLECCOLOR_COLOR)
           {
-            case 0: 
+            case DTMConsts.CLECCOLOR_GRAY: 
               m_ColorGray = true;
               m_Color = Color.FromArgb(220, 220, 220);
               m_CenterColor = Color.FromArgb(160, 160, 160);
               break;
-	          case 1 : 
+	          case DTMConsts.CLECCOLOR_YELLOW : 
 				      m_Color = Color.FromArgb(230, 230, 0);
               m_CenterColor = Color.FromArgb(175, 175, 0);
 	            break;
-	          case 2 : 
+	          case DTMConsts.CLECCOLOR_GREEN : 
 				      m_Color = Color.FromArgb(0, 255, 0);
               m_CenterColor = Color.FromArgb(0, 175, 0);
 	            break;	
-	          case 3 : 
+	          case DTMConsts.CLECCOLOR_BLUE : 
 				      m_Color = Color.FromArgb(80, 80, 255);
               m_CenterColor = Color.FromArgb(20, 20, 200);
 	            break;	
-	          case 4 : 
+	          case DTMConsts.CLECCOLOR_WHITE : 
 				      m_Color = Color.FromArgb(255, 255, 255);
               m_CenterColor = Color.FromArgb(200, 200, 200);
 	            break;	

@@ -170,8 +170,6 @@ namespace IXVIVEX
 
     private void DoOnUpdate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue)
     {
-      string Value = "";
-
       switch (enObserver)
       {
         case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_VALUE:
@@ -192,10 +190,9 @@ namespace IXVIVEX
           }
           // An update for another variable id reuses the last stored state; the value "2" loads
           // picDataSource2.Image.
-          Value = m_Value0;
           // Each lookup loads a new image, so the one it replaces is disposed.
           Image oldImage = picDataSource.Image;
-        picDataSource.Image = (Image)m_Resources.GetObject("picDataSource" + Value + ".Image");
+        picDataSource.Image = (Image)m_Resources.GetObject("picDataSource" + m_Value0 + ".Image");
           if (oldImage != null) oldImage.Dispose();
           break;
       }

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 
 using CWGenericSDKModule;
 using CWGuiControls;
+using DTMCommon;
 
 #endregion
 
@@ -97,7 +98,6 @@ namespace IXVIVEX
 		{
 			Rectangle ARect;
 			int ww = Width, wh = Height, size = 0, wo = 0, wb = 0;
-			LinearGradientBrush grad;
 			Pen pen;
 
 			if (m_Rectangular)
@@ -155,7 +155,7 @@ namespace IXVIVEX
 					{
 						// For a round lamp the gradient centre is the middle of the circle, not of
 						// the control.
-						brush.CenterPoint = new PointF((float)(wb + wo / 2), (float)(wb + wo / 2));
+						brush.CenterPoint = new PointF(wb + wo / 2, wb + wo / 2);
 					}
 					brush.SetSigmaBellShape(1.0F);
 					graphic.FillPath(brush, path);
@@ -226,7 +226,7 @@ namespace IXVIVEX
 				CreateParams cp = base.CreateParams;
 				// WS_EX_TRANSPARENT makes the window paint after its siblings, so a lamp over a
 				// picture shows the picture at its corners.
-				cp.ExStyle |= (int)0x00000020; //WS_EX_TRANSPARENT
+				cp.ExStyle |= 0x00000020; //WS_EX_TRANSPARENT
 				return cp;
 			}
 		}
@@ -337,33 +337,33 @@ namespace IXVIVEX
 					// Bit 6 (0x40) picks the fast pattern and bit 7 (0x80) turns flashing on. For
 					// example, 0x82 is green flashing every 400 ms, and 0xC2 is green with the
 					// fast pattern.
-					m_FlashMode = (( vTemp & 0x40) == 0) ? 0 : 1;
-					m_FlashFlag = ((vTemp & 0x80) != 0);
+					m_FlashMode = (( vTemp & DTMConsts.CLECCOLOR_FLASH_MODE1) == 0) ? 0 : 1;
+					m_FlashFlag = ((vTemp & DTMConsts.CLECCOLOR_FLASH) != 0);
 					m_ColorGray = false;
 					// The low nibble picks the colour. Values 5 to 15 all fall into the red
 					// default, so 0x05 and 0x0F look the same.
-					switch ( vTemp & 0x0F)
+					switch ( vTemp & DTMConsts.CLECCOLOR_COLOR)
 					{
-						case 0 :
+						case DTMConsts.CLECCOLOR_GRAY :
 							m_ColorGray = true;
 							m_Color = Color.FromArgb(220,220,220);
 							m_CenterColor = Color.FromArgb(160,160,160);
 							// Colour code 0 is always a steady grey, even if bit 7 is set.
 							m_FlashFlag = false;
 							break;
-						case 1 :
+						case DTMConsts.CLECCOLOR_YELLOW :
 							m_Color = Color.FromArgb(230,230,000);
 							m_CenterColor = Color.FromArgb(175,175,0);
 							break;
-						case 2 :
+						case DTMConsts.CLECCOLOR_GREEN :
 							m_Color = Color.FromArgb(000,255,0);
 							m_CenterColor = Color.FromArgb(0,175,0);
 							break;
-						case 3 :
+						case DTMConsts.CLECCOLOR_BLUE :
 							m_Color = Color.FromArgb(80,80,255);
 							m_CenterColor = Color.FromArgb(20,20,200);
 							break;
-						case 4 :
+						case DTMConsts.CLECCOLOR_WHITE :
 							m_Color = Color.FromArgb(255,255,255);
 							m_CenterColor = Color.FromArgb(200,200,200);
 							break;

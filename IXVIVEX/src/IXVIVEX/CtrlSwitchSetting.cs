@@ -319,8 +319,7 @@ namespace IXVIVEX
 		
 		public bool ValidateVariable()
 		{
-			bool	bAccepted = false;
-			return bAccepted;
+			return false;
 		}
 
 		/// <summary>
