@@ -465,14 +465,14 @@ namespace IXVIVEX.GUI.Control
 
         private void DrawLines(Graphics gr)
         {
-            int x, cblt;
-            // cblm is the bottom edge of the bar. Every connector line ends or starts there.
-            int cblm = this.ctrlTeachBar.Top + this.ctrlTeachBar.Height;
+            int x, labelX;
+            // Every connector line ends or starts at the bottom edge of the bar.
+            int barBottom = this.ctrlTeachBar.Top + this.ctrlTeachBar.Height;
             Pen pen = new Pen(Color.Black);
             x = lblCOperateBackground.Left;
-            gr.DrawLine(pen, x, lblCOperateBackground.Top, x, cblm);
+            gr.DrawLine(pen, x, lblCOperateBackground.Top, x, barBottom);
             x = lblCOperateMark.Left + lblCOperateMark.Width - 1;
-            gr.DrawLine(pen, x, lblCOperateMark.Top, x, cblm);
+            gr.DrawLine(pen, x, lblCOperateMark.Top, x, barBottom);
             if( this.lblTeachValue0.Visible)
             {
                 // Lines for markers 0 and 1 drop from the right edge of their labels. Markers 2
@@ -480,30 +480,30 @@ namespace IXVIVEX.GUI.Control
                 x = lblTeachValue0.Left + lblTeachValue0.Width - 1;
                 // The line stops one pixel above the bar bottom so it does not overwrite the bar
                 // border.
-                gr.DrawLine(pen, x, lblTeachValue0.Top + lblTeachValue0.Height, x, cblm-1);
+                gr.DrawLine(pen, x, lblTeachValue0.Top + lblTeachValue0.Height, x, barBottom-1);
             }
             if( this.lblTeachValue1.Visible)
             {
                 x = lblTeachValue1.Left + lblTeachValue1.Width - 1;
-                gr.DrawLine(pen, x, lblTeachValue1.Top + lblTeachValue1.Height, x, cblm-1);
-                cblt = lblCOperateBackground.Left + lblCOperateBackground.Width - 1;
+                gr.DrawLine(pen, x, lblTeachValue1.Top + lblTeachValue1.Height, x, barBottom-1);
+                labelX = lblCOperateBackground.Left + lblCOperateBackground.Width - 1;
                 // This draws a slanted line from marker 1 at the bar bottom to the top right
                 // corner of the background label.
-                gr.DrawLine(pen, x, cblm, cblt, lblCOperateBackground.Top);
+                gr.DrawLine(pen, x, barBottom, labelX, lblCOperateBackground.Top);
             }
             if( this.lblTeachValue2.Visible)
             {
                 x = lblTeachValue2.Left;
-                gr.DrawLine(pen, x, lblTeachValue2.Top + lblTeachValue2.Height, x, cblm-1);
-                cblt = lblCOperateMark.Left;
+                gr.DrawLine(pen, x, lblTeachValue2.Top + lblTeachValue2.Height, x, barBottom-1);
+                labelX = lblCOperateMark.Left;
                 // This draws a slanted line from marker 2 to the top left corner of the mark
                 // label.
-                gr.DrawLine(pen, x, cblm, cblt, lblCOperateMark.Top);
+                gr.DrawLine(pen, x, barBottom, labelX, lblCOperateMark.Top);
             }
             if( this.lblTeachValue3.Visible)
             {
                 x = lblTeachValue3.Left;
-                gr.DrawLine(pen, x, lblTeachValue3.Top + lblTeachValue3.Height, x, cblm-1);
+                gr.DrawLine(pen, x, lblTeachValue3.Top + lblTeachValue3.Height, x, barBottom-1);
             }
             pen.Dispose();
             pen = null;
