@@ -84,8 +84,8 @@ namespace IXVIVEX
 
 
             this.lblCApplication.VariableName = DTMBO.VAR.MenuApplicationReset.ToString();
-            // The reset buttons are bound only by variable name. The shown code attaches no click
-            // handler or confirmation.
+            // The reset buttons are bound only by variable name; no click handler or confirmation
+            // is attached.
             this.btApplicationReset.VariableName = DTMBO.VAR.ApplicationReset.ToString();
             this.lblCFactory.VariableName = DTMBO.VAR.MenuFactorySetting.ToString();
             this.btFactorySetting.VariableName = DTMBO.VAR.FactorySetting.ToString();
@@ -136,8 +136,7 @@ namespace IXVIVEX
             // skips them.
             if (disposing)
             {
-                // In the shown code, components is never assigned and stays null, so this check is
-                // required.
+                // components is never assigned and stays null, so this check is required.
                 if (components != null)
                 {
                     components.Dispose();
