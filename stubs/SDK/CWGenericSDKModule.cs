@@ -23,19 +23,16 @@ namespace CWGenericSDKModule
     public enum enumLabelModuleObserverType
     {
         /// <summary>The label text.</summary>
-        sdkObserver_Data = 0,
-        enLabelTypeText = sdkObserver_Data,
+        LABELMODULEOBSERVER_LABEL = 0,
 
         /// <summary>The text of the current enumeration value.</summary>
         LABELMODULEOBSERVER_CURRENTSELECTEDLABEL = 1,
 
         /// <summary>All enumeration items, "index=text|index=text".</summary>
         LABELMODULEOBSERVER_UPDATELABELS = 2,
-        sdkObserver_Added = LABELMODULEOBSERVER_UPDATELABELS,
-        allchoices = LABELMODULEOBSERVER_UPDATELABELS,
 
         /// <summary>The valid enumeration items, same form.</summary>
-        allvalidchoices = 3
+        LABELMODULEOBSERVER_UPDATEVALIDLABELS = 3
     }
 
     /// <summary>An observer the component manager starts when it is added and stops when it is removed.</summary>
@@ -221,7 +218,7 @@ namespace CWGenericSDKModule
                 int result;
                 switch (m_Types[i])
                 {
-                    case enumLabelModuleObserverType.sdkObserver_Data:
+                    case enumLabelModuleObserverType.LABELMODULEOBSERVER_LABEL:
                         result = m_LabelModule.StartLabelObservation(m_ModuleHandle, m_AccessType, m_VariableName, "", m_Scope, i, out handle);
                         break;
                     case enumLabelModuleObserverType.LABELMODULEOBSERVER_CURRENTSELECTEDLABEL:

@@ -240,7 +240,7 @@ namespace CWGuiControls.GenericControl
 					}
 					break;
 				case enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL:
-					((IXPLabelModuleObserverCallback)this).OnUpdate(iVariable, enumLabelModuleObserverType.enLabelTypeText, newValue);
+					((IXPLabelModuleObserverCallback)this).OnUpdate(iVariable, enumLabelModuleObserverType.LABELMODULEOBSERVER_LABEL, newValue);
 					break;
 				default:
 					break;

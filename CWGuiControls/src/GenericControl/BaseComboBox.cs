@@ -132,12 +132,12 @@ namespace CWGuiControls.GenericControl
                     {
                         case enumSDKShowEnumItems.ValidItems:
                             this.m_SDKItemVariableId = SDKComponentObserverDesc.GetNextId();
-                            componentmanager.AddComponent(this.m_SDKItemVariableId.ToString(), new CWLabelModuleObserver(this.m_UsedSDKAccessType, this.m_Scope, this.m_SDKVariable, this, this.m_SDKItemVariableId, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.allvalidchoices }));
+                            componentmanager.AddComponent(this.m_SDKItemVariableId.ToString(), new CWLabelModuleObserver(this.m_UsedSDKAccessType, this.m_Scope, this.m_SDKVariable, this, this.m_SDKItemVariableId, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.LABELMODULEOBSERVER_UPDATEVALIDLABELS }));
                             break;
 
                         case enumSDKShowEnumItems.AllItems:
                             this.m_SDKItemVariableId = SDKComponentObserverDesc.GetNextId();
-                            componentmanager.AddComponent(this.m_SDKItemVariableId.ToString(), new CWLabelModuleObserver(this.m_UsedSDKAccessType, this.m_Scope, this.m_SDKVariable, this, this.m_SDKItemVariableId, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.allchoices }));
+                            componentmanager.AddComponent(this.m_SDKItemVariableId.ToString(), new CWLabelModuleObserver(this.m_UsedSDKAccessType, this.m_Scope, this.m_SDKVariable, this, this.m_SDKItemVariableId, new enumLabelModuleObserverType[] { enumLabelModuleObserverType.LABELMODULEOBSERVER_UPDATELABELS }));
                             break;
 
                         case enumSDKShowEnumItems.UseItemVariable:

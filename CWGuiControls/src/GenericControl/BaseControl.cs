@@ -285,7 +285,7 @@ namespace CWGuiControls.GenericControl
 			//register sdk observer callbacks
 			foreach (SDKComponentObserverDesc sdkcompobsdesc in m_SDKComonentObserverList)
 			{
-				m_ComponentManager.AddComponent(sdkcompobsdesc.VariableName, new CWLabelModuleObserver(enumSDKAccessType.SDKACCESSTYPE_APPL,"GLOBAL",sdkcompobsdesc.VariableName,this, sdkcompobsdesc.Id, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.sdkObserver_Data}));
+				m_ComponentManager.AddComponent(sdkcompobsdesc.VariableName, new CWLabelModuleObserver(enumSDKAccessType.SDKACCESSTYPE_APPL,"GLOBAL",sdkcompobsdesc.VariableName,this, sdkcompobsdesc.Id, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELMODULEOBSERVER_LABEL}));
 			}
 			//call all iBaseVariableManager interface methods for child controls
 			foreach(System.Windows.Forms.Control ctrl  in Controls)

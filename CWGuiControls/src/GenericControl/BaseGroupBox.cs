@@ -133,11 +133,11 @@ namespace CWGuiControls.GenericControl
 					//enum data contains many unit observes
 					if (m_SDKLabelType == EnumBaseLabelType.ValueEnum)
 					{
-						componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWLabelModuleObserver(m_UsedSDKAccessType,m_Scope,m_SDKVariable, this, m_SDKVariableId, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.sdkObserver_Data,enumLabelModuleObserverType.sdkObserver_Added}));
+						componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWLabelModuleObserver(m_UsedSDKAccessType,m_Scope,m_SDKVariable, this, m_SDKVariableId, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELMODULEOBSERVER_LABEL,enumLabelModuleObserverType.LABELMODULEOBSERVER_UPDATELABELS}));
 					}
 					else
 					{
-						componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWLabelModuleObserver(m_UsedSDKAccessType,m_Scope,m_SDKVariable, this, m_SDKVariableId, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.sdkObserver_Data}));
+						componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWLabelModuleObserver(m_UsedSDKAccessType,m_Scope,m_SDKVariable, this, m_SDKVariableId, new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELMODULEOBSERVER_LABEL}));
 					}
 				}
 			}
@@ -216,14 +216,14 @@ namespace CWGuiControls.GenericControl
 			string str, val;
 			switch (enObserver)
 			{
-				case enumLabelModuleObserverType.sdkObserver_Data:
+				case enumLabelModuleObserverType.LABELMODULEOBSERVER_LABEL:
 					// Label data is shown as the caption, going through the same enum lookup.
 					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKSTDATTROBSERVER_LABEL, newValue);
 					break;
 				// Input has the form "code=text|code=text". Example: "0=Off|1=On" gives codes
 				// {"0","1"} and texts {"Off","On"}. The first pass only counts entries to size the
 				// arrays.
-				case enumLabelModuleObserverType.sdkObserver_Added:
+				case enumLabelModuleObserverType.LABELMODULEOBSERVER_UPDATELABELS:
 					//update items
 					iDisplayMax = 0;
 					str = (string)newValue;
